@@ -1,0 +1,215 @@
+using Android.Content;
+using AndroidX.Core.App;
+using AndroidX.Core.Content;
+using AndroidX.Fragment.App;
+using Ease.Droid.Views;
+using Ease.Droid.Views.Article;
+using Ease.Droid.Views.Bridge;
+using Ease.Droid.Views.Checkout;
+using Ease.Droid.Views.Courses;
+using Ease.Droid.Views.Debug;
+using Ease.Droid.Views.ForgotPassword;
+using Ease.Droid.Views.Login;
+using Ease.Droid.Views.Sessions;
+using Ease.Droid.Views.Video;
+using Ease.Model;
+using Ease2.Droid.Views;
+using GaltalinFramework.Droid.MVC;
+using GaltalinFramework.Interfaces.DebugLog;
+using GaltalinFramework.Interfaces.Language;
+using GaltalinFramework.MVC;
+using GaltalinFramework.Tracking;
+using GaltalinFramework.Xamarin.Feedback;
+using System;
+using System.Collections.Generic;
+
+namespace Ease.Droid.Implementations
+{
+    /// <summary>
+    /// Maps each ViewEnumeration to the Android activity or fragment that shows it, and overrides
+    /// transitions, default extras and the session overview jump for this app.
+    /// </summary>
+    public class EaseAndroidViewManager : BaseAndroidViewManager<ViewEnumeration>
+    {
+        public EaseAndroidViewManager(ILogger logger, ILanguage language, ITrackingManagerWithFacebook trackingManager, IUserFeedbackHelper userFeedbackHelper) : base(logger, language, trackingManager, userFeedbackHelper)
+        {
+        }
+
+        /// <summary>
+        /// A new dictionary is built on every read, so callers never share or mutate one instance.
+        /// LoginView and RegisterView both open the same login activity; the "recoveryEmail" extra
+        /// tells them apart.
+        /// </summary>
+        protected override Dictionary<ViewEnumeration, Type> _viewMapping
+        {
+            get
+            {
+                var viewMapping = new Dictionary<ViewEnumeration, Type>
+                {
+                    { ViewEnumeration.SplashView, typeof(Ease2.Droid.Views.Splash.SplashActivity) },
+                    { ViewEnumeration.WelcomeView, typeof(Ease2.Droid.Views.Welcome.WelcomeActivity) },
+                    { ViewEnumeration.OnboardingQuestionView, typeof(OnBoardingVideoActivity) },
+                    { ViewEnumeration.LoginView, typeof(Ease2.Droid.Views.Login.LoginActivity) },
+                    { ViewEnumeration.RegisterView, typeof(Ease2.Droid.Views.Login.LoginActivity) },
+                    { ViewEnumeration.OnBoardingQuestions, typeof(OnBoardingQuestionsActivity) },
+                    { ViewEnumeration.ForgotPasswordView, typeof(ForgotPasswordActivity) },
+                    { ViewEnumeration.TOSView, typeof(TOSActivity) },
+                    { ViewEnumeration.PrivacyView, typeof(PrivacyPolicyActivity) },
+                    { ViewEnumeration.HelpView, typeof(HelpActivity) },
+                    { ViewEnumeration.AboutView, typeof(AboutActivity) },
+                    { ViewEnumeration.SessionOverviewView, typeof(SessionOverviewFragment) },
+                    { ViewEnumeration.CheckoutView, typeof(CheckoutActivity) },
+                    { ViewEnumeration.OnBoardingVideoView, typeof(OnBoardingVideoActivity) },
+                    { ViewEnumeration.TrainingDetailView, typeof(TrainingDetailActivity) },
+                    { ViewEnumeration.SessionDetailView, typeof(SessionDetailActivity) },
+                    { ViewEnumeration.DebugView, typeof(DebugActivity) },
+                    { ViewEnumeration.GenericBridgeView, typeof(GenericBridgeActivity) }
+                };
+
+                return viewMapping;
+            }
+        }        
+
+        /// <summary>
+        /// Format for the tracking event sent on a view change: SessionOverviewView is tracked as
+        /// "v_sessionoverviewview".
+        /// </summary>
+        protected override string VIEW_CHANGE_TRACKING_TYPE { get { return "v_{0}"; } }
+
+        /// <summary>
+        /// Raw resource id of the full screen container; it must match the generated resource table
+        /// of this build, or fragments will be placed in the wrong view.
+        /// </summary>
+        protected override int DEFAULT_ACTIVITY_FULL_SCREEN_CONTAINER_ID => 2131362070;
+
+        protected override void AddActivityTransitions(ref ActivityOptionsCompat options, Context context, ViewMangerTansition transition)
+        {
+            if (transition == ViewMangerTansition.NoTransition)
+            {
+                options = ActivityOptionsCompat.MakeCustomAnimation(context, Android.Resource.Animation.SlideInLeft, Android.Resource.Animation.SlideOutRight);
+            }
+            else if (transition == ViewMangerTansition.SkipTransition)
+            {
+                options = ActivityOptionsCompat.MakeCustomAnimation(context, Android.Resource.Animation.FadeIn, Android.Resource.Animation.FadeOut);
+            }
+            else
+            {
+                // Raw animation resource ids, valid only against the generated resource table of
+                // this build. The same enter/exit pair is used for fragment transitions below.
+                options = ActivityOptionsCompat.MakeCustomAnimation(context, 2130772002, 2130772004);
+            }
+        }
+
+        protected override void AddFragmentTransitions(ref FragmentTransaction transaction, ViewMangerTansition transition)
+        {
+            if (transition == ViewMangerTansition.NoTransition)
+            {
+                transaction.SetCustomAnimations(2130772014, 2130772017);
+            }
+            else if (transition == ViewMangerTansition.SkipTransition)
+            {
+                transaction.SetCustomAnimations(2130772009, 2130772010);
+            }
+            else
+            {
+                transaction.SetCustomAnimations(2130772002, 2130772004);
+            }
+        }
+
+        /// <summary>
+        /// Extras every navigation to the given view receives by default; views not listed get an
+        /// empty dictionary.
+        /// </summary>
+        protected override Dictionary<string, string> getDefaultViewExtra(ViewEnumeration view)
+        {
+            var retVal = new Dictionary<string, string>();
+
+            switch (view)
+            {
+                case ViewEnumeration.HelpView:
+                case ViewEnumeration.PrivacyView:
+                case ViewEnumeration.DebugView:
+                    retVal["navigationIcon"] = "ic_menu_icon";
+                    break;
+                case ViewEnumeration.ForgotPasswordView:
+                case ViewEnumeration.TOSView:
+                    retVal["navigationIcon"] = "ic_arrow_back";
+                    retVal["navigationAction"] = "goBack";
+                    break;
+                case ViewEnumeration.LoginView:
+                    retVal["navigationIcon"] = "ic_arrow_back";
+                    retVal["navigationAction"] = "goBack";
+                    // Login and register share one activity, so this value selects which mode it
+                    // opens in.
+                    retVal["recoveryEmail"] = "loginMode";
+                    break;
+                case ViewEnumeration.RegisterView:
+                    retVal["navigationIcon"] = "ic_arrow_back";
+                    retVal["navigationAction"] = "goBack";
+                    retVal["recoveryEmail"] = "registerMode";
+                    break;
+            }
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// The session overview is a fragment hosted by the tab bar activity, so it cannot be
+        /// started like the other views and is handled here; all other views go through the base
+        /// implementation.
+        /// </summary>
+        public override void JumpToView(ViewEnumeration view, ViewMangerTansition transition = ViewMangerTansition.NoTransition, Dictionary<string, string> extraData = null)
+        {
+            // The current activity is dereferenced without a null check here, so this needs a
+            // foreground activity.
+            if (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType()!=typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverviewView)
+            {
+                // Falls back to the application context when no activity is current.
+                var context = Plugin.CurrentActivity.CrossCurrentActivity.Current?.Activity ?? Android.App.Application.Context;
+                
+                var newIntent = new Intent(context, typeof(EaseTabbarActivity));
+                newIntent.PutExtra("dashboardview", (int)view);
+                // NewTask plus ClearTask replaces the whole back stack with the tab bar, which is
+                // why "clearNavigationHistory" is not forwarded as an extra.
+                newIntent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
+                // Merges in the default extras before they are copied onto the intent.
+                extraData = updateViewExtraData(view, extraData);
+
+                foreach (var pair in extraData)
+                {
+                    if (pair.Key != "clearNavigationHistory")
+                    {
+                        newIntent.PutExtra(pair.Key, pair.Value);
+                    }
+                }
+
+                ActivityOptionsCompat options = null;
+                AddActivityTransitions(ref options, context, transition);
+
+                // With options the configured transition animation is applied; without them the
+                // activity starts with the system default.
+                if (options != null)
+                {
+                    ContextCompat.StartActivity(context, newIntent, options.ToBundle());
+                }
+                else
+                {
+                    context.StartActivity(newIntent);
+                }
+                _trackingManager.TrackEvent(string.Format(VIEW_CHANGE_TRACKING_TYPE, view.ToString().ToLower()));
+            }
+            else if(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType() == typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverviewView)
+            {
+                (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity as EaseTabbarActivity).GoToNewSessionView(view);
+                // Tracked here too because this branch bypasses the base JumpToView, which would
+                // otherwise track the change.
+                _trackingManager.TrackEvent(string.Format(VIEW_CHANGE_TRACKING_TYPE, view.ToString().ToLower()));
+            }
+            else
+            {
+                base.JumpToView(view, transition, extraData);
+            }
+            
+        }
+    }
+}

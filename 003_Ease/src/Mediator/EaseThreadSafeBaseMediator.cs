@@ -1,0 +1,84 @@
+using Ease.Interface;
+using Ease.Model;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.MVC;
+using SynaptikonFramework.Xamarin.Feedback;
+using SynaptikonFramework.Schedulemanager.Interfaces;
+using SynaptikonFramework.Xamarin.MVC;
+using Ease.Mediator.Rhutine;
+using SynaptikonFramework.Model.Constants;
+using Ease.ValueObjects;
+using Ease.FeedbackValueObjects;
+using SynaptikonFramework.Database.Statistics;
+using Ease.Statistics;
+using Ease.Mediator.Update.ValueObjects;
+using SynaptikonFramework.Application;
+using Ease.Training;
+using Ease.Mediator.Grow;
+using Ease.Mediator.Finish;
+using Ease.Mediator.Shop.ValueObjects;
+using Ease.Interface.Sound;
+using Ease.Database;
+using Ease.Mediator.Clock;
+using Ease.Customize;
+using Ease.Mediator.Onboarding;
+using SynaptikonFramework.UserInterface;
+using Ease.Mediator.Feedback;
+using SynaptikonFramework.Interfaces.Threading;
+using SynaptikonFramework.FeedbackEngagement;
+using SynaptikonFramework.Database.GenericData;
+using Ease.Mediator.Page.ValueObjects;
+using SynaptikonFramework.Localisation;
+using SynaptikonFramework.Interfaces.Language;
+using SynaptikonFramework.FeedbackEngagement.Clients;
+using SynaptikonFramework.Interfaces.User;
+using Ease.Mediator.Customisation.ValueObjects;
+using SynaptikonFramework.Tracking;
+using Ease.Model.Rhutine;
+using SynaptikonFramework.Reminder;
+using Ease.Mediator.Mood;
+using Ease.Mediator.Surveys;
+using Ease.Model.Rhutine.ValueObjects;
+using Ease.Mediator.Management;
+using Ease.Model.QuickAccess;
+using Ease.Mediator.Community;
+using Ease.Mediator.Addons;
+using Ease.Mediator.Settings;
+using Ease.Model.Addons;
+using Ease.Mediator.Customisation;
+using Ease.Mediator.Landing;
+using Ease.Payload.Settings.Notifications;
+using Ease.Payload;
+using SynaptikonFramework.Database.Subscriptions;
+using Ease.Mediator.Team;
+using Ease.Payload.Settings.Teams;
+
+namespace Ease.Mediator
+{
+	/// <summary>
+	/// Shared base for app mediators that binds the framework's thread-safe Xamarin mediator to
+	/// this app's view enumeration and view actions, so subclasses only add their own dependencies.
+	/// </summary>
+	public class EaseThreadSafeBaseMediator : BaseXamarinUIThreadSafeMediator<ViewEnumeration, EaseViewActions>
+	{
+		/// <summary>
+		/// Protected, so it is only ever built through a subclass; every argument is handed to the
+		/// framework base unchanged.
+		/// </summary>
+		protected EaseThreadSafeBaseMediator (IMVCView view, IEaseViewManager viewManager, ILogger logger, IScheduledTasksManager scheduledTasksManager, IBaseAppState appState, SynaptikonFramework.Interfaces.System.IUIThreadDispatcher iUIThreadDispatcher, IUserFeedbackHelper userFeedbackHelperFactory) : base (view, viewManager, logger, scheduledTasksManager, appState, iUIThreadDispatcher, userFeedbackHelperFactory)
+		{
+		}
+	}
+
+    /// <summary>
+    /// Key names for the extra data dictionary passed between views, kept here so sender and
+    /// receiver use the same string.
+    /// </summary>
+    public static class EaseExtraDataNames
+    {
+        /// <summary>
+        /// The key text differs from the field name; match on the string value, not the name.
+        /// </summary>
+        public static readonly string CLEAR_PROMOTED_PRODUCTS = "cleanPromotedProducts";
+    }
+}

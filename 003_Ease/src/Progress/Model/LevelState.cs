@@ -1,0 +1,10 @@
+namespace Ease.Progress.Model
+{
+	public enum LevelState
+	{
+		/// <summary>
+		/// Members are ordered from Locked to Done, so each state follows the one before it.
+		/// </summary>
+		Locked, Unlocked, Current, Done
+	}
+}
