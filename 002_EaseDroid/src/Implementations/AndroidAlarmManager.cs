@@ -2,9 +2,9 @@ using Android.App;
 using Android.Content;
 using Ease.Mediator.Customisation.ValueObjects;
 using Ease.Model;
-using GaltalinFramework.Database.GenericData;
-using GaltalinFramework.Database.Statistics;
-using GaltalinFramework.Interfaces.User;
+using SynaptikonFramework.Database.GenericData;
+using SynaptikonFramework.Database.Statistics;
+using SynaptikonFramework.Interfaces.User;
 using System.Threading.Tasks;
 using Ease.Model.Statistics;
 

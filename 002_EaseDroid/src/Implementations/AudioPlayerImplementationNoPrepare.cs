@@ -6,7 +6,7 @@ using Autofac;
 using Ease.Helper;
 using Ease.Training;
 using Java.Interop;
-using GaltalinFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Interfaces.DebugLog;
 using System;
 using System.Threading.Tasks;
 using static Android.Media.MediaPlayer;

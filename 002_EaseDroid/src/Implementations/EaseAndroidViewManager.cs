@@ -14,12 +14,12 @@ using Ease.Droid.Views.Sessions;
 using Ease.Droid.Views.Video;
 using Ease.Model;
 using Ease2.Droid.Views;
-using GaltalinFramework.Droid.MVC;
-using GaltalinFramework.Interfaces.DebugLog;
-using GaltalinFramework.Interfaces.Language;
-using GaltalinFramework.MVC;
-using GaltalinFramework.Tracking;
-using GaltalinFramework.Xamarin.Feedback;
+using SynaptikonFramework.Droid.MVC;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Interfaces.Language;
+using SynaptikonFramework.MVC;
+using SynaptikonFramework.Tracking;
+using SynaptikonFramework.Xamarin.Feedback;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using Android.App;
 using Autofac;
-using GaltalinFramework.Droid.Utils;
+using SynaptikonFramework.Droid.Utils;
 
 namespace Ease.Droid.Implementations
 {

@@ -1,11 +1,11 @@
 using Ease.Interface;
 using Ease.Model;
-using GaltalinFramework.Interfaces.DebugLog;
-using GaltalinFramework.Interfaces.System;
-using GaltalinFramework.MVC;
-using GaltalinFramework.Schedulemanager.Interfaces;
-using GaltalinFramework.Xamarin.MVC;
-using GaltalinFramework.Xamarin.Feedback;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Interfaces.System;
+using SynaptikonFramework.MVC;
+using SynaptikonFramework.Schedulemanager.Interfaces;
+using SynaptikonFramework.Xamarin.MVC;
+using SynaptikonFramework.Xamarin.Feedback;
 
 
 namespace Ease.Mediator

@@ -1,6 +1,6 @@
-using GaltalinFramework.Xamarin.Interfaces.Configuration;
-using GaltalinFramework.Xamarin.Feedback;
-using GaltalinFramework.Interfaces.User;
+using SynaptikonFramework.Xamarin.Interfaces.Configuration;
+using SynaptikonFramework.Xamarin.Feedback;
+using SynaptikonFramework.Interfaces.User;
 
 namespace Ease.Mediator
 {

@@ -6,16 +6,16 @@ using Ease.Bot.Model.Configs;
 using Ease.OnBoarding.Model;
 using Newtonsoft.Json;
 using SQLite;
-using GaltalinFramework.Database;
-using GaltalinFramework.Database.GenericData;
-using GaltalinFramework.Interfaces.Database;
-using GaltalinFramework.Interfaces.DebugLog;
-using GaltalinFramework.Interfaces.RemoteConfig;
-using GaltalinFramework.Schedulemanager.Interfaces;
-using GaltalinFramework.Tracking;
+using SynaptikonFramework.Database;
+using SynaptikonFramework.Database.GenericData;
+using SynaptikonFramework.Interfaces.Database;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Interfaces.RemoteConfig;
+using SynaptikonFramework.Schedulemanager.Interfaces;
+using SynaptikonFramework.Tracking;
 using OnBoardingTaskTable = Ease.OnBoarding.Model.Configs.OnBoardingTaskTable;
 using OnBoardingProgressTable = Ease.OnBoarding.Model.Configs.OnBoardingProgressTable;
-using GaltalinFramework.Database.Extensions;
+using SynaptikonFramework.Database.Extensions;
 
 namespace Ease.OnBoarding
 {

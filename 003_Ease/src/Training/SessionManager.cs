@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Ease.Model;
 using Ease.Progress.Model;
-using GaltalinFramework.Interfaces.DebugLog;
-using GaltalinFramework.Interfaces.Language;
-using GaltalinFramework.Interfaces.System;
-using GaltalinFramework.Interfaces.Util;
-using GaltalinFramework.Tracking;
-using GaltalinFramework.Util;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Interfaces.Language;
+using SynaptikonFramework.Interfaces.System;
+using SynaptikonFramework.Interfaces.Util;
+using SynaptikonFramework.Tracking;
+using SynaptikonFramework.Util;
 
 namespace Ease.Training
 {

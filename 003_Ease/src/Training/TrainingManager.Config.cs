@@ -3,13 +3,13 @@ using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
-using GaltalinFramework.Configuration.Api;
+using SynaptikonFramework.Configuration.Api;
 using Ease.Training.Model.Configuration;
 using Newtonsoft.Json;
-using GaltalinFramework.Database.GenericData;
-using GaltalinFramework.Util;
-using GaltalinFramework.Xamarin.Configuration;
-using GaltalinFramework.Xamarin.MVC.Model;
+using SynaptikonFramework.Database.GenericData;
+using SynaptikonFramework.Util;
+using SynaptikonFramework.Xamarin.Configuration;
+using SynaptikonFramework.Xamarin.MVC.Model;
 
 namespace Ease.Training
 {
@@ -70,7 +70,7 @@ namespace Ease.Training
             }
             catch (System.Exception e)
             {
-                _logger.LogMessage(GaltalinFramework.Interfaces.DebugLog.LogLevel.Error,
+                _logger.LogMessage(SynaptikonFramework.Interfaces.DebugLog.LogLevel.Error,
                     "UpdateConfig failed with exception " + e.Message);
             }
         }
@@ -103,7 +103,7 @@ namespace Ease.Training
                 !trainingConfig.Trainings.Any(x => x.Type != TrainingConstants.TRAINING_TYPE_MINI_SESSION) ||
                 trainingConfig.Trainings.All(x => x.Type == TrainingConstants.TRAINING_TYPE_MINI_SESSION))
             {
-                _logger.LogMessage(GaltalinFramework.Interfaces.DebugLog.LogLevel.Error, "UpdateConfig Failed. No Trainings / empty JSON");
+                _logger.LogMessage(SynaptikonFramework.Interfaces.DebugLog.LogLevel.Error, "UpdateConfig Failed. No Trainings / empty JSON");
                 return;
             }
 
@@ -124,7 +124,7 @@ namespace Ease.Training
                     await _genericDataAccessor.SetValue(needLanguageSwitchDb);
                 }
             }
-            _logger.LogMessage(GaltalinFramework.Interfaces.DebugLog.LogLevel.Debug,
+            _logger.LogMessage(SynaptikonFramework.Interfaces.DebugLog.LogLevel.Debug,
                 "UpdateConfig OK (variant: \"" + trainingConfig.Variant + "\" version: \"" + trainingConfig.Version + "\")");
         }
     }

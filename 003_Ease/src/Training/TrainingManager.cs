@@ -1,14 +1,14 @@
 using System.Threading.Tasks;
 using Ease.Training.Model.Configuration;
 using Ease.Training.Model.Configuration.Configuration.Database;
-using GaltalinFramework.Interfaces.DebugLog;
-using GaltalinFramework.Database.GenericData;
-using GaltalinFramework.Interfaces.Database;
-using GaltalinFramework.Interfaces.User;
-using GaltalinFramework.Xamarin.Configuration;
-using GaltalinFramework.Xamarin.Interfaces.RestApi;
-using GaltalinFramework.Xamarin.Utils;
-using GaltalinFramework.Xamarin.MVC.Model;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Database.GenericData;
+using SynaptikonFramework.Interfaces.Database;
+using SynaptikonFramework.Interfaces.User;
+using SynaptikonFramework.Xamarin.Configuration;
+using SynaptikonFramework.Xamarin.Interfaces.RestApi;
+using SynaptikonFramework.Xamarin.Utils;
+using SynaptikonFramework.Xamarin.MVC.Model;
 
 
 namespace Ease.Training

@@ -3,8 +3,8 @@ using System.Linq;
 using Ease.Training.Model.Configuration.Configuration.Database;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using GaltalinFramework.Interfaces.Database;
-using GaltalinFramework.Util;
+using SynaptikonFramework.Interfaces.Database;
+using SynaptikonFramework.Util;
 
 namespace Ease.Training.Model.Configuration
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Ease.Training.Model.Configuration.Configuration.Database;
 using Newtonsoft.Json;
 using SQLite;
-using GaltalinFramework.Util;
+using SynaptikonFramework.Util;
 
 namespace Ease.Training.Model.Configuration
 {
