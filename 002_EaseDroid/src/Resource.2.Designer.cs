@@ -745,6 +745,12 @@ namespace Ease.Droid {
             // aapt resource value: 0x7f0600f2
             public const int training_unselected = 2131099890;
             
+            // aapt resource value: 0x7f0600f3
+            public const int ease_purple = 2131099891;
+            
+            // aapt resource value: 0x7f0600f4
+            public const int ease_orange = 2131099892;
+            
             static Color() {
                 Android.Runtime.ResourceIdManager.UpdateIdValues();
             }

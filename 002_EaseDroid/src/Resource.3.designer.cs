@@ -1035,6 +1035,12 @@ namespace Ease.Droid {
 			// aapt resource value: 0x7f080164
 			public const int viewpager_dot_selected = 2131231076;
 			
+			// aapt resource value: 0x7f080165
+			public const int ease_logo_app_icon = 2131231077;
+			
+			// aapt resource value: 0x7f080166
+			public const int icon_small = 2131231078;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

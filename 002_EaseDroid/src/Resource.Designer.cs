@@ -8,9 +8,6 @@ namespace Ease.Droid {
 	/// </summary>
 	public partial class Resource {
 		
-		public Resource() {
-		}
-		
 		public partial class Animation {
 			
 			// aapt resource value: 0x7f010000

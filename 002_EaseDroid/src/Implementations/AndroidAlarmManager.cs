@@ -42,7 +42,7 @@ namespace Ease.Droid.Implementations
             // GetString throw.
             alarmIntent.PutExtra("title", context.Resources.GetString(context.Resources.GetIdentifier(await GetTitleForType(notificationType, storedValue, repeatIndex), "string", context.PackageName)));
 
-            if (notificationType == NotificationType.ReminderGotoBed)
+            if (notificationType == NotificationType.GoToBedReminder)
             {
                 var duration = await CreateContentForGoToBedNotification();
                 // The bedtime message template has its "{duration}" placeholder replaced with the
@@ -148,11 +148,11 @@ namespace Ease.Droid.Implementations
 
         public override async Task RemoveAllAlarms()
         {
-            await CancelAlarm(NotificationType.ReminderGotoBed);
-            await CancelAlarm(NotificationType.ReminderReschedule);
-            await CancelAlarm(NotificationType.ReminderBehaviour);
-            await CancelAlarm(NotificationType.ReminderMaintenance);
-            await CancelAlarm(NotificationType.ReminderMotivation);
+            await CancelAlarm(NotificationType.TrainingReminder);
+            await CancelAlarm(NotificationType.ShortExtraSessionReminderPromised);
+            await CancelAlarm(NotificationType.ShortExtraSessionReminder);
+            await CancelAlarm(NotificationType.GoToBedReminder);
+            await CancelAlarm(NotificationType.MiniSessionDailyReminder);
         }
 
         /// <summary>

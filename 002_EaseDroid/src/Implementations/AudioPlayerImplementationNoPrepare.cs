@@ -5,7 +5,6 @@ using Android.Runtime;
 using Autofac;
 using Ease.Helper;
 using Ease.Training;
-using Java.Interop;
 using SynaptikonFramework.Interfaces.DebugLog;
 using System;
 using System.Threading.Tasks;

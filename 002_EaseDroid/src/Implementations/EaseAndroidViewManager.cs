@@ -9,7 +9,6 @@ using Ease.Droid.Views.Checkout;
 using Ease.Droid.Views.Courses;
 using Ease.Droid.Views.Debug;
 using Ease.Droid.Views.ForgotPassword;
-using Ease.Droid.Views.Login;
 using Ease.Droid.Views.Sessions;
 using Ease.Droid.Views.Video;
 using Ease.Model;
@@ -37,7 +36,7 @@ namespace Ease.Droid.Implementations
 
         /// <summary>
         /// A new dictionary is built on every read, so callers never share or mutate one instance.
-        /// LoginView and RegisterView both open the same login activity; the "recoveryEmail" extra
+        /// Login and Register both open the same login activity; the "recoveryEmail" extra
         /// tells them apart.
         /// </summary>
         protected override Dictionary<ViewEnumeration, Type> _viewMapping
@@ -46,24 +45,24 @@ namespace Ease.Droid.Implementations
             {
                 var viewMapping = new Dictionary<ViewEnumeration, Type>
                 {
-                    { ViewEnumeration.SplashView, typeof(Ease2.Droid.Views.Splash.SplashActivity) },
-                    { ViewEnumeration.WelcomeView, typeof(Ease2.Droid.Views.Welcome.WelcomeActivity) },
-                    { ViewEnumeration.OnboardingQuestionView, typeof(OnBoardingVideoActivity) },
-                    { ViewEnumeration.LoginView, typeof(Ease2.Droid.Views.Login.LoginActivity) },
-                    { ViewEnumeration.RegisterView, typeof(Ease2.Droid.Views.Login.LoginActivity) },
+                    { ViewEnumeration.Splash, typeof(Ease2.Droid.Views.Splash.SplashActivity) },
+                    { ViewEnumeration.Welcome, typeof(Ease2.Droid.Views.Welcome.WelcomeActivity) },
+                    { ViewEnumeration.VideoPlayer, typeof(OnBoardingVideoActivity) },
+                    { ViewEnumeration.Login, typeof(Ease2.Droid.Views.Login.LoginActivity) },
+                    { ViewEnumeration.Register, typeof(Ease2.Droid.Views.Login.LoginActivity) },
                     { ViewEnumeration.OnBoardingQuestions, typeof(OnBoardingQuestionsActivity) },
-                    { ViewEnumeration.ForgotPasswordView, typeof(ForgotPasswordActivity) },
-                    { ViewEnumeration.TOSView, typeof(TOSActivity) },
-                    { ViewEnumeration.PrivacyView, typeof(PrivacyPolicyActivity) },
-                    { ViewEnumeration.HelpView, typeof(HelpActivity) },
-                    { ViewEnumeration.AboutView, typeof(AboutActivity) },
-                    { ViewEnumeration.SessionOverviewView, typeof(SessionOverviewFragment) },
-                    { ViewEnumeration.CheckoutView, typeof(CheckoutActivity) },
-                    { ViewEnumeration.OnBoardingVideoView, typeof(OnBoardingVideoActivity) },
+                    { ViewEnumeration.PasswordRecovery, typeof(ForgotPasswordActivity) },
+                    { ViewEnumeration.TOS, typeof(TOSActivity) },
+                    { ViewEnumeration.PrivacyPolicy, typeof(PrivacyPolicyActivity) },
+                    { ViewEnumeration.Help, typeof(HelpActivity) },
+                    { ViewEnumeration.About, typeof(AboutActivity) },
+                    { ViewEnumeration.SessionOverview, typeof(SessionOverviewFragment) },
+                    { ViewEnumeration.Checkout, typeof(CheckoutActivity) },
+                    { ViewEnumeration.OnBoardingVideo, typeof(OnBoardingVideoActivity) },
                     { ViewEnumeration.TrainingDetailView, typeof(TrainingDetailActivity) },
                     { ViewEnumeration.SessionDetailView, typeof(SessionDetailActivity) },
-                    { ViewEnumeration.DebugView, typeof(DebugActivity) },
-                    { ViewEnumeration.GenericBridgeView, typeof(GenericBridgeActivity) }
+                    { ViewEnumeration.Debug, typeof(DebugActivity) },
+                    { ViewEnumeration.GenericBridgeMessage, typeof(GenericBridgeActivity) }
                 };
 
                 return viewMapping;
@@ -71,8 +70,8 @@ namespace Ease.Droid.Implementations
         }        
 
         /// <summary>
-        /// Format for the tracking event sent on a view change: SessionOverviewView is tracked as
-        /// "v_sessionoverviewview".
+        /// Format for the tracking event sent on a view change: SessionOverview is tracked as
+        /// "v_sessionoverview".
         /// </summary>
         protected override string VIEW_CHANGE_TRACKING_TYPE { get { return "v_{0}"; } }
 
@@ -126,24 +125,24 @@ namespace Ease.Droid.Implementations
 
             switch (view)
             {
-                case ViewEnumeration.HelpView:
-                case ViewEnumeration.PrivacyView:
-                case ViewEnumeration.DebugView:
+                case ViewEnumeration.Help:
+                case ViewEnumeration.PrivacyPolicy:
+                case ViewEnumeration.Debug:
                     retVal["navigationIcon"] = "ic_menu_icon";
                     break;
-                case ViewEnumeration.ForgotPasswordView:
-                case ViewEnumeration.TOSView:
+                case ViewEnumeration.PasswordRecovery:
+                case ViewEnumeration.TOS:
                     retVal["navigationIcon"] = "ic_arrow_back";
                     retVal["navigationAction"] = "goBack";
                     break;
-                case ViewEnumeration.LoginView:
+                case ViewEnumeration.Login:
                     retVal["navigationIcon"] = "ic_arrow_back";
                     retVal["navigationAction"] = "goBack";
                     // Login and register share one activity, so this value selects which mode it
                     // opens in.
                     retVal["recoveryEmail"] = "loginMode";
                     break;
-                case ViewEnumeration.RegisterView:
+                case ViewEnumeration.Register:
                     retVal["navigationIcon"] = "ic_arrow_back";
                     retVal["navigationAction"] = "goBack";
                     retVal["recoveryEmail"] = "registerMode";
@@ -162,7 +161,7 @@ namespace Ease.Droid.Implementations
         {
             // The current activity is dereferenced without a null check here, so this needs a
             // foreground activity.
-            if (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType()!=typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverviewView)
+            if (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType()!=typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverview)
             {
                 // Falls back to the application context when no activity is current.
                 var context = Plugin.CurrentActivity.CrossCurrentActivity.Current?.Activity ?? Android.App.Application.Context;
@@ -198,7 +197,7 @@ namespace Ease.Droid.Implementations
                 }
                 _trackingManager.TrackEvent(string.Format(VIEW_CHANGE_TRACKING_TYPE, view.ToString().ToLower()));
             }
-            else if(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType() == typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverviewView)
+            else if(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType() == typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverview)
             {
                 (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity as EaseTabbarActivity).GoToNewSessionView(view);
                 // Tracked here too because this branch bypasses the base JumpToView, which would

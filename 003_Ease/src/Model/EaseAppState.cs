@@ -1,6 +1,4 @@
 using Ease.Model.FileManager;
-using Plugin.Connectivity;
-using Plugin.Connectivity.Abstractions;
 using SynaptikonFramework.Configuration;
 using SynaptikonFramework.Interfaces.DebugLog;
 using SynaptikonFramework.Interfaces.Inventory;

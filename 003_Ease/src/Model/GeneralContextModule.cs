@@ -5,7 +5,6 @@ using System.Reflection;
 using Autofac;
 using SynaptikonFramework.MVC;
 using SynaptikonFramework.MVC.Auth;
-using SynaptikonFramework.Mediator.Splash;
 using SynaptikonFramework.Interfaces.User;
 using SynaptikonFramework.Interfaces.Inventory;
 using SynaptikonFramework.Interfaces.Util;
@@ -94,7 +93,8 @@ namespace Ease.Model
             builder.RegisterType<OnBoardingVideoMediator>();
 
             builder.RegisterType<AuthMediator>().As<IAuthMediator>();
-            builder.RegisterType<PasswordRecoveryViewMediator>();
+            // Properties: the handler that makes the reset calls.
+            builder.RegisterType<PasswordRecoveryViewMediator>().PropertiesAutowired();
             builder.RegisterType<PasswordRecoveryHandler<ViewEnumeration, EaseViewActions>>();
           
             builder.RegisterType<SessionOverviewMediator>();
@@ -212,6 +212,11 @@ namespace Ease.Model
             builder.RegisterType<SessionManager>().SingleInstance().As<ISessionManager>();
 
             builder.RegisterType<Ease.OnBoarding.OnBoardingManager>().As<IOnBoardingManager>().SingleInstance();
+            builder.RegisterType<Ease.OnBoarding.OnBoardingDatabaseAccessor>().SingleInstance().WithParameters(new List<Autofac.Core.Parameter>
+            {
+                new TypedParameter(typeof(Assembly), easeAssembly),
+                new NamedParameter("configPath", "Ease.Resources.OnBoardingConfiguration.json"),
+            });
             builder.RegisterType<SessionProgressManager>().As<ISessionProgressManager>().SingleInstance();
             builder.RegisterType<InventoryManager>().As<IInventoryManager>().SingleInstance();
 
@@ -258,6 +263,7 @@ namespace Ease.Model
             // Each call to the factory makes a new timer, so no timer state is shared between
             // callers.
             builder.Register<Func<IAdvancedTimer>>(c => {return () => new AdvancedTimer();});
+            builder.RegisterType<AdvancedTimer>().As<IAdvancedTimer>();
 
             builder.Register<Func<IRestAPIManager>>(c =>
             {
@@ -280,8 +286,11 @@ namespace Ease.Model
             });
 
             builder.RegisterType<LogPostObject>();
+            // The logger reaches its store and the REST client through the two factories above.
+            builder.RegisterType<Logger>().SingleInstance().As<ILogger>();
 
-            builder.RegisterType<EaseAppInitializationManager>().SingleInstance();
+            // Properties: the list of versioned stores it brings up to date.
+            builder.RegisterType<EaseAppInitializationManager>().SingleInstance().PropertiesAutowired();
             builder.RegisterType<PostLogin>().As<BasePostLogin>();
             builder.RegisterType<ABTestManager>();
             builder.RegisterType<UserFeedbackHelper>().As<IUserFeedbackHelper>();

@@ -126,7 +126,7 @@ namespace Ease.Progress
             return res;
         }
 
-        public async Task<TrainingDetailedProgressVO> GetTrainingDetailedInfo(int userId, int trainingId, bool trainingUnLocked, bool isDebug)
+        public async Task<TrainingDetailedProgressVO> GetTrainingDetailedInfo(int userId, int trainingId, bool trainingUnLocked, bool isDebug = false)
         {
             string[] tags = { "training_" + trainingId + "_tag_1", "training_" + trainingId + "_tag_2" };
             bool finished = false;

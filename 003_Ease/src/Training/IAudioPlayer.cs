@@ -21,7 +21,7 @@ namespace Ease.Training
 		/// fullStop tells the player how far to stop; its exact meaning is left to the
 		/// implementation.
 		/// </summary>
-		void Stop(bool fullStop);
+		void Stop(bool fullStop = true);
 
 		/// <summary>
 		/// Must complete before Play is called for the given sound.
@@ -32,7 +32,7 @@ namespace Ease.Training
 
 		double Duration();
 
-		void SetMediaPlayerInfo(bool isPlaying, string artWorkLocation, string albumTitle, int duration, int elapsed);
+		void SetMediaPlayerInfo(bool isPlaying, string artWorkLocation, string albumTitle, int duration, int elapsed = 0);
 
 		void SetMediaPlayerInfo(bool isPlaying);
 	}

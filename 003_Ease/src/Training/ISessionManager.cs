@@ -25,7 +25,9 @@ namespace Ease.Training
 		Paused = 2,
 		Stopped = 3,
 		Completed = 4,
-        Saved = 5
+        Saved = 5,
+        Throttling = 6,
+        NotPlaying = 7
     }
 
 	public delegate void SessionStateChangedDelegate(SessionState newState);

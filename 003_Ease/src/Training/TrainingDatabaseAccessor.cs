@@ -12,7 +12,6 @@ using SynaptikonFramework.Database;
 using SynaptikonFramework.Database.Statistics;
 using SynaptikonFramework.Interfaces.Database;
 using SynaptikonFramework.Interfaces.DebugLog;
-using SynaptikonFramework.rest.NNCommunication;
 using SynaptikonFramework.Xamarin.Utils;
 using Ease.Training.Model.Configuration;
 using Ease.Training.Model.Configuration.Database;

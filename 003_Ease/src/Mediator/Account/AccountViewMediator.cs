@@ -14,7 +14,6 @@ using Ease.Mediator.Session;
 using SynaptikonFramework.Interfaces.Inventory;
 using SynaptikonFramework.Interfaces.System;
 using SynaptikonFramework.Interfaces.RemoteConfig;
-using Ease.Mediator.Interfaces;
 
 
 namespace Ease.Mediator.Account

@@ -6,19 +6,15 @@ using SynaptikonFramework.MVC;
 using Ease.Interface;
 using SynaptikonFramework.Interfaces.DebugLog;
 using SynaptikonFramework.Schedulemanager.Interfaces;
-using SynaptikonFramework.Mediators.Checkout;
 using SynaptikonFramework.Tracking;
 using SynaptikonFramework.Interfaces.Configuration;
 using SynaptikonFramework.Schedulemanager;
 using System.Threading.Tasks;
 using SynaptikonFramework.Database.Statistics;
 using SynaptikonFramework.Xamarin.MVC.Mediator.Auth;
-using SynaptikonFramework.Statistics;
-using SynaptikonFramework.Xamarin.Model.ABTestManager;
 using SynaptikonFramework.Xamarin.Feedback;
 using SynaptikonFramework.Xamarin.Interfaces.Configuration;
 using SynaptikonFramework.Interfaces.System;
-using Ease.Mediator.Interfaces;
 
 namespace Ease.Mediator.Checkout
 {

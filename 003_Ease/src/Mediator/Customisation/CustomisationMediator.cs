@@ -193,7 +193,7 @@ namespace Ease.Mediator.Customisation
 
             #endregion
 
-            UpdateView(new CustomisationLoadedVO(sessionLengths, currentSessionLength, currentInstructionLevel, isRunning, time, isInOnboarding: ((EaseAppState)_appState).IsInOnboarding, currentBalloonColour: currentBalloonColour, balloonColours: ((EaseAppState)_appState).BalloonColours));
+            UpdateView(new CustomisationLoadedVO(sessionLengths, currentSessionLength, currentInstructionLevel, isRunning, time, isInOnboarding: ((EaseAppState)_appState).IsInOnboarding, balloonColourIndex: currentBalloonColour, balloonColours: ((EaseAppState)_appState).BalloonColours));
 
 
         }

@@ -3,11 +3,8 @@ using SynaptikonFramework.MVC;
 using Ease.Mediator.Onboarding.ValueObjects;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using Ease.Mediator.Rhutine;
 using Ease.Model.Rhutine;
 using Ease.Model.Rhutine.ValueObjects;
-using Ease.Player;
-using Ease.Mediator.Training;
 using Ease.Training;
 using SynaptikonFramework.Interfaces.Language;
 using SynaptikonFramework.Xamarin.MVC.Mediator;
@@ -17,7 +14,6 @@ using SynaptikonFramework.Interfaces.DebugLog;
 using SynaptikonFramework.Schedulemanager.Interfaces;
 using SynaptikonFramework.Xamarin.Feedback;
 using SynaptikonFramework.Interfaces.System;
-using Ease.Interface.Sound;
 using Ease.Mediator.Customisation.ValueObjects;
 
 namespace Ease.Mediator.Onboarding

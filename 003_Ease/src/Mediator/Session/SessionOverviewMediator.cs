@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Ease.Continue;
 using Ease.Helper;
 using Ease.Interface;
 using Ease.Model;
-using Ease.Model.Error;
 using Ease.Model.FileManager;
 using Ease.Model.Statistics;
 using Ease.Progress;
@@ -73,6 +71,8 @@ namespace Ease.Mediator.Session
         private bool _triggeredSurvey;
 
         public static bool FirstLoad = true;
+
+        private new EaseAppState _appState => (EaseAppState)base._appState;
 
         private int _gradientColor;
 
@@ -181,7 +181,7 @@ namespace Ease.Mediator.Session
                 // other state the start is treated as too short and the session is stopped.
                 if (_sessionManager.SessionState == SessionState.Playing || _sessionManager.SessionState == SessionState.Throttling)
                 {
-                    _actionViewManager.JumpToView(ViewEnumeration.SessionView, ViewMangerTansition.MoveLeft, new Dictionary<string, string> { { ViewExtraDataEnums.DashboardViewExtraData.GradientColor.ToString(), _gradientColor.ToString() } });
+                    _actionViewManager.JumpToView(ViewEnumeration.SessionDetailView, ViewMangerTansition.MoveLeft, new Dictionary<string, string> { { ViewExtraDataEnums.DashboardViewExtraData.GradientColor.ToString(), _gradientColor.ToString() } });
                 }
                 else
                 {

@@ -17,7 +17,6 @@ using SynaptikonFramework.Schedulemanager;
 using SynaptikonFramework.Schedulemanager.Interfaces;
 using SynaptikonFramework.Tracking;
 using SynaptikonFramework.Xamarin.Feedback;
-using ViewExtraDataEnums = Ease.ViewExtraDataEnums;
 
 namespace Ease.Mediator.TrainingSelection
 {

@@ -60,6 +60,8 @@ namespace Ease.Mediator.TrainingSelection
 
 		private readonly int defaultGradientColor = 0xbbdad2;
 
+		private new EaseAppState _appState => (EaseAppState)base._appState;
+
 		public TrainingSelectionViewMediator (
 			IMVCView view,
 			IEaseViewManager viewManager,
@@ -265,7 +267,7 @@ namespace Ease.Mediator.TrainingSelection
 				// being set up. The session id is passed in twice.
 				_sessionMananger.InitSessionAsync (_playingTrainingId, sessionId, sessionDuration, instructionLevelStat.IntValue, sessionId, userId);
 
-				_actionViewManager.JumpToView (ViewEnumeration.SessionIntroductionView, ViewMangerTansition.PushLeft, new Dictionary<string, string> { { ViewExtraDataEnums.DashboardViewExtraData.GradientColor.ToString(), defaultGradientColor.ToString () } });
+				_actionViewManager.JumpToView (ViewEnumeration.SessionDetailView, ViewMangerTansition.PushLeft, new Dictionary<string, string> { { ViewExtraDataEnums.DashboardViewExtraData.GradientColor.ToString(), defaultGradientColor.ToString () } });
 			});
 		}
 	}

@@ -13,7 +13,7 @@ using SynaptikonFramework.Xamarin.Feedback;
 using SynaptikonFramework.Interfaces.Inventory;
 using SynaptikonFramework.Interfaces.Language;
 using System.Collections.Generic;
-using SynaptikonFramework.Interfaces.Inventory.InventoryEnums;
+using static SynaptikonFramework.Interfaces.Inventory.InventoryEnums;
 
 namespace Ease.Mediator.Videos
 {

@@ -3,8 +3,8 @@ namespace Ease.Progress.Model
 	public enum LevelState
 	{
 		/// <summary>
-		/// Members are ordered from Locked to Done, so each state follows the one before it.
+		/// Members are ordered from Locked to Finished, so each state follows the one before it.
 		/// </summary>
-		Locked, Unlocked, Current, Done
+		Locked, Unlocked, Current, Finished
 	}
 }

@@ -17,7 +17,7 @@ namespace Ease.Schedulemanager.Tasks
   /// </summary>
   public class AfterSessionShortSurveyMessageTask : AfterSessionSurveyMessageTask
   {
-    public delegate AfterSessionShortSurveyMessageTask Factory(IScheduleTaskTrigger[] triggers);
+    public delegate AfterSessionShortSurveyMessageTask Factory(params IScheduleTaskTrigger[] triggers);
 
     /// <summary>
     /// The new modifier hides the parent's Trigger, so which name is read depends on the static

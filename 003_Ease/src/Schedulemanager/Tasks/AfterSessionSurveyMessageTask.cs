@@ -23,7 +23,7 @@ namespace Ease.Schedulemanager.Tasks
   public class AfterSessionSurveyMessageTask : GenericScheduledTask
   {
     
-    public delegate AfterSessionSurveyMessageTask Factory(IScheduleTaskTrigger[] triggers);
+    public delegate AfterSessionSurveyMessageTask Factory(params IScheduleTaskTrigger[] triggers);
 
     /// <summary>
     /// Trigger name that identifies this survey.
@@ -146,9 +146,7 @@ namespace Ease.Schedulemanager.Tasks
           return true;
 
         var lastRunDateTime = TimestampUtil.UnixTimestampToDate(_lastRunTimestamp);
-        // Only the day of the month is compared, so a run on the same day number in another month
-        // is also blocked.
-        if (lastRunDateTime.Day != DateTime.Now.Day)
+        if (lastRunDateTime.Date != DateTime.Now.Date)
           return true;
       }
 

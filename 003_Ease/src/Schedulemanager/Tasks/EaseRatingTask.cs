@@ -22,7 +22,7 @@ namespace Ease.Schedulemanager.Tasks
         /// The interval is passed to the base as is. Taken as seconds, 129600 would be 36 hours.
         /// </summary>
         const int RatingRequestInterval = 129600;
-        public delegate EaseRatingTask Factory(IScheduleTaskTrigger[] triggers);
+        public delegate EaseRatingTask Factory(params IScheduleTaskTrigger[] triggers);
 
         public EaseRatingTask(
             IRemoteConfiguration remoteConfiguration,

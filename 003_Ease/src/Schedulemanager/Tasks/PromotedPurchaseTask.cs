@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Ease.Model;
-using Ease.Util.Purchase;
 using Ease.Mediator.Checkout;
 using Ease.Mediator.Session;
 using SynaptikonFramework.ViewManager.ValueObjects;

@@ -1,7 +1,5 @@
 using System;
-using Ease.Common.Model.ValueObjects;
 using Ease.Progress.Model;
-using SynaptikonFramework.Interfaces.Content;
 using SynaptikonFramework.Interfaces.Language;
 
 namespace Ease.Mediator.TrainingSelection.ValueObjects

@@ -1,0 +1,19 @@
+using Android.App;
+using Android.OS;
+using AndroidX.AppCompat.App;
+
+namespace Ease.Droid.Views.Article
+{
+    /// <summary>
+    /// The terms of use.
+    /// </summary>
+    [Activity]
+    public class TOSActivity : AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.activity_article_viewer);
+        }
+    }
+}

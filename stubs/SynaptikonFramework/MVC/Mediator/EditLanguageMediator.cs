@@ -1,0 +1,89 @@
+// Stand-in for the framework's language switch mediator (SynaptikonFramework.Xamarin.MVC.Mediator.Language).
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Interfaces.Language;
+using SynaptikonFramework.Interfaces.System;
+using SynaptikonFramework.MVC;
+using SynaptikonFramework.Schedulemanager.Interfaces;
+using SynaptikonFramework.Xamarin.Feedback;
+using SynaptikonFramework.Xamarin.Utils;
+
+namespace SynaptikonFramework.Xamarin.MVC.Mediator.Language
+{
+    public interface IEditLanguageMediator : IMediator
+    {
+    }
+
+    /// <summary>
+    /// Lists the app's languages (names from "language_&lt;code&gt;") with the current one; switches to a
+    /// selected other language and tells the view (LanguageChangedVO).
+    /// </summary>
+    public class EditLanguageMediator<TView, TAction> : BaseXamarinUIThreadSafeMediator<TView, TAction>, IEditLanguageMediator
+    {
+        private static readonly string[] LanguageCodes = { "de", "en" };
+
+        private readonly ILanguage _language;
+        private readonly ILocaleManager _localeManager;
+
+        public EditLanguageMediator(IMVCView view, IActionViewManager<TView, TAction> viewManager, ILogger logger, IScheduledTasksManager scheduledTasksManager, IBaseAppState appState, IUIThreadDispatcher iUIThreadDispatcher, IUserFeedbackHelper userFeedbackHelper, ILanguage language, ILocaleManager localeManager)
+            : base(view, viewManager, logger, scheduledTasksManager, appState, iUIThreadDispatcher, userFeedbackHelper)
+        {
+            _language = language;
+            _localeManager = localeManager;
+        }
+
+        protected override Task ViewStarted(Dictionary<string, string> viewExtraData)
+        {
+            UpdateView(new LanguageListVO(LanguageCodes.ToDictionary(code => code, code => _language.GetString("language_" + code)), _localeManager.GetLanguage()));
+            return Task.CompletedTask;
+        }
+
+        protected override async Task ProcessViewData(IViewValueObject data)
+        {
+            await base.ProcessViewData(data);
+
+            if (data is LanguageSelectedVO selected && selected.LanguageCode != _localeManager.GetLanguage())
+            {
+                _localeManager.SetLanguage(selected.LanguageCode);
+                UpdateView(new LanguageChangedVO(selected.LanguageCode));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Language names by two-letter code, and the current code.
+    /// </summary>
+    public class LanguageListVO : IViewValueObject
+    {
+        public Dictionary<string, string> Languages { get; }
+        public string Current { get; }
+
+        public LanguageListVO(Dictionary<string, string> languages, string current)
+        {
+            Languages = languages;
+            Current = current;
+        }
+    }
+
+    public class LanguageSelectedVO : IViewValueObject
+    {
+        public string LanguageCode { get; }
+
+        public LanguageSelectedVO(string languageCode)
+        {
+            LanguageCode = languageCode;
+        }
+    }
+
+    public class LanguageChangedVO : IViewValueObject
+    {
+        public string LanguageCode { get; }
+
+        public LanguageChangedVO(string languageCode)
+        {
+            LanguageCode = languageCode;
+        }
+    }
+}

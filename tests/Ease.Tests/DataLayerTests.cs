@@ -1,0 +1,189 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Ease.Model;
+using Ease.Model.Statistics;
+using Ease.OnBoarding;
+using Ease.Progress;
+using Ease.Progress.Model;
+using Ease.Training;
+using SynaptikonFramework.Database;
+using SynaptikonFramework.Database.GenericData;
+using SynaptikonFramework.Database.Statistics;
+using SynaptikonFramework.Interfaces.Database;
+using SynaptikonFramework.Interfaces.DebugLog;
+using SynaptikonFramework.Tracking;
+using SynaptikonFramework.Xamarin.Utils;
+using Xunit;
+
+namespace Ease.Tests
+{
+    /// <summary>
+    /// The versioned stores on a fresh database, joined as GeneralContextModule joins them.
+    /// </summary>
+    public class DataLayerTests : IAsyncLifetime
+    {
+        const int UserId = 7;
+
+        readonly string _path = Path.Combine(Path.GetTempPath(), "ease-data-" + Guid.NewGuid().ToString("N") + ".db3");
+        Database _db;
+        DatabaseVersionManager _versions;
+        GenericDataDatabaseAccessor _generic;
+        StatisticsDatabaseAccessor _statistics;
+        EaseAppConfigDatabaseAccessor _appConfig;
+        TrainingDatabaseAccessor _training;
+        SessionProgressDatabaseAccessor _progress;
+        OnBoardingDatabaseAccessor _onBoarding;
+
+        public async Task InitializeAsync()
+        {
+            var logger = new TestLogger();
+            var assembly = typeof(EaseAppConfigDatabaseAccessor).Assembly;
+            _db = new Database(_path);
+            _versions = new DatabaseVersionManager(_db);
+            _generic = new GenericDataDatabaseAccessor(_db, logger);
+            _statistics = new StatisticsDatabaseAccessor(_db, logger, StatisticFactory.PremiumState().StatType);
+            _appConfig = new EaseAppConfigDatabaseAccessor(_db, logger, assembly, "Ease.Resources.AppConfiguration.json", "Ease.Resources.ApiConfiguration.json");
+            _training = new TrainingDatabaseAccessor(_db, logger, new TestLocale(), _statistics, _appConfig);
+            _progress = new SessionProgressDatabaseAccessor(_db, logger);
+            _onBoarding = new OnBoardingDatabaseAccessor(_db, logger, assembly, "Ease.Resources.OnBoardingConfiguration.json",
+                null, _generic, new LogTrackingManager(logger));
+            foreach (var store in new IDatabaseAccessor<IVersioned>[] { _generic, _appConfig, _training, _progress, _statistics, _onBoarding })
+            {
+                await store.UpgradeIfNeeded(_versions);
+            }
+        }
+
+        public async Task DisposeAsync()
+        {
+            await _db.CloseAsync();
+            File.Delete(_path);
+        }
+
+        [Fact]
+        public async Task FreshDatabase_HoldsCatalogueAndAppConfiguration()
+        {
+            var trainings = await _training.GetTrainings();
+            Assert.Equal(new[] { 1, 2, 8, 9, 10 }, trainings.Select(t => t.Id));
+            Assert.Equal(1, await _training.GetFirstFreeTrainingId());
+            Assert.Equal(3, await _training.GetPositionSession(2, 3));
+
+            Assert.Equal(EaseAppConfigDatabaseAccessor.SessionLength.session_length_medium, await _appConfig.GetSessionDefaultLength());
+            Assert.Equal(new[] { 5, 10, 15, 20 }, new[]
+            {
+                await _appConfig.GetSessionLength(EaseAppConfigDatabaseAccessor.SessionLength.session_length_short),
+                await _appConfig.GetSessionLength(EaseAppConfigDatabaseAccessor.SessionLength.session_length_medium),
+                await _appConfig.GetSessionLength(EaseAppConfigDatabaseAccessor.SessionLength.session_length_long),
+                await _appConfig.GetSessionLength(EaseAppConfigDatabaseAccessor.SessionLength.session_length_longest),
+            });
+            Assert.Equal(50, await _appConfig.GetSessionDefaultInstructionLevel());
+
+            // The audio file follows the user's length and guidance; mini sessions are fixed.
+            await _statistics.ModifyStatistic(StatisticFactory.SessionLength(), new StatisticValueVO("session_length_long"), UserId);
+            await _statistics.ModifyStatistic(StatisticFactory.SessionInstructionLevel(), new StatisticValueVO(80), UserId);
+            Assert.Equal("0040/sessions/1_2_15_100_en.mp3.zip", (await _training.GetSession(1, 2, UserId)).URL);
+            Assert.Equal("0040/sessions/8_1_3_33_en.mp3.zip", (await _training.GetSession(8, 1, UserId)).URL);
+
+            Assert.Equal(6, (await _onBoarding.GetOnBoardingConfig()).Tasks.Length);
+            Assert.False(await _onBoarding.IsOnBoardingInProgress());
+        }
+
+        [Fact]
+        public async Task StoredProgress_GivesPositionsOfTheSessionOverview()
+        {
+            var fresh = await _progress.GetTrainingDetailedInfo(UserId, 1, true);
+            Assert.Equal(1, fresh.CurrentPosition);
+            Assert.Equal(1, fresh.MaxReachedPosition);
+
+            await _progress.InsertOrReplaceProgress(Row(1, 1000, 1300, 0));
+            await _progress.InsertOrReplaceProgress(Row(2, 2000, 0, 40));
+            var started = await _progress.GetTrainingDetailedInfo(UserId, 1, true);
+            Assert.Equal(2, started.CurrentPosition);
+            Assert.Equal(2, started.MaxReachedPosition);
+            Assert.Equal(LevelState.Finished, started.Sessions[1].State);
+            Assert.True(started.Sessions[2].Cancelled);
+            Assert.Equal(LevelState.Locked, started.Sessions[3].State);
+
+            await _progress.InsertOrReplaceProgress(Row(2, 3000, 3300, 0));
+            var finished = await _progress.GetTrainingDetailedInfo(UserId, 1, true);
+            Assert.Equal(3, finished.CurrentPosition);
+            Assert.Equal(3, finished.MaxReachedPosition);
+            Assert.False(finished.Finished);
+        }
+
+        [Fact]
+        public async Task ServerProgress_ReplacesRowsByStartTimeAndIsNotPostedAgain()
+        {
+            await _progress.InsertOrReplaceProgress(Row(1, 1000, 1300, 0));
+            var unsynced = (await _progress.GetSyncProgress(UserId)).Progresses;
+            Assert.Single(unsynced);
+
+            unsynced[0].ServerTimestamp = 5000;
+            await _progress.SaveServerProgress(unsynced);
+            Assert.Empty((await _progress.GetSyncProgress(UserId)).Progresses);
+            Assert.Equal(LevelState.Finished, (await _progress.GetTrainingDetailedInfo(UserId, 1, true)).Sessions[1].State);
+        }
+
+        [Fact]
+        public async Task Stores_AreRebuiltOnlyForANewerVersion()
+        {
+            await _progress.InsertOrReplaceProgress(Row(1, 1000, 1300, 0));
+            // A downloaded catalogue (version 2) stays when the bundled one (version 1) is seen again.
+            await _versions.SetCurrentConfigVersion(DatabaseVersionsNames.TRAINING_CONFIG_VERSION, 2);
+            await _db.ExecuteAsync("DELETE FROM training WHERE Id = ?", 2);
+
+            await _progress.UpgradeIfNeeded(_versions);
+            await _training.UpgradeIfNeeded(_versions);
+            Assert.Single((await _progress.GetSyncProgress(UserId)).Progresses);
+            Assert.Equal(4, (await _training.GetTrainings()).Length);
+
+            await _versions.SetCurrentConfigVersion(_progress.ConfigId, 5);
+            await _progress.UpgradeIfNeeded(_versions);
+            Assert.Empty((await _progress.GetSyncProgress(UserId)).Progresses);
+            Assert.Equal(6, await _versions.GetCurrentConfigVersion(_progress.ConfigId));
+        }
+
+        [Fact]
+        public async Task UnsetValues_ComeBackAsNoValue()
+        {
+            var unset = await _generic.GetValueForKey("lastSelectedTrainingId", UserId);
+            Assert.Equal((UserId, "lastSelectedTrainingId", "NO_VALUE"), (unset.UserId, unset.Key, unset.Value));
+            unset.Value = "2";
+            await _generic.SetValue(unset);
+            unset.Value = "8";
+            await _generic.SetValue(unset);
+            Assert.Equal("8", (await _generic.GetValueForKey("lastSelectedTrainingId", UserId)).Value);
+            Assert.Equal("NO_VALUE", (await _generic.GetValueForKey("lastSelectedTrainingId", UserId + 1)).Value);
+
+            var stat = await _statistics.GetValueForStatistic(StatisticFactory.BalloonColour(), UserId);
+            Assert.False(stat.Exists);
+            Assert.Equal(0, stat.IntValue);
+            Assert.Equal(0, await _versions.GetCurrentConfigVersion("NeverStored"));
+        }
+
+        static SessionProgressTable Row(int sessionId, long start, long end, int quit)
+        {
+            return new SessionProgressTable(sessionId, 1)
+            {
+                UserId = UserId, StartTS = start, EndTS = end, QuitPosition = quit, Variant = "default", Version = 1
+            };
+        }
+
+        class TestLogger : ILogger
+        {
+            public bool SendToNNServer { get; set; }
+
+            public void LogMessage(LogLevel level, string message)
+            {
+            }
+        }
+
+        class TestLocale : ILocaleManager
+        {
+            public string GetLanguage() => "en";
+
+            public void SetLanguage(string languageCode) { }
+        }
+    }
+}
