@@ -98,7 +98,7 @@ namespace Device
                     }
                     break;
                 case "type":
-                    AndroidHost.TypeText(Arg(1), line.Substring(line.IndexOf(words[1]) + words[1].Length).Trim());
+                    AndroidHost.TypeText(Arg(1), line.Substring(line.IndexOf(words[1], 4) + words[1].Length).Trim());
                     break;
                 case "check":
                     AndroidHost.Check(Arg(1), Arg(2) == "on");

@@ -1,36 +1,32 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Autofac;
 using Ease.Model;
 using Ease.Model.Statistics;
 using Ease.OnBoarding;
 using Ease.Progress;
 using Ease.Progress.Model;
 using Ease.Training;
-using SynaptikonFramework.Database;
 using SynaptikonFramework.Database.GenericData;
 using SynaptikonFramework.Database.Statistics;
 using SynaptikonFramework.Interfaces.Database;
-using SynaptikonFramework.Interfaces.DebugLog;
-using SynaptikonFramework.Tracking;
-using SynaptikonFramework.Xamarin.Utils;
 using Xunit;
 
 namespace Ease.Tests
 {
     /// <summary>
-    /// The versioned stores on a fresh database, joined as GeneralContextModule joins them.
+    /// The versioned stores on a fresh database, built as the app initializer builds them.
     /// </summary>
     public class DataLayerTests : IAsyncLifetime
     {
         const int UserId = 7;
 
-        readonly string _path = Path.Combine(Path.GetTempPath(), "ease-data-" + Guid.NewGuid().ToString("N") + ".db3");
-        Database _db;
-        DatabaseVersionManager _versions;
-        GenericDataDatabaseAccessor _generic;
-        StatisticsDatabaseAccessor _statistics;
+        readonly TestApp _app = new TestApp();
+        IDatabase _db;
+        IDatabaseVersionManager _versions;
+        IGenericDataAccessor _generic;
+        IStatisticsAccessor _statistics;
         EaseAppConfigDatabaseAccessor _appConfig;
         TrainingDatabaseAccessor _training;
         SessionProgressDatabaseAccessor _progress;
@@ -38,27 +34,25 @@ namespace Ease.Tests
 
         public async Task InitializeAsync()
         {
-            var logger = new TestLogger();
-            var assembly = typeof(EaseAppConfigDatabaseAccessor).Assembly;
-            _db = new Database(_path);
-            _versions = new DatabaseVersionManager(_db);
-            _generic = new GenericDataDatabaseAccessor(_db, logger);
-            _statistics = new StatisticsDatabaseAccessor(_db, logger, StatisticFactory.PremiumState().StatType);
-            _appConfig = new EaseAppConfigDatabaseAccessor(_db, logger, assembly, "Ease.Resources.AppConfiguration.json", "Ease.Resources.ApiConfiguration.json");
-            _training = new TrainingDatabaseAccessor(_db, logger, new TestLocale(), _statistics, _appConfig);
-            _progress = new SessionProgressDatabaseAccessor(_db, logger);
-            _onBoarding = new OnBoardingDatabaseAccessor(_db, logger, assembly, "Ease.Resources.OnBoardingConfiguration.json",
-                null, _generic, new LogTrackingManager(logger));
-            foreach (var store in new IDatabaseAccessor<IVersioned>[] { _generic, _appConfig, _training, _progress, _statistics, _onBoarding })
+            var c = _app.Container;
+            _versions = c.Resolve<IDatabaseVersionManager>();
+            foreach (var store in c.Resolve<Func<IDatabaseAccessor<IVersioned>[]>>()())
             {
                 await store.UpgradeIfNeeded(_versions);
             }
+            _db = c.Resolve<IDatabase>();
+            _generic = c.Resolve<IGenericDataAccessor>();
+            _statistics = c.Resolve<IStatisticsAccessor>();
+            _appConfig = c.Resolve<EaseAppConfigDatabaseAccessor>();
+            _training = c.Resolve<TrainingDatabaseAccessor>();
+            _progress = c.Resolve<SessionProgressDatabaseAccessor>();
+            _onBoarding = c.Resolve<OnBoardingDatabaseAccessor>();
         }
 
-        public async Task DisposeAsync()
+        public Task DisposeAsync()
         {
-            await _db.CloseAsync();
-            File.Delete(_path);
+            _app.Dispose();
+            return Task.CompletedTask;
         }
 
         [Fact]
@@ -82,8 +76,8 @@ namespace Ease.Tests
             // The audio file follows the user's length and guidance; mini sessions are fixed.
             await _statistics.ModifyStatistic(StatisticFactory.SessionLength(), new StatisticValueVO("session_length_long"), UserId);
             await _statistics.ModifyStatistic(StatisticFactory.SessionInstructionLevel(), new StatisticValueVO(80), UserId);
-            Assert.Equal("0040/sessions/1_2_15_100_en.mp3.zip", (await _training.GetSession(1, 2, UserId)).URL);
-            Assert.Equal("0040/sessions/8_1_3_33_en.mp3.zip", (await _training.GetSession(8, 1, UserId)).URL);
+            Assert.Equal("0040/sessions/1_2_15_100_de.mp3.zip", (await _training.GetSession(1, 2, UserId)).URL);
+            Assert.Equal("0040/sessions/8_1_3_33_de.mp3.zip", (await _training.GetSession(8, 1, UserId)).URL);
 
             Assert.Equal(6, (await _onBoarding.GetOnBoardingConfig()).Tasks.Length);
             Assert.False(await _onBoarding.IsOnBoardingInProgress());
@@ -168,22 +162,6 @@ namespace Ease.Tests
             {
                 UserId = UserId, StartTS = start, EndTS = end, QuitPosition = quit, Variant = "default", Version = 1
             };
-        }
-
-        class TestLogger : ILogger
-        {
-            public bool SendToNNServer { get; set; }
-
-            public void LogMessage(LogLevel level, string message)
-            {
-            }
-        }
-
-        class TestLocale : ILocaleManager
-        {
-            public string GetLanguage() => "en";
-
-            public void SetLanguage(string languageCode) { }
         }
     }
 }
