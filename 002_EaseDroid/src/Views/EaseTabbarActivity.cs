@@ -1,5 +1,7 @@
+using System;
 using Android.App;
 using Android.OS;
+using Android.Widget;
 using AndroidX.AppCompat.App;
 using Autofac;
 using Ease.Droid.Views.Sessions;
@@ -9,15 +11,33 @@ namespace Ease.Droid.Views
 {
     /// <summary>
     /// The tab bar; the session overview shows in its fragment container. A reminder opens it with
-    /// "showMiniSession", which makes the overview start the mini session.
+    /// "showMiniSession", which makes the overview start the mini session. The tabs are the
+    /// children of the navigation container, in the order of <see cref="Tabs"/>.
     /// </summary>
     [Activity]
     public class EaseTabbarActivity : AppCompatActivity
     {
+        /// <summary>
+        /// Title string and fragment of each tab.
+        /// </summary>
+        private static readonly (string Title, Func<AndroidX.Fragment.App.Fragment> Create)[] Tabs =
+        {
+            ("tabbar_1", () => new SessionOverviewFragment()),
+        };
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_easetabbar);
+
+            var navigation = FindViewById<LinearLayout>(Resource.Id.navigation);
+            foreach (var tab in Tabs)
+            {
+                var button = new Button(this) { Text = GetString(Resources.GetIdentifier(tab.Title, "string", PackageName)) };
+                var create = tab.Create;
+                button.Click += (sender, e) => ShowTab(create());
+                navigation.AddView(button);
+            }
 
             if (Intent.GetBooleanExtra("showMiniSession", false))
             {
@@ -31,7 +51,12 @@ namespace Ease.Droid.Views
         /// </summary>
         public void GoToNewSessionView(ViewEnumeration view)
         {
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.fragment_container, new SessionOverviewFragment { Arguments = Intent.Extras }).Commit();
+            ShowTab(new SessionOverviewFragment { Arguments = Intent.Extras });
+        }
+
+        private void ShowTab(AndroidX.Fragment.App.Fragment fragment)
+        {
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.fragment_container, fragment).Commit();
         }
     }
 }
