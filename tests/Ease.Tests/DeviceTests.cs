@@ -18,38 +18,11 @@ namespace Ease.Tests
     [Collection("server")]
     public class DeviceTests
     {
-        private static void WithApp(string dataDir, Action run)
-        {
-            AndroidHost.Start(typeof(Resource), AppContext.BaseDirectory, dataDir, typeof(App));
-            try
-            {
-                run();
-                Assert.Empty(AndroidHost.Errors);
-            }
-            finally
-            {
-                AndroidHost.Stop();
-            }
-        }
-
-        private static string NewDataDir() => Path.Combine(Path.GetTempPath(), "ease-device-test-" + Guid.NewGuid().ToString("N"));
-
-        private static void Delete(string dataDir)
-        {
-            try
-            {
-                Directory.Delete(dataDir, true);
-            }
-            catch (IOException)
-            {
-            }
-        }
-
         [Fact]
         public void FreshStart_ShowsWelcomeWithItsTwoChoices()
         {
-            var dataDir = NewDataDir();
-            WithApp(dataDir, () =>
+            var dataDir = DeviceApp.NewDataDir();
+            DeviceApp.WithApp(dataDir, () =>
             {
                 AndroidHost.Launch();
 
@@ -58,27 +31,27 @@ namespace Ease.Tests
                 Assert.Contains("newUserButton Button \"I am new here\"", screen);
                 Assert.Contains("returningUserButton Button \"I already have an account\"", screen);
             });
-            Delete(dataDir);
+            DeviceApp.Delete(dataDir);
         }
 
         [Fact]
         public void StartWithStoredLogin_OpensTheSessionOverview()
         {
-            var dataDir = NewDataDir();
-            WithApp(dataDir, () =>
+            var dataDir = DeviceApp.NewDataDir();
+            DeviceApp.WithApp(dataDir, () =>
             {
                 AndroidHost.Launch();
                 var email = "device-" + Guid.NewGuid().ToString("N") + "@example.com";
                 Assert.True(Task.Run(() => App.Container.Resolve<ILoginManager>().Register(email, "Dev", "secret1")).Result.Success);
             });
 
-            WithApp(dataDir, () =>
+            DeviceApp.WithApp(dataDir, () =>
             {
                 AndroidHost.Launch();
 
                 Assert.Contains(AndroidHost.Activities, a => a is EaseTabbarActivity);
             });
-            Delete(dataDir);
+            DeviceApp.Delete(dataDir);
         }
     }
 }
