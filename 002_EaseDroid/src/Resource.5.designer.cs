@@ -1860,6 +1860,14 @@ namespace Ease.Droid {
 			public const int welcome_subtitle = 2131821470;
 			
 			public const int welcome_title = 2131821471;
+			
+			public const int about_title = 2131822336;
+			
+			public const int privacy_policy_url = 2131822337;
+			
+			public const int account_free = 2131822338;
+			
+			public const int account_premium = 2131822339;
 		}
 	}
 }

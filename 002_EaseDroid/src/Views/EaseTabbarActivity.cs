@@ -23,6 +23,7 @@ namespace Ease.Droid.Views
         private static readonly (string Title, Func<AndroidX.Fragment.App.Fragment> Create)[] Tabs =
         {
             ("tabbar_1", () => new SessionOverviewFragment()),
+            ("menu_selection_account", () => new Account.AccountFragment()),
         };
 
         protected override void OnCreate(Bundle savedInstanceState)

@@ -176,7 +176,8 @@ namespace Android.Views
             var name = element.Name.LocalName;
             var type = name.Contains('.')
                 ? AndroidHost.ResourceType.Assembly.GetType(name)
-                : typeof(View).Assembly.GetType("Android.Widget." + name) ?? typeof(View).Assembly.GetType("Android.Views." + name);
+                : typeof(View).Assembly.GetType("Android.Widget." + name) ?? typeof(View).Assembly.GetType("Android.Views." + name)
+                    ?? typeof(View).Assembly.GetType("Android.Webkit." + name);
             if (type != null && typeof(View).IsAssignableFrom(type))
             {
                 return type;

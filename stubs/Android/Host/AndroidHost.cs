@@ -514,6 +514,10 @@ namespace Android.Host
                     parts.Add("hint \"" + textView.Hint + "\"");
                 }
             }
+            if (view is Android.Webkit.WebView web)
+            {
+                parts.Add("url \"" + web.Url + "\"");
+            }
             if (view is ProgressBar bar)
             {
                 parts.Add(bar.Progress + "/" + bar.Max);

@@ -1,6 +1,6 @@
 using Android.App;
-using Android.OS;
-using AndroidX.AppCompat.App;
+using Ease.Model;
+using SynaptikonFramework.Xamarin.MVC.Mediator.Article;
 
 namespace Ease.Droid.Views.Article
 {
@@ -8,12 +8,7 @@ namespace Ease.Droid.Views.Article
     /// The terms of use.
     /// </summary>
     [Activity]
-    public class TOSActivity : AppCompatActivity
+    public class TOSActivity : ArticleViewerActivity<TOSViewMediator<ViewEnumeration, EaseViewActions>>
     {
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.activity_article_viewer);
-        }
     }
 }
