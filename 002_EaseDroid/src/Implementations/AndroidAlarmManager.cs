@@ -38,6 +38,7 @@ namespace Ease.Droid.Implementations
         private async Task<Android.App.PendingIntent> getAlarmIntent(Context context, NotificationType notificationType, bool storedValue, int repeatIndex = -1)
         {
             var alarmIntent = new Intent(context, typeof(Services.AlarmReceiver));
+            alarmIntent.SetAction(notificationType.ToString());
             // The title is a string resource looked up by name; a missing resource name makes
             // GetString throw.
             alarmIntent.PutExtra("title", context.Resources.GetString(context.Resources.GetIdentifier(await GetTitleForType(notificationType, storedValue, repeatIndex), "string", context.PackageName)));
@@ -64,14 +65,15 @@ namespace Ease.Droid.Implementations
             }
 
             // The request code is repeatIndex + 1, so the non-repeating alarm uses 0 and day i
-            // uses i + 1. Together with the notification type these make the PendingIntents
-            // distinct; UpdateCurrent refreshes their extras.
+            // uses i + 1. Together with the notification type as the action these make the
+            // PendingIntents distinct; UpdateCurrent refreshes their extras.
             return Android.App.PendingIntent.GetBroadcast(context, repeatIndex + 1, alarmIntent, Android.App.PendingIntentFlags.UpdateCurrent);
         }
 
         private Android.App.PendingIntent getFinalAlarmIntent(Context context, NotificationType notificationType)
         {
             var alarmIntent = new Intent(context, typeof(Services.AlarmReceiver));
+            alarmIntent.SetAction(notificationType.ToString());
             alarmIntent.PutExtra("title", context.Resources.GetString(context.Resources.GetIdentifier(GetFinalTitleForType(notificationType), "string", context.PackageName)));
             alarmIntent.PutExtra("message", context.Resources.GetString(context.Resources.GetIdentifier(GetFinalMessageForType(notificationType), "string", context.PackageName)));
             alarmIntent.PutExtra("notificationType", notificationType.ToString() + "_end");
