@@ -51,6 +51,7 @@ namespace Ease.Droid.Implementations
                     { ViewEnumeration.Login, typeof(Ease2.Droid.Views.Login.LoginActivity) },
                     { ViewEnumeration.Register, typeof(Ease2.Droid.Views.Login.LoginActivity) },
                     { ViewEnumeration.OnBoardingQuestions, typeof(OnBoardingQuestionsActivity) },
+                    { ViewEnumeration.Pesonalisation, typeof(OnBoardingSetupActivity) },
                     { ViewEnumeration.PasswordRecovery, typeof(ForgotPasswordActivity) },
                     { ViewEnumeration.TOS, typeof(TOSActivity) },
                     { ViewEnumeration.PrivacyPolicy, typeof(PrivacyPolicyActivity) },

@@ -514,6 +514,10 @@ namespace Android.Host
                     parts.Add("hint \"" + textView.Hint + "\"");
                 }
             }
+            if (view is ImageView image && image.ImageResource != 0)
+            {
+                parts.Add(NameOf(image.ImageResource));
+            }
             if (view is ProgressBar bar)
             {
                 parts.Add(bar.Progress + "/" + bar.Max);
