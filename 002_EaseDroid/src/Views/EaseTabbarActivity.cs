@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using Autofac;
+using Ease.Droid.Views.Courses;
 using Ease.Droid.Views.Sessions;
 using Ease.Model;
 
@@ -23,6 +24,8 @@ namespace Ease.Droid.Views
         private static readonly (string Title, Func<AndroidX.Fragment.App.Fragment> Create)[] Tabs =
         {
             ("tabbar_1", () => new SessionOverviewFragment()),
+            ("menu_courses", () => new CoursesFragment()),
+            ("menu_minisession", () => new MiniSessionsFragment()),
         };
 
         protected override void OnCreate(Bundle savedInstanceState)
