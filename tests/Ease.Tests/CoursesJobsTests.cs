@@ -110,6 +110,25 @@ namespace Ease.Tests
             }
         }
 
+        [Fact]
+        public void Videos_OpenTheVideoScreenWithTheFile_ComingBackFiresTheRating()
+        {
+            WithSignedInApp(() =>
+            {
+                AndroidHost.Tap("navigation", 3);
+                Assert.Contains("trainings_recycler_view LinearLayout 3 items", AndroidHost.DescribeScreen());
+
+                AndroidHost.Tap("trainings_recycler_view", 1);
+                Assert.IsType<OnBoardingVideoActivity>(AndroidHost.CurrentActivity);
+                Assert.Contains("exoplayervideoview VideoView \"autopilot.mp4\" playing", AndroidHost.DescribeScreen());
+                AndroidHost.Tap("closeVideoButton");
+
+                Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
+                var storage = App.Container.Resolve<IScheduledTasksManagerStorage>();
+                Assert.True(AndroidHost.WaitFor(() => Run(async () => (await storage.LoadTaskState("EaseRatingTask_0", await UserId()))?.RunCount == 1)));
+            });
+        }
+
         /// <summary>
         /// Starts the app with a new free account signed in (its stored login), on the tab bar.
         /// </summary>

@@ -6,6 +6,7 @@ using AndroidX.AppCompat.App;
 using Autofac;
 using Ease.Droid.Views.Courses;
 using Ease.Droid.Views.Sessions;
+using Ease.Droid.Views.Video;
 using Ease.Model;
 
 namespace Ease.Droid.Views
@@ -26,6 +27,7 @@ namespace Ease.Droid.Views
             ("tabbar_1", () => new SessionOverviewFragment()),
             ("menu_courses", () => new CoursesFragment()),
             ("menu_minisession", () => new MiniSessionsFragment()),
+            ("menu_videos", () => new VideosFragment()),
         };
 
         protected override void OnCreate(Bundle savedInstanceState)

@@ -518,6 +518,10 @@ namespace Android.Host
             {
                 parts.Add(bar.Progress + "/" + bar.Max);
             }
+            if (view is VideoView video)
+            {
+                parts.Add("\"" + video.Path + "\"" + (video.IsPlaying ? " playing" : ""));
+            }
             if (view is ViewGroup group)
             {
                 var items = Enumerable.Range(0, group.ChildCount).Count(i => group.GetChildAt(i).AddedByScreen);
