@@ -129,6 +129,64 @@ namespace Ease.Tests
             });
         }
 
+        [Fact]
+        public void Personalisation_LengthAndGuidanceReachTheNextDownload_TheReminderIsScheduledAndCancelled()
+        {
+            WithSignedInApp(() =>
+            {
+                AndroidHost.Tap("navigation", 4);
+                var screen = AndroidHost.DescribeScreen();
+                Assert.Contains("lengthHolder LinearLayout 4 items\n  [0] CheckBox off \"5\"\n  [1] CheckBox on \"10\"\n  [2] CheckBox off \"15\"\n  [3] CheckBox off \"20\"\n", screen);
+                Assert.Contains("[1] CheckBox on \"Medium\"", screen);
+                Assert.Contains("balloon_holder LinearLayout 6 items\n  [0] CheckBox on \"#EBC56A\" disabled", screen);
+
+                AndroidHost.Tap("lengthHolder", 3);
+                AndroidHost.Tap("guidanceHolder", 0);
+                var files = App.Container.Resolve<IFileManager>();
+                var download = Run(() => files.CheckAndDownloadFilesForSession(1, 1));
+                Assert.Contains("/1_1_20_33_", download.DownloadedFileName);
+                Assert.True(AndroidHost.WaitFor(() => File.Exists(files.GetAudioFilePath(download.DownloadedFileName))));
+
+                AndroidHost.TypeText("customisation_minisession_time", "07:30");
+                AndroidHost.Check("customisation_minisession_switch", true);
+                var reminders = AndroidHost.Alarms.Where(a => a.Intent.GetStringExtra("notificationType").StartsWith("MiniSessionDailyReminder")).ToList();
+                Assert.NotEmpty(reminders);
+                Assert.All(reminders, a => Assert.Equal("07:30", a.TriggerTime.ToString("HH:mm")));
+                AndroidHost.Check("customisation_minisession_switch", false);
+                Assert.DoesNotContain(AndroidHost.Alarms, a => a.Intent.GetStringExtra("notificationType").StartsWith("MiniSessionDailyReminder"));
+            });
+        }
+
+        [Fact]
+        public async Task Personalisation_WhileASessionPlays_ChangesAreNotSaved()
+        {
+            using (var app = new TestApp())
+            {
+                await app.Container.Resolve<EaseAppInitializationManager>().InitializeApp();
+                await app.Container.Resolve<ILoginManager>().Register("play-" + Guid.NewGuid().ToString("N") + "@example.org", "Pia", "secret-4");
+                var userId = await app.Container.Resolve<IUserManager>().GetCurrntUserId();
+                var statistics = app.Container.Resolve<IStatisticsAccessor>();
+                var sessions = app.Container.Resolve<ISessionManager>();
+                var view = new RecordingView();
+                var mediator = app.Mediator<CustomisationMediator>(view);
+                mediator.SetData(new ViewStartedVO(new Dictionary<string, string>()));
+                await Shown<CustomisationLoadedVO>(view);
+
+                await sessions.InitSessionAsync(1, 1, 60000, 66, 1, userId);
+                Assert.Equal(SessionState.Playing, sessions.SessionState);
+                mediator.SetData(new ChangeSessionLengthVO(EaseAppConfigDatabaseAccessor.SessionLength.session_length_longest));
+                sessions.Stop(false);
+                mediator.SetData(new ChangeSessionGuidanceVO(EaseAppConfigDatabaseAccessor.GuidanceLevel.guidance_short));
+
+                for (int i = 0; i < 200 && (await statistics.GetValueForStatistic(StatisticFactory.SessionInstructionLevel(), userId)).IntValue != 33; i++)
+                {
+                    await Task.Delay(25);
+                }
+                Assert.Equal(33, (await statistics.GetValueForStatistic(StatisticFactory.SessionInstructionLevel(), userId)).IntValue);
+                Assert.NotEqual("session_length_longest", (await statistics.GetValueForStatistic(StatisticFactory.SessionLength(), userId)).TextValue);
+            }
+        }
+
         /// <summary>
         /// Starts the app with a new free account signed in (its stored login), on the tab bar.
         /// </summary>

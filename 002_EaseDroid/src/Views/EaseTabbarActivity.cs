@@ -5,6 +5,7 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using Autofac;
 using Ease.Droid.Views.Courses;
+using Ease.Droid.Views.Customisation;
 using Ease.Droid.Views.Sessions;
 using Ease.Droid.Views.Video;
 using Ease.Model;
@@ -28,6 +29,7 @@ namespace Ease.Droid.Views
             ("menu_courses", () => new CoursesFragment()),
             ("menu_minisession", () => new MiniSessionsFragment()),
             ("menu_videos", () => new VideosFragment()),
+            ("menu_section_personalisation", () => new CustomisationFragment()),
         };
 
         protected override void OnCreate(Bundle savedInstanceState)
