@@ -4,7 +4,10 @@ using Android.OS;
 using Android.Widget;
 using AndroidX.AppCompat.App;
 using Autofac;
+using Ease.Droid.Views.Courses;
+using Ease.Droid.Views.Customisation;
 using Ease.Droid.Views.Sessions;
+using Ease.Droid.Views.Video;
 using Ease.Model;
 
 namespace Ease.Droid.Views
@@ -23,6 +26,10 @@ namespace Ease.Droid.Views
         private static readonly (string Title, Func<AndroidX.Fragment.App.Fragment> Create)[] Tabs =
         {
             ("tabbar_1", () => new SessionOverviewFragment()),
+            ("menu_courses", () => new CoursesFragment()),
+            ("menu_minisession", () => new MiniSessionsFragment()),
+            ("menu_videos", () => new VideosFragment()),
+            ("menu_section_personalisation", () => new CustomisationFragment()),
             ("menu_selection_account", () => new Account.AccountFragment()),
         };
 
