@@ -258,6 +258,7 @@ namespace EaseServer
             app.MapGet("/logs", () => { lock (gate) return Results.Json(logs.ToArray()); });
             app.MapPost("/feedback/api/debug", (JsonElement body) => { lock (gate) feedback.Add(body); return Results.StatusCode(201); });
             app.MapGet("/feedback", () => { lock (gate) return Results.Json(feedback.ToArray()); });
+            app.MapGet("/bridge/answers", () => { lock (gate) return Results.Json(answers.ToArray()); });
             app.MapGet("/outbox", () => { lock (gate) return Results.Json(outbox.ToArray()); });
             return app;
         }

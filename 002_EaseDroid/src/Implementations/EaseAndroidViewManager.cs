@@ -210,5 +210,19 @@ namespace Ease.Droid.Implementations
             }
             
         }
+
+        /// <summary>
+        /// The survey shows as a popup over the screen in front.
+        /// </summary>
+        public override void ShowBridgeSurvey(string campaignId, Dictionary<string, string> primary, Dictionary<string, Dictionary<string, string>> secondaries, bool randomPrimary, bool randomSecondary, bool thankYouCard)
+        {
+            var activity = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
+            if (activity == null)
+            {
+                base.ShowBridgeSurvey(campaignId, primary, secondaries, randomPrimary, randomSecondary, thankYouCard);
+                return;
+            }
+            activity.RunOnUiThread(() => Popups.ShowSurvey(activity, campaignId, primary, secondaries, randomPrimary, randomSecondary, thankYouCard));
+        }
     }
 }

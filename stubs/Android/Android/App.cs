@@ -98,7 +98,7 @@ namespace Android.App
 
         internal View ContentView => _content;
 
-        public View FindViewById(int id) => _content?.FindViewById(id);
+        public View FindViewById(int id) => id == Android.Resource.Id.Content ? _content : _content?.FindViewById(id);
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 

@@ -40,5 +40,11 @@ namespace Android
             public const int IcMediaPlay = 17301540;
             public const int IcMediaPrevious = 17301541;
         }
+
+        public static class Id
+        {
+            /// <summary>The frame that holds an activity's content view.</summary>
+            public const int Content = 16908290;
+        }
     }
 }

@@ -55,6 +55,10 @@ namespace Ease.Droid.Views.Sessions
 
         public void UpdateView(IViewValueObject data)
         {
+            if (Popups.Show(Activity, data, _mediator))
+            {
+                return;
+            }
             if (data is SessionOverviewDataVO overview)
             {
                 var progress = overview.ProgressData;
