@@ -124,8 +124,7 @@ namespace Ease.Tests
                 AndroidHost.Tap("closeVideoButton");
 
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
-                var storage = App.Container.Resolve<IScheduledTasksManagerStorage>();
-                Assert.True(AndroidHost.WaitFor(() => Run(async () => (await storage.LoadTaskState("EaseRatingTask_0", await UserId()))?.RunCount == 1)));
+                Assert.True(AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_positive_button")));
             });
         }
 

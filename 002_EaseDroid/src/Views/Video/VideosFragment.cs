@@ -34,6 +34,10 @@ namespace Ease.Droid.Views.Video
 
         public void UpdateView(IViewValueObject data)
         {
+            if (Popups.Show(Activity, data, _mediator))
+            {
+                return;
+            }
             if (data is VideosViewUpdateVO update)
             {
                 _videos.RemoveAllViews();
