@@ -13,7 +13,7 @@ namespace Device
 {
     public static class Program
     {
-        private const string Help = "commands: screen | tap ID [N] | type ID TEXT | check ID on|off | back | wait MS | notifications | notification N [ACTION] | alarms | fire-alarm N | home | resume | push KEY=VALUE ... | quit";
+        private const string Help = "commands: screen | tap ID [N] | type ID TEXT | check ID on|off | back | wait MS | notifications | notification N [ACTION] | dismiss N | alarms | fire-alarm N | home | resume | push KEY=VALUE ... | quit";
 
         public static int Main(string[] args)
         {
@@ -118,6 +118,7 @@ namespace Device
                 case "notification":
                     AndroidHost.TapNotification(int.Parse(Arg(1)), words.Length > 2 ? string.Join(" ", words.Skip(2)) : null);
                     break;
+                case "dismiss": AndroidHost.DismissNotification(int.Parse(Arg(1))); break;
                 case "alarms":
                     var alarms = AndroidHost.Alarms;
                     for (int i = 0; i < alarms.Count; i++)

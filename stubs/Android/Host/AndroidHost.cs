@@ -52,7 +52,7 @@ namespace Android.Host
 
     /// <summary>
     /// The phone. Start it with the app, then drive it: Launch, Tap/TypeText/Check, Back, Home/Resume, Wait,
-    /// FireAlarm, TapNotification; DescribeScreen prints the screen. Every call that acts returns once the main
+    /// FireAlarm, TapNotification/DismissNotification; DescribeScreen prints the screen. Every call that acts returns once the main
     /// looper is quiet again (WaitIdle). App code runs on the looper thread only.
     /// </summary>
     public static class AndroidHost
@@ -447,6 +447,15 @@ namespace Android.Host
                     ?? throw new ArgumentException("The notification has no action '" + action + "'");
                 button.ActionIntent?.Send();
             }
+            WaitIdle();
+        }
+
+        /// <summary>Swipes the index-th notification away: it is removed and its delete intent sent.</summary>
+        public static void DismissNotification(int index)
+        {
+            var posted = Notifications[index];
+            _notificationManager.Cancel(posted.Id);
+            posted.Notification.DeleteIntent?.Send();
             WaitIdle();
         }
 

@@ -170,7 +170,7 @@ namespace Ease.Mediator.Session
 
         /// <summary>
         /// The statistic is read off the UI thread and the view is updated on it. The Saved state
-        /// is shown even when the length is 0.
+        /// is shown even when the length is 0; a state the session has already left is not shown.
         /// </summary>
         async void notifySessionStateChanged(SessionState newState)
         {
@@ -178,7 +178,7 @@ namespace Ease.Mediator.Session
             _iUIThreadDispatcher?.Invoke(
                 () =>
                 {
-                    if (_sessionManager.SessionLength != 0 || newState == SessionState.Saved)
+                    if ((_sessionManager.SessionLength != 0 && newState == _sessionManager.SessionState) || newState == SessionState.Saved)
                     {
                         UpdateView(new CurrentSessionInfoVO(_sessionManager.SessionLength, instructionLevelStat.IntValue, ((EaseAppState)(object)_appState).CurrentTrainingId, newState));
                     }
