@@ -12,6 +12,9 @@ using Ease.Droid.Views;
 using Ease.Droid.Views.Checkout;
 using Ease.Droid.Views.Sessions;
 using Ease.Droid.Views.Video;
+using Ease.Mediator.Session;
+using Ease.Mediator.Session.ValueObjects;
+using Ease.Mediator.Splash;
 using Ease.Model.Statistics;
 using Ease.Progress;
 using Ease.Progress.Model;
@@ -21,6 +24,7 @@ using SynaptikonFramework.Configuration.Api;
 using SynaptikonFramework.Database.Statistics;
 using SynaptikonFramework.Interfaces.Auth;
 using SynaptikonFramework.Interfaces.User;
+using SynaptikonFramework.MVC;
 using SynaptikonFramework.Schedulemanager;
 using SynaptikonFramework.Schedulemanager.Enums;
 using SynaptikonFramework.Schedulemanager.Interfaces;
@@ -263,6 +267,34 @@ namespace Ease.Tests
             });
             DeviceApp.Delete(first);
             DeviceApp.Delete(dataDir);
+        }
+
+        [Fact]
+        public async Task ASessionCancelledAfter30Seconds_FiresTheShortSurvey()
+        {
+            using (var app = new TestApp())
+            {
+                await app.Container.Resolve<EaseAppInitializationManager>().InitializeApp();
+                var email = "survey-" + Guid.NewGuid().ToString("N") + "@example.com";
+                Assert.True((await app.Container.Resolve<ILoginManager>().Register(email, "Dev", Password)).Success);
+                var triggers = new TriggerRecorder();
+                app.Container.Resolve<IScheduledTasksManager>().AddTask(triggers);
+                await app.Container.Resolve<ISessionProgressManager>().SaveOrUpdateSessionProgress(
+                    new SessionProgressTable(1, 1) { StartTS = TimestampUtil.NowUnixTimestamp(), QuitPosition = 40 });
+                SessionOverviewMediator.FirstLoad = false;
+                var overview = app.Mediator<SessionOverviewMediator>(new RecordingView());
+
+                overview.SetData(new ViewStartedVO(new Dictionary<string, string>()));
+                overview.SetData(new PrepareSessionVO(new SessionProgressDataVO(1, 1, 1, LevelState.Current)));
+                overview.SetData(new SessionFinishedVO());
+
+                for (int i = 0; i < 100 && !Fired(triggers.Fired, "showShortSurveyAfterSession"); i++)
+                {
+                    await Task.Delay(50);
+                }
+                Assert.True(Fired(triggers.Fired, "showShortSurveyAfterSession"));
+                Assert.False(Fired(triggers.Fired, "showSurveyAfterSession"));
+            }
         }
 
         /// <summary>
