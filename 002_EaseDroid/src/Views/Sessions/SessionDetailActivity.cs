@@ -99,6 +99,10 @@ namespace Ease.Droid.Views.Sessions
 
         public void UpdateView(IViewValueObject data)
         {
+            if (Popups.Show(this, data, _mediator))
+            {
+                return;
+            }
             if (data is CurrentSessionInfoVO info)
             {
                 _sessionState = info.State;
