@@ -29,6 +29,9 @@ namespace Device
             }
 
             StartApp(dataDir);
+            // The phone's messaging service hands the app its push token, as it does when an app starts.
+            var push = PushService();
+            AndroidHost.Invoke(() => push.OnNewToken(Guid.NewGuid().ToString("N")));
             Console.WriteLine("data " + AndroidHost.DataDir + "; " + Help);
             Launch();
 
@@ -152,10 +155,18 @@ namespace Device
                     data[key] += " " + word;
                 }
             }
-            var type = typeof(Ease.Droid.App).Assembly.GetTypes().First(t => typeof(NotificationService).IsAssignableFrom(t) && !t.IsAbstract);
-            var service = (NotificationService)AndroidHost.GetService(type);
+            var service = PushService();
             AndroidHost.Invoke(() => service.OnMessageReceived(data));
             AndroidHost.WaitIdle();
+        }
+
+        /// <summary>
+        /// The app's push service (the NotificationService it declares), created if needed.
+        /// </summary>
+        private static NotificationService PushService()
+        {
+            var type = typeof(Ease.Droid.App).Assembly.GetTypes().First(t => typeof(NotificationService).IsAssignableFrom(t) && !t.IsAbstract);
+            return (NotificationService)AndroidHost.GetService(type);
         }
     }
 }
