@@ -1861,13 +1861,13 @@ namespace Ease.Droid {
 			
 			public const int welcome_title = 2131821471;
 			
-			public const int about_title = 2131822336;
+			public const int about_title = 2131821472;
 			
-			public const int privacy_policy_url = 2131822337;
+			public const int privacy_policy_url = 2131821473;
 			
-			public const int account_free = 2131822338;
+			public const int account_free = 2131821474;
 			
-			public const int account_premium = 2131822339;
+			public const int account_premium = 2131821475;
 		}
 	}
 }
