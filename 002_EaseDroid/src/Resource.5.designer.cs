@@ -1868,6 +1868,16 @@ namespace Ease.Droid {
 			public const int account_free = 2131821474;
 			
 			public const int account_premium = 2131821475;
+			
+			public const int trainingsessiontitle_8_2 = 2131821476;
+			
+			public const int trainingsessiontitle_9_1 = 2131821477;
+			
+			public const int trainingsessiontitle_9_2 = 2131821478;
+			
+			public const int trainingsessiontitle_10_1 = 2131821479;
+			
+			public const int trainingsessiontitle_10_2 = 2131821480;
 		}
 	}
 }

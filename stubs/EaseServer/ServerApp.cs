@@ -228,12 +228,12 @@ namespace EaseServer
                     return Results.StatusCode(403);
                 var parts = file.EndsWith(".mp3.zip") ? file.Substring(0, file.Length - 8).Split('_') : new string[0];
                 if (parts.Length < 5 || !int.TryParse(parts[0], out var trainingId) || !int.TryParse(parts[1], out var sessionId)
-                    || !int.TryParse(parts[2], out var seconds) || !InCatalogue(catalogues.GetValueOrDefault(parts[4]) ?? catalogues["de"], trainingId, sessionId))
+                    || !int.TryParse(parts[2], out var minutes) || !InCatalogue(catalogues.GetValueOrDefault(parts[4]) ?? catalogues["de"], trainingId, sessionId))
                     return Results.StatusCode(404);
                 using var zipped = new MemoryStream();
                 using (var zip = new ZipArchive(zipped, ZipArchiveMode.Create, true))
                 using (var entry = zip.CreateEntry(file.Substring(0, file.Length - 4)).Open())
-                    entry.Write(SilentMp3(seconds));
+                    entry.Write(SilentMp3(minutes * 60));
                 return Results.File(zipped.ToArray(), "application/zip");
             });
 

@@ -47,7 +47,7 @@ namespace Ease.Tests
                 var screen = AndroidHost.DescribeScreen();
                 Assert.Contains("trainings_recycler_view LinearLayout 2 items\n"
                     + "  [0] LinearLayout\n    courseTitle TextView \"Basics\"\n    description TextView \"Basics: first steps towards calm\"\n"
-                    + "    progress ProgressBar 0/3\n    overviewCellSelected ImageView\n"
+                    + "    progress ProgressBar 0/5\n    overviewCellSelected ImageView\n"
                     + "  [1] LinearLayout\n    courseTitle TextView \"Better sleep\"\n    description TextView \"Better sleep: a course for quiet nights\"\n"
                     + "    progress ProgressBar 0/4\n    lockImage ImageView\n", screen);
             });
@@ -78,6 +78,22 @@ namespace Ease.Tests
                 Assert.Contains("courseTitle TextView \"Better sleep\"", AndroidHost.DescribeScreen());
                 Assert.Equal(2, App.Container.Resolve<EaseAppState>().CurrentTrainingId);
                 Assert.Equal("2", Run(async () => (await App.Container.Resolve<IGenericDataAccessor>().GetValueForKey("lastSelectedTrainingId", await UserId())).Value));
+            });
+        }
+
+        [Fact]
+        public void TrainingDetail_TheChosenSessionGoesOnTheOverviewsCardAndPlays()
+        {
+            WithSignedInApp(() =>
+            {
+                AndroidHost.Tap("navigation", 1);
+                AndroidHost.Tap("trainings_recycler_view", 0);
+                AndroidHost.Tap("recycler_view", 2);
+                Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
+                Assert.Contains("sessionCardTitle TextView \"Letting go\"", AndroidHost.DescribeScreen());
+
+                AndroidHost.Tap("playButton");
+                Assert.True(AndroidHost.WaitFor(() => AndroidHost.Notifications.Any(n => n.Notification.Text == "Letting go")));
             });
         }
 

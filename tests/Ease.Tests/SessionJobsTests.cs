@@ -37,7 +37,7 @@ namespace Ease.Tests
     /// <summary>
     /// The session jobs on the phone against the server: the overview, starting a session (download, unzip,
     /// player), the player's controls, completion and what follows it, the media notification, and progress
-    /// loaded from the server. A new account is free, starts at session 1 of training 1 and gets 10 s sessions.
+    /// loaded from the server. A new account is free, starts at session 1 of training 1 and gets 10-minute sessions.
     /// </summary>
     [Collection("server")]
     public class SessionJobsTests
@@ -49,6 +49,8 @@ namespace Ease.Tests
         /// </summary>
         private const int Animation = 2000;
 
+        private const int SessionMs = 10 * 60 * 1000;
+
         [Fact]
         public void Overview_ShowsTheTraining_StoresTheBalloonColour_BannerOpensCheckout()
         {
@@ -59,7 +61,7 @@ namespace Ease.Tests
                 var screen = AndroidHost.DescribeScreen();
                 Assert.Contains("courseTitle TextView \"Basics\"", screen);
                 Assert.Contains("backgroundAnimation TextView \"training_1/Map01_s", screen);
-                Assert.Contains("totalSessions TextView \"1/3\"", screen);
+                Assert.Contains("totalSessions TextView \"1/5\"", screen);
                 Assert.Contains("[0] TextView \"Arriving (Current)\"", screen);
                 Assert.Contains("info_banner Button \"Premium now 50% off", screen);
 
@@ -105,7 +107,7 @@ namespace Ease.Tests
                 // Session 1 is fetched when the overview loads; once it is finished, session 2 is not yet there.
                 OpenOverview();
                 PlayCurrentSession();
-                AndroidHost.Wait(10000);
+                AndroidHost.Wait(SessionMs);
                 AndroidHost.Back();
 
                 AndroidHost.Tap("playButton");
@@ -127,7 +129,7 @@ namespace Ease.Tests
         }
 
         [Fact]
-        public void Player_ControlsChangeItsState_StoppingEarlyRecordsACancelledSession_AndTheSurveyFires()
+        public void Player_ControlsChangeItsState_QuittingWithin30SecondsRecordsACancelledSession_AndTheSurveyFires()
         {
             var dataDir = NewAccount();
             DeviceApp.WithApp(dataDir, () =>
@@ -144,12 +146,8 @@ namespace Ease.Tests
                 AndroidHost.Tap("playButton");
                 Assert.Contains("message TextView \"Playing\"", AndroidHost.DescribeScreen());
 
-                // The clock also runs on by the real time a step takes.
-                AndroidHost.Tap("seekBarContainer", 5);
-                Assert.True(AndroidHost.WaitFor(() => Seconds() >= 5));
-                Assert.Equal("Playing", Text("message"));
                 AndroidHost.Wait(2000);
-                Assert.True(AndroidHost.WaitFor(() => Seconds() >= 7));
+                Assert.True(AndroidHost.WaitFor(() => Seconds() >= 2));
 
                 var position = Seconds();
                 AndroidHost.Tap("closeButton");
@@ -173,7 +171,7 @@ namespace Ease.Tests
                 var triggers = RecordTriggers();
                 PlayCurrentSession();
 
-                AndroidHost.Wait(10000);
+                AndroidHost.Wait(SessionMs);
                 Assert.True(AndroidHost.WaitFor(() => Text("message") == "Saved"));
                 Assert.True(AndroidHost.WaitFor(() => Server(AvailableServices.SessionProgressV1Service)["progress"].Any(p => (int)p["sessionId"] == 1 && (long)p["endTime"] > 0)));
 
@@ -188,24 +186,26 @@ namespace Ease.Tests
         }
 
         [Fact]
-        public void FollowUpVideo_OpensAfterSessionThreeOfTrainingOne_OnlyOnce()
+        public void FollowUpVideo_OpensAfterSessionsThreeAndFiveOfTrainingOne_OnlyOnce()
         {
             var dataDir = NewAccount(finishedSessions: 2);
             DeviceApp.WithApp(dataDir, () =>
             {
                 OpenOverview();
                 Assert.Contains("[2] TextView \"Letting go (Current)\"", AndroidHost.DescribeScreen());
-                PlayCurrentSession();
-                AndroidHost.Wait(10000);
-                AndroidHost.Back();
-                Assert.IsType<OnBoardingVideoActivity>(AndroidHost.CurrentActivity);
-                Assert.Equal("autopilot.mp4", AndroidHost.CurrentActivity.Intent.GetStringExtra("videoFile"));
-
-                AndroidHost.Back();
-                PlayCurrentSession();
-                AndroidHost.Wait(10000);
-                AndroidHost.Back();
-                Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
+                foreach (var video in new[] { "autopilot.mp4", null, "ease_wirkung.mp4", null })
+                {
+                    PlayCurrentSession();
+                    AndroidHost.Wait(SessionMs);
+                    AndroidHost.Back();
+                    if (video != null)
+                    {
+                        Assert.IsType<OnBoardingVideoActivity>(AndroidHost.CurrentActivity);
+                        Assert.Equal(video, AndroidHost.CurrentActivity.Intent.GetStringExtra("videoFile"));
+                        AndroidHost.Back();
+                    }
+                    Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
+                }
             });
             DeviceApp.Delete(dataDir);
         }
@@ -217,9 +217,6 @@ namespace Ease.Tests
             DeviceApp.WithApp(dataDir, () =>
             {
                 OpenOverview();
-                // 20 s sessions, so that the notification can move 10 s either way.
-                Task.Run(async () => await App.Container.Resolve<IStatisticsAccessor>().ModifyStatistic(StatisticFactory.SessionLength(),
-                    new StatisticValueVO("session_length_longest"), await App.Container.Resolve<IUserManager>().GetCurrntUserId())).Wait();
                 PlayCurrentSession();
 
                 var notification = AndroidHost.Notifications.Single().Notification;
@@ -270,31 +267,24 @@ namespace Ease.Tests
         }
 
         [Fact]
-        public async Task ASessionCancelledAfter30Seconds_FiresTheShortSurvey()
+        public void ASessionQuitAfter30Seconds_FiresTheShortSurvey()
         {
-            using (var app = new TestApp())
+            var dataDir = NewAccount();
+            DeviceApp.WithApp(dataDir, () =>
             {
-                await app.Container.Resolve<EaseAppInitializationManager>().InitializeApp();
-                var email = "survey-" + Guid.NewGuid().ToString("N") + "@example.com";
-                Assert.True((await app.Container.Resolve<ILoginManager>().Register(email, "Dev", Password)).Success);
-                var triggers = new TriggerRecorder();
-                app.Container.Resolve<IScheduledTasksManager>().AddTask(triggers);
-                await app.Container.Resolve<ISessionProgressManager>().SaveOrUpdateSessionProgress(
-                    new SessionProgressTable(1, 1) { StartTS = TimestampUtil.NowUnixTimestamp(), QuitPosition = 40 });
-                SessionOverviewMediator.FirstLoad = false;
-                var overview = app.Mediator<SessionOverviewMediator>(new RecordingView());
+                OpenOverview();
+                var triggers = RecordTriggers();
+                PlayCurrentSession();
 
-                overview.SetData(new ViewStartedVO(new Dictionary<string, string>()));
-                overview.SetData(new PrepareSessionVO(new SessionProgressDataVO(1, 1, 1, LevelState.Current)));
-                overview.SetData(new SessionFinishedVO());
-
-                for (int i = 0; i < 100 && !Fired(triggers.Fired, "showShortSurveyAfterSession"); i++)
-                {
-                    await Task.Delay(50);
-                }
-                Assert.True(Fired(triggers.Fired, "showShortSurveyAfterSession"));
-                Assert.False(Fired(triggers.Fired, "showSurveyAfterSession"));
-            }
+                AndroidHost.Tap("seekBarContainer", 1);
+                Assert.True(AndroidHost.WaitFor(() => Seconds() >= 60));
+                Assert.Equal("Playing", Text("message"));
+                AndroidHost.Tap("closeButton");
+                Assert.True(Progress(1).Sessions[1].QuitPosition >= 60);
+                Assert.True(AndroidHost.WaitFor(() => Fired(triggers, "showShortSurveyAfterSession")));
+                Assert.False(Fired(triggers, "showSurveyAfterSession"));
+            });
+            DeviceApp.Delete(dataDir);
         }
 
         /// <summary>

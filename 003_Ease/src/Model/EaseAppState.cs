@@ -97,13 +97,12 @@ namespace Ease.Model
         }
 
         /// <summary>
-        /// Reset writes 0, not -1, so afterwards CurrentSessionId no longer counts as "no session".
         /// The backing field is written directly, so no download starts.
         /// </summary>
         public void Reset()
         {
-            _currentTrainingId = 0;
-            CurrentSessionId = 0;
+            _currentTrainingId = -1;
+            CurrentSessionId = -1;
             _showMiniSession = false;
         }
     }

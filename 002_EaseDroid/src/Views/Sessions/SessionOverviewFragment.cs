@@ -95,8 +95,8 @@ namespace Ease.Droid.Views.Sessions
                 {
                     _sessions.AddView(new TextView(Context) { Text = sessionTitle(progress.TrainingId, session.Key) + " (" + session.Value.State + ")" });
                 }
-                _currentSession = progress.Sessions[progress.CurrentPosition];
-                _sessionTitle.Text = sessionTitle(progress.TrainingId, progress.CurrentPosition);
+                _currentSession = overview.ChangedSession ? progress.Sessions.Values.First(s => s.SessionId == overview.NewSessionId) : progress.Sessions[progress.CurrentPosition];
+                _sessionTitle.Text = sessionTitle(progress.TrainingId, _currentSession.Position);
                 _reached.Text = progress.MaxReachedPosition + "/" + progress.Sessions.Count;
                 showBalloons(overview.BalloonIndex);
             }
@@ -128,6 +128,7 @@ namespace Ease.Droid.Views.Sessions
             {
                 _sessionPlayed = false;
                 showMessage(Resource.String.session_not_yet_ready_popup_content);
+                _mediator.SetData(new DownloadPopupRemovedVO());
             }
             else if (data is InfoBannerDataVO banner)
             {
