@@ -7,6 +7,7 @@ using Ease.Droid.Implementations;
 using Ease.Helper;
 using Ease.Model;
 using Ease.Model.FileManager;
+using Ease.Schedulemanager.Tasks;
 using Ease.Training;
 using NNDebugLog;
 using NNSystem.Droid;
@@ -16,6 +17,7 @@ using SynaptikonFramework.Interfaces.Configuration;
 using SynaptikonFramework.Interfaces.Database;
 using SynaptikonFramework.Interfaces.DebugLog;
 using SynaptikonFramework.Interfaces.Language;
+using SynaptikonFramework.Interfaces.Purchase;
 using SynaptikonFramework.Interfaces.RemoteConfig;
 using SynaptikonFramework.Interfaces.System;
 using SynaptikonFramework.MVC;
@@ -71,6 +73,8 @@ namespace Ease.Droid
             builder.RegisterType<CrossDevicePasswordManager>().SingleInstance().As<ICrossDevicePasswordManager>();
 
             Container = builder.Build();
+            // The store's promoted-purchase callback adds the task that leads a free user to the checkout.
+            Container.Resolve<IProductManager>().PromotedProductChosen += async product => await Container.Resolve<IPromotedPurchaseTaskFactory>().AddPromotedPurchaseTask();
         }
     }
 }

@@ -195,14 +195,16 @@ namespace EaseServer
                 }
             });
 
-            // One variant is kept; any variant gets it, in the language of its "_<lang>" suffix (none = German).
+            // One catalogue a language; a variant gets the one of its "_<lang>" suffix (none = German), under its own name.
             api.MapGet("/training/config", (string userId, string variant, HttpRequest request) =>
             {
                 lock (gate)
                     if (Authorized(request, userId) == null)
                         return Results.StatusCode(401);
-                var suffix = variant != null && variant.Contains('_') ? variant.Substring(variant.LastIndexOf('_') + 1) : "de";
-                return Results.Text(catalogues.GetValueOrDefault(suffix) ?? catalogues["de"], "application/json");
+                var cut = variant?.LastIndexOf('_') ?? -1;
+                var catalogue = JsonNode.Parse(catalogues.GetValueOrDefault(cut >= 0 ? variant.Substring(cut + 1) : "de") ?? catalogues["de"]);
+                catalogue["training_config"]["variant"] = cut >= 0 ? variant.Substring(0, cut) : variant ?? "default";
+                return Results.Text(catalogue.ToJsonString(), "application/json");
             });
 
             api.MapGet("/media/sign", (HttpRequest request) =>

@@ -11,6 +11,7 @@ using Ease.Droid.Views;
 using Ease.Droid.Views.Article;
 using Ease.Droid.Views.Bridge;
 using Ease.Droid.Views.Checkout;
+using Ease.Droid.Views.Sessions;
 using Ease.Interface;
 using Ease.Mediator.Customisation.ValueObjects;
 using Ease.Mediator.Session;
@@ -49,7 +50,7 @@ namespace Ease.Tests
         /// login as a phone does. The post-login sets up the user's tasks and fetches the bridge campaigns,
         /// whose message opens over the session overview (whose first-load checkout is left out here).
         /// </summary>
-        private static void WithReturningUser(Action<string> run)
+        private static void WithReturningUser(Action<string> run, Action afterNewStart = null)
         {
             var dataDir = DeviceApp.NewDataDir();
             var email = "jobs-" + Guid.NewGuid().ToString("N") + "@example.com";
@@ -65,6 +66,14 @@ namespace Ease.Tests
                 Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity));
                 run(email);
             });
+            if (afterNewStart != null)
+            {
+                DeviceApp.WithApp(dataDir, () =>
+                {
+                    AndroidHost.Launch();
+                    afterNewStart();
+                });
+            }
             DeviceApp.Delete(dataDir);
         }
 
@@ -102,6 +111,10 @@ namespace Ease.Tests
                 Assert.Contains("message TextView \"The purchase was not completed. (NotPaid)\"", AndroidHost.DescribeScreen());
                 Assert.True(Shows("app_rating_social_title TextView \"Do you like Ease?\""));
                 Assert.False(Task.Run(() => App.Container.Resolve<IInventoryManager>().IsUserHavingStatus(InventoryEnums.UserStatus.Premium)).Result);
+                // Back closes the popup first, as a dialog takes the back key.
+                AndroidHost.Back();
+                Assert.DoesNotContain("app_rating_social_title", AndroidHost.DescribeScreen());
+                Assert.IsType<CheckoutActivity>(AndroidHost.CurrentActivity);
 
                 AndroidHost.Tap("main_menu_tos");
                 Assert.IsType<TOSActivity>(AndroidHost.CurrentActivity);
@@ -134,7 +147,7 @@ namespace Ease.Tests
         }
 
         [Fact]
-        public void AfterSessionSurvey_ShownOnceADay_AnswerReachesTheServer()
+        public void AfterSessionSurvey_ShownOnceADayAlsoAfterANewStart_AnswerReachesTheServer()
         {
             WithReturningUser(email =>
             {
@@ -153,6 +166,10 @@ namespace Ease.Tests
 
                 SetTrigger(trigger);
                 Assert.DoesNotContain("survey_title", AndroidHost.DescribeScreen());
+            }, afterNewStart: () =>
+            {
+                SetTrigger(new GenericScheduleTaskTrigger(AfterSessionSurveyMessageTask.Trigger));
+                Assert.DoesNotContain("survey_title", AndroidHost.DescribeScreen());
             });
         }
 
@@ -168,45 +185,25 @@ namespace Ease.Tests
 
                 AndroidHost.Tap("popupMessageButton");
                 Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
-            });
-        }
-
-        [Fact]
-        public void WelcomeMessage_ShownOnce()
-        {
-            WithReturningUser(email =>
-            {
-                AndroidHost.Tap("closeButton");
-                var trigger = new GenericScheduleTaskTrigger("showWelcome");
-                SetTrigger(trigger);
-                Assert.True(Shows("popupMessageTitle TextView \"Welcome to Ease!\""));
-                AndroidHost.Tap("popupMessageButton");
-                Assert.DoesNotContain("popupMessageTitle", AndroidHost.DescribeScreen());
-
-                SetTrigger(trigger);
-                Assert.DoesNotContain("popupMessageTitle", AndroidHost.DescribeScreen());
+                // The campaigns' survey waits until the account is two days old.
+                Assert.DoesNotContain("survey_title", AndroidHost.DescribeScreen());
             });
         }
 
         /// <summary>
-        /// The store's promotion (the test's call) selects a product and adds the task, as the billing
-        /// callback would; without a promotion the overview stays.
+        /// The store's promotion (the test's call, as the store's callback) selects a product; the overview then
+        /// leads the free user to the checkout.
         /// </summary>
         [Fact]
         public void PromotedProduct_LeadsAFreeUserFromTheOverviewToCheckout()
         {
             WithReturningUser(email =>
             {
-                var factory = App.Container.Resolve<IPromotedPurchaseTaskFactory>();
-                Task.Run(() => factory.AddPromotedPurchaseTask()).Wait();
-                Open(ViewEnumeration.SessionOverview);
-                Assert.False(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity, 1000));
-
                 var products = (ProductManager)App.Container.Resolve<IProductManager>();
                 IProduct[] offered = null;
                 products.GetProductsInfo(p => offered = p, e => Assert.Fail(e.ToString()), "");
-                products.SelectPromotedProduct(offered[1]);
-                Task.Run(() => factory.AddPromotedPurchaseTask()).Wait();
+                AndroidHost.Invoke(() => products.SelectPromotedProduct(offered[1]));
+                AndroidHost.WaitIdle();
                 Open(ViewEnumeration.SessionOverview);
 
                 Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity));
@@ -216,7 +213,7 @@ namespace Ease.Tests
         }
 
         [Fact]
-        public void DebugScreen_ShowsVariantAndPushToken_NewVariantShowsTheOneInForce()
+        public void DebugScreen_ShowsVariantAndPushToken_TheVariantSetIsInForce()
         {
             WithReturningUser(email =>
             {
@@ -228,12 +225,15 @@ namespace Ease.Tests
 
                 AndroidHost.TypeText("textTraingConfingVariant", "B");
                 AndroidHost.Tap("DebugSubmitButton");
+                Assert.True(Shows("textTraingConfingVariant EditText \"B\""));
+                AndroidHost.TypeText("textTraingConfingVariant", "");
+                AndroidHost.Tap("DebugSubmitButton");
                 Assert.True(Shows("textTraingConfingVariant EditText \"default\""));
             });
         }
 
         [Fact]
-        public void Reminder_InTheBackgroundPostsItsNotification_TapOpensTheMiniSession()
+        public void Reminder_InTheBackgroundPostsItsNotification_EachTapPlaysTheMiniSession()
         {
             WithReturningUser(email =>
             {
@@ -244,27 +244,23 @@ namespace Ease.Tests
                 AndroidHost.FireAlarm(0);
                 Assert.Empty(AndroidHost.Notifications);
 
-                AndroidHost.Home();
-                AndroidHost.FireAlarm(0);
-                var notification = Assert.Single(AndroidHost.Notifications).Notification;
                 var texts = Enumerable.Range(1, 8).Select(n => (Title: Text("mini_session_daily_reminder_title_" + n), Content: Text("mini_session_daily_reminder_content_" + n)));
-                Assert.Contains((notification.Title, notification.Text), texts);
-
-                AndroidHost.TapNotification(0);
-                Assert.IsType<EaseTabbarActivity>(AndroidHost.Activities.First());
-                Assert.IsType<EaseTabbarActivity>(Assert.Single(AndroidHost.Activities));
-                var sessions = App.Container.Resolve<ISessionManager>();
-                Assert.True(AndroidHost.WaitFor(() =>
+                for (int tap = 0; tap < 2; tap++)
                 {
-                    try
-                    {
-                        return sessions.GetProgress.TrainingId == 8;
-                    }
-                    catch (NullReferenceException)
-                    {
-                        return false;
-                    }
-                }));
+                    AndroidHost.Home();
+                    AndroidHost.FireAlarm(0);
+                    var notification = Assert.Single(AndroidHost.Notifications).Notification;
+                    Assert.Contains((notification.Title, notification.Text), texts);
+
+                    AndroidHost.TapNotification(0);
+                    Assert.IsType<EaseTabbarActivity>(AndroidHost.Activities.First());
+                    Assert.True(AndroidHost.WaitFor(() => AndroidHost.Notifications.Any(n => n.Notification.Text == "A short pause")));
+                    AndroidHost.Wait(2000);
+                    Assert.IsType<SessionDetailActivity>(AndroidHost.CurrentActivity);
+                    AndroidHost.Wait(3 * 60 * 1000);
+                    Assert.True(Shows("message TextView \"Saved\""));
+                    AndroidHost.Back();
+                }
             });
         }
 

@@ -89,11 +89,29 @@ namespace Ease.Tests
             });
         }
 
+        [Fact]
+        public void WelcomeMessage_ShownOnceOnTheOverviewAfterTheOnboarding()
+        {
+            OnNewAccount(() =>
+            {
+                OpenReminderSetup();
+                AndroidHost.Tap("no_button");
+                Assert.True(AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains("popupMessageTitle TextView \"Welcome to Ease!\"")));
+                Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
+                AndroidHost.Tap("popupMessageButton");
+                Assert.DoesNotContain("popupMessageTitle", AndroidHost.DescribeScreen());
+            }, afterNewStart: () =>
+            {
+                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.DoesNotContain("Welcome to Ease!", AndroidHost.DescribeScreen());
+            });
+        }
+
         /// <summary>
         /// Starts the app, registers a new account through the auth mediator (as the register screen does)
-        /// and runs the test on the questionnaire it opens.
+        /// and runs the test on the questionnaire it opens; then, if asked, starts the app again with its stored login.
         /// </summary>
-        private static void OnNewAccount(Action run)
+        private static void OnNewAccount(Action run, Action afterNewStart = null)
         {
             var dataDir = DeviceApp.NewDataDir();
             DeviceApp.WithApp(dataDir, () =>
@@ -108,6 +126,14 @@ namespace Ease.Tests
                 Assert.IsType<OnBoardingQuestionsActivity>(AndroidHost.CurrentActivity);
                 run();
             });
+            if (afterNewStart != null)
+            {
+                DeviceApp.WithApp(dataDir, () =>
+                {
+                    AndroidHost.Launch();
+                    afterNewStart();
+                });
+            }
             DeviceApp.Delete(dataDir);
         }
 

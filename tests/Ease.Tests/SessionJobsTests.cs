@@ -193,7 +193,8 @@ namespace Ease.Tests
             {
                 OpenOverview();
                 Assert.Contains("[2] TextView \"Letting go (Current)\"", AndroidHost.DescribeScreen());
-                foreach (var video in new[] { "autopilot.mp4", null, "ease_wirkung.mp4", null })
+                // After session 4 (no video) the rating prompt comes over the overview; back closes it.
+                foreach (var (video, rating) in new[] { ("autopilot.mp4", false), (null, true), ("ease_wirkung.mp4", false), (null, false) })
                 {
                     PlayCurrentSession();
                     AndroidHost.Wait(SessionMs);
@@ -202,6 +203,11 @@ namespace Ease.Tests
                     {
                         Assert.IsType<OnBoardingVideoActivity>(AndroidHost.CurrentActivity);
                         Assert.Equal(video, AndroidHost.CurrentActivity.Intent.GetStringExtra("videoFile"));
+                        AndroidHost.Back();
+                    }
+                    else if (rating)
+                    {
+                        Assert.True(AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_title")));
                         AndroidHost.Back();
                     }
                     Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);

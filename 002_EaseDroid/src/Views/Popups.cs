@@ -48,7 +48,7 @@ namespace Ease.Droid.Views
                 var popup = open(activity, Resource.Layout.content_welcome_popup);
                 popup.FindViewById<Button>(Resource.Id.popupMessageButton).Click += (sender, e) =>
                 {
-                    close(popup);
+                    popup.Dismiss();
                     mediator.SetData(new CloseWelcomePopupVO());
                 };
                 return true;
@@ -59,20 +59,20 @@ namespace Ease.Droid.Views
         /// <summary>
         /// The choice asks for the feedback text; both go to the mediator together (cancel: no text).
         /// </summary>
-        private static void rate(Activity activity, View popup, int button, RatingInputVO.Rating rating, IMediator mediator)
+        private static void rate(Activity activity, Dialog popup, int button, RatingInputVO.Rating rating, IMediator mediator)
         {
             popup.FindViewById<Button>(button).Click += (sender, e) =>
             {
-                close(popup);
+                popup.Dismiss();
                 var feedback = open(activity, Resource.Layout.custom_dialog);
                 feedback.FindViewById<Button>(Resource.Id.yes_button).Click += (s, a) =>
                 {
-                    close(feedback);
+                    feedback.Dismiss();
                     mediator.SetData(new RatingInputVO(rating, feedback.FindViewById<EditText>(Resource.Id.userInputDialog).Text));
                 };
                 feedback.FindViewById<Button>(Resource.Id.no_button).Click += (s, a) =>
                 {
-                    close(feedback);
+                    feedback.Dismiss();
                     mediator.SetData(new RatingInputVO(rating, ""));
                 };
             };
@@ -111,11 +111,11 @@ namespace Ease.Droid.Views
                 button.Visibility = ViewStates.Visible;
                 button.Click += (sender, e) =>
                 {
-                    close(popup);
+                    popup.Dismiss();
                     answered(answer);
                 };
             }
-            popup.FindViewById<Button>(Resource.Id.closeButton).Click += (sender, e) => close(popup);
+            popup.FindViewById<Button>(Resource.Id.closeButton).Click += (sender, e) => popup.Dismiss();
         }
 
         private static async void send(Activity activity, string campaignId, string answer, string secondary, bool thankYouCard)
@@ -123,22 +123,17 @@ namespace Ease.Droid.Views
             if (thankYouCard)
             {
                 var card = open(activity, Resource.Layout.content_popup_message);
-                card.FindViewById<Button>(Resource.Id.popupMessageButton).Click += (sender, e) => close(card);
+                card.FindViewById<Button>(Resource.Id.popupMessageButton).Click += (sender, e) => card.Dismiss();
             }
             await App.Container.Resolve<BridgeManager<ViewEnumeration>>().SendSurveyAnswer(campaignId, answer, secondary);
         }
 
-        private static View open(Activity activity, int layout)
+        private static Dialog open(Activity activity, int layout)
         {
-            var content = activity.FindViewById<ViewGroup>(Android.Resource.Id.Content);
-            var popup = activity.LayoutInflater.Inflate(layout, content, false);
-            content.AddView(popup);
+            var popup = new Dialog(activity);
+            popup.SetContentView(layout);
+            popup.Show();
             return popup;
-        }
-
-        private static void close(View popup)
-        {
-            (popup.Parent as ViewGroup)?.RemoveView(popup);
         }
     }
 }

@@ -68,6 +68,36 @@ namespace Android.App
         }
     }
 
+    /// <summary>A dialog over its activity's content until dismissed; back dismisses the last one shown first.</summary>
+    public class Dialog
+    {
+        private readonly Activity _activity;
+        private View _view;
+
+        public Dialog(Context context)
+        {
+            _activity = (Activity)context;
+        }
+
+        public void SetContentView(int layoutResID) => _view = _activity.LayoutInflater.Inflate(layoutResID, null);
+
+        public T FindViewById<T>(int id) where T : View => (T)_view.FindViewById(id);
+
+        public void Show()
+        {
+            ((ViewGroup)_activity.ContentView).AddView(_view);
+            _activity.Dialogs.Add(this);
+        }
+
+        public void Dismiss()
+        {
+            (_view.Parent as ViewGroup)?.RemoveView(_view);
+            _activity.Dialogs.Remove(this);
+        }
+
+        public virtual void OnBackPressed() => Dismiss();
+    }
+
     /// <summary>A screen. The host drives its lifecycle on the main looper (states: 0 new, 1 created, 2 started, 3 resumed, -1 destroyed).</summary>
     public class Activity : ContextThemeWrapper
     {
@@ -75,6 +105,7 @@ namespace Android.App
 
         internal int State;
         internal bool WasStarted;
+        internal readonly List<Dialog> Dialogs = new List<Dialog>();
 
         public Intent Intent { get; set; }
         public Application Application => AndroidHost.Application;

@@ -275,10 +275,14 @@ namespace Android.Host
             WaitIdle();
         }
 
-        /// <summary>The back key: the current activity's OnBackPressed (pops a fragment or finishes it).</summary>
+        /// <summary>The back key: the last dialog shown dismisses, else the current activity's OnBackPressed (pops a fragment or finishes it).</summary>
         public static void Back()
         {
-            Invoke(() => Top?.OnBackPressed());
+            Invoke(() =>
+            {
+                if (Top?.Dialogs.Count > 0) Top.Dialogs.Last().OnBackPressed();
+                else Top?.OnBackPressed();
+            });
             WaitIdle();
         }
 
@@ -620,7 +624,7 @@ namespace Android.Host
             {
                 finishing.Add(top);
             }
-            if (top != null)
+            if (top != null && top.State > 2)
             {
                 Move(top, 2);
             }

@@ -11,6 +11,11 @@ namespace SynaptikonFramework.Interfaces.Purchase
         /// </summary>
         IProduct PromotedProductSelected { get; }
 
+        /// <summary>
+        /// The store picked a promoted product (PromotedProductSelected holds it).
+        /// </summary>
+        event Action<IProduct> PromotedProductChosen;
+
         void ClearPromotedProducts();
 
         /// <summary>

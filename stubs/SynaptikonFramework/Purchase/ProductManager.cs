@@ -34,12 +34,15 @@ namespace NNInAppPurchase
 
         public IProduct PromotedProductSelected { get; private set; }
 
+        public event Action<IProduct> PromotedProductChosen;
+
         /// <summary>
-        /// A store promotion picks a product; the app never calls this (tests do).
+        /// The store's callback when a promotion picks a product (tests call it: there is no store).
         /// </summary>
         public void SelectPromotedProduct(IProduct product)
         {
             PromotedProductSelected = product;
+            PromotedProductChosen?.Invoke(product);
         }
 
         public void ClearPromotedProducts()

@@ -17,7 +17,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Model
         public enum ABTest
         {
             JsonLayout,
-            Training,
             CheckoutPriceVariant
         }
 

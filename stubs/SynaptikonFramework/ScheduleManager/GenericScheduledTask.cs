@@ -88,8 +88,8 @@ namespace SynaptikonFramework.Schedulemanager
         }
 
         /// <summary>
-        /// True when the trigger is one of the task's, the task is not completed and has run fewer
-        /// than `times` times for the current user.
+        /// True when a user is logged in, the trigger is one of the task's, the task is not completed
+        /// and has run fewer than `times` times for that user.
         /// </summary>
         public virtual async Task<bool> AsyncEvaluateTrigger(IScheduleTaskTrigger value)
         {
@@ -97,7 +97,12 @@ namespace SynaptikonFramework.Schedulemanager
             {
                 return false;
             }
-            if (await _userManager.GetCurrntUserId() != _stateUserId)
+            var userId = await _userManager.GetCurrntUserId();
+            if (userId == -1)
+            {
+                return false;
+            }
+            if (userId != _stateUserId)
             {
                 await RecoverState();
             }

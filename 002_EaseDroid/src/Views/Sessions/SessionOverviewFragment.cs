@@ -11,6 +11,7 @@ using Ease.Model.FileManager;
 using Ease.Progress.Model;
 using SynaptikonFramework.Interfaces.Language;
 using SynaptikonFramework.MVC;
+using SynaptikonFramework.Xamarin.ScheduleManager.Tasks;
 using SynaptikonFramework.Xamarin.MVC.Mediator;
 
 namespace Ease.Droid.Views.Sessions
@@ -99,6 +100,10 @@ namespace Ease.Droid.Views.Sessions
                 _sessionTitle.Text = sessionTitle(progress.TrainingId, _currentSession.Position);
                 _reached.Text = progress.MaxReachedPosition + "/" + progress.Sessions.Count;
                 showBalloons(overview.BalloonIndex);
+                if (overview.IsInOnboarding)
+                {
+                    Popups.Show(Activity, new ShowWelcomePopupVO(), _mediator);
+                }
             }
             else if (data is UpdateDownloadStatusVO download)
             {

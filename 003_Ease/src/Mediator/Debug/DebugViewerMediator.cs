@@ -69,10 +69,10 @@ namespace Ease.Mediator.Debug
 				await _userManager.GetCurrntUserId().ContinueWith((getCurrntUserIdTask) =>
 				{
 					// An empty selection is stored as "NO_VALUE", not as an empty string. Both
-					// branches write under the key "debug_" plus the Training test name.
+					// branches write under the key "debug_" plus the JsonLayout test name.
 					GenericDataTable varinatToSet = ((DebugSettingsUpdateVO)data).TrainingVarinat == "" ?
-						new GenericDataTable(getCurrntUserIdTask.Result, "debug_" + ABTest.Training.ToString(), "NO_VALUE") :
-						new GenericDataTable(getCurrntUserIdTask.Result, "debug_" + ABTest.Training.ToString(), ((DebugSettingsUpdateVO)data).TrainingVarinat);
+						new GenericDataTable(getCurrntUserIdTask.Result, "debug_" + ABTest.JsonLayout.ToString(), "NO_VALUE") :
+						new GenericDataTable(getCurrntUserIdTask.Result, "debug_" + ABTest.JsonLayout.ToString(), ((DebugSettingsUpdateVO)data).TrainingVarinat);
 					_genericDataAccessor.SetValue(varinatToSet)
 					.ContinueWith(arg =>{
 						// The order matters: the override is saved, then the training config is
