@@ -13,13 +13,6 @@ namespace AndroidX.Core.App
 {
     public class NotificationCompat : Java.Lang.Object
     {
-        public const int PriorityMin = -2;
-        public const int PriorityLow = -1;
-        public const int PriorityDefault = 0;
-        public const int PriorityHigh = 1;
-        public const int PriorityMax = 2;
-        public const int VisibilitySecret = -1;
-        public const int VisibilityPrivate = 0;
         public const int VisibilityPublic = 1;
 
         public class Style : Java.Lang.Object
@@ -28,25 +21,17 @@ namespace AndroidX.Core.App
 
         public class BigTextStyle : Style
         {
-            public string Text { get; private set; }
-
-            public BigTextStyle BigText(string cs)
-            {
-                Text = cs;
-                return this;
-            }
+            public BigTextStyle BigText(string cs) => this;
         }
 
         public class Action : Java.Lang.Object
         {
             public Action(int icon, string title, PendingIntent intent)
             {
-                Icon = icon;
                 Title = title;
                 ActionIntent = intent;
             }
 
-            public int Icon { get; }
             public string Title { get; }
             public PendingIntent ActionIntent { get; }
 
@@ -116,8 +101,6 @@ namespace AndroidX.Core.App
 
         public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat(NotificationManager.FromContext(context));
 
-        public void Notify(int id, Notification notification) => _manager.Notify(id, notification);
-        public void Cancel(int id) => _manager.Cancel(id);
         public void CancelAll() => _manager.CancelAll();
     }
 
@@ -166,14 +149,9 @@ namespace AndroidX.Fragment.App
         public Context Context => Activity;
         public View View { get; private set; }
         public int Id { get; internal set; }
-        public string Tag { get; internal set; }
-        public bool IsAdded => Activity != null;
-        public FragmentManager ParentFragmentManager => Activity?.SupportFragmentManager;
         public Android.Content.Res.Resources Resources => AndroidHost.Resources;
 
         public string GetString(int resId) => Resources.GetString(resId);
-        public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
-        public Context RequireContext() => RequireActivity();
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -264,9 +242,6 @@ namespace AndroidX.Fragment.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public Fragment FindFragmentById(int id) => _added.LastOrDefault(f => f.Id == id);
-        public Fragment FindFragmentByTag(string tag) => _added.LastOrDefault(f => f.Tag == tag);
-
         internal void Enqueue(FragmentTransaction transaction)
         {
             _pending.Add(transaction);
@@ -284,8 +259,8 @@ namespace AndroidX.Fragment.App
             return pending.Count > 0;
         }
 
-        /// <summary>Runs the operations (a replace removes what its container holds); records them for the back stack.</summary>
-        internal void Execute(FragmentTransaction transaction)
+        /// <summary>Runs the replacements (each removes what its container holds); records them for the back stack.</summary>
+        private void Execute(FragmentTransaction transaction)
         {
             if (_activity.IsDestroyed)
             {
@@ -294,22 +269,14 @@ namespace AndroidX.Fragment.App
             var done = new List<(bool add, Fragment fragment)>();
             foreach (var op in transaction.Ops)
             {
-                if (op.kind != FragmentTransaction.Op.Add)
+                foreach (var fragment in _added.Where(f => f.Id == op.containerId).ToList())
                 {
-                    var removed = op.kind == FragmentTransaction.Op.Remove ? new List<Fragment> { op.fragment } : _added.Where(f => f.Id == op.containerId).ToList();
-                    foreach (var fragment in removed.Where(_added.Contains))
-                    {
-                        Detach(fragment);
-                        done.Add((false, fragment));
-                    }
+                    Detach(fragment);
+                    done.Add((false, fragment));
                 }
-                if (op.kind != FragmentTransaction.Op.Remove)
-                {
-                    op.fragment.Id = op.containerId;
-                    op.fragment.Tag = op.tag;
-                    Attach(op.fragment);
-                    done.Add((true, op.fragment));
-                }
+                op.fragment.Id = op.containerId;
+                Attach(op.fragment);
+                done.Add((true, op.fragment));
             }
             if (transaction.AddedToBackStack)
             {
@@ -364,8 +331,6 @@ namespace AndroidX.Fragment.App
 
     public class FragmentTransaction : Java.Lang.Object
     {
-        internal enum Op { Add, Replace, Remove }
-
         private readonly FragmentManager _manager;
 
         internal FragmentTransaction(FragmentManager manager)
@@ -373,27 +338,18 @@ namespace AndroidX.Fragment.App
             _manager = manager;
         }
 
-        internal List<(Op kind, int containerId, Fragment fragment, string tag)> Ops { get; } = new List<(Op, int, Fragment, string)>();
+        internal List<(int containerId, Fragment fragment)> Ops { get; } = new List<(int, Fragment)>();
         internal bool AddedToBackStack { get; private set; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { Ops.Add((Op.Add, containerViewId, fragment, tag)); return this; }
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { Ops.Add((Op.Replace, containerViewId, fragment, tag)); return this; }
-        public FragmentTransaction Remove(Fragment fragment) { Ops.Add((Op.Remove, fragment.Id, fragment, null)); return this; }
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment) { Ops.Add((containerViewId, fragment)); return this; }
         public FragmentTransaction AddToBackStack(string name) { AddedToBackStack = true; return this; }
         public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
 
         public int Commit()
         {
             _manager.Enqueue(this);
             return 0;
         }
-
-        public int CommitAllowingStateLoss() => Commit();
-
-        public void CommitNow() => _manager.Execute(this);
     }
 }
 

@@ -1,14 +1,11 @@
 // Stands in for the Android host's Plugin.CurrentActivity: the activity in front, kept by the host's lifecycle.
 using Android.App;
-using Android.Content;
 
 namespace Plugin.CurrentActivity
 {
     public interface ICurrentActivity
     {
         Activity Activity { get; set; }
-        Context AppContext { get; }
-        void Init(Application application);
     }
 
     public static class CrossCurrentActivity
@@ -18,11 +15,6 @@ namespace Plugin.CurrentActivity
         private sealed class CurrentActivityImplementation : ICurrentActivity
         {
             public Activity Activity { get; set; }
-            public Context AppContext => Application.Context;
-
-            public void Init(Application application)
-            {
-            }
         }
     }
 }

@@ -204,7 +204,7 @@ namespace Ease.Tests
                     Assert.Contains("[1] Button \"English\"", AndroidHost.DescribeScreen());
 
                     AndroidHost.Tap("editListView", 0);
-                    Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                    Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
                     Assert.Equal("Konto", TabTitles().Last());
                     var trainings = Task.Run(() => App.Container.Resolve<TrainingDatabaseAccessor>().GetTrainings()).Result;
                     Assert.StartsWith("Grundkurs", trainings.Single(t => t.Id == 1).Description);
@@ -276,7 +276,7 @@ namespace Ease.Tests
 
         private static string[] TabTitles() => AndroidHost.Invoke(() =>
         {
-            var navigation = (ViewGroup)AndroidHost.FindView("navigation");
+            var navigation = (ViewGroup)DeviceApp.FindView("navigation");
             return Enumerable.Range(0, navigation.ChildCount).Select(i => ((TextView)navigation.GetChildAt(i)).Text).ToArray();
         });
 

@@ -124,7 +124,7 @@ namespace Ease.Tests
                 AndroidHost.Tap("closeVideoButton");
 
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_positive_button")));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_positive_button")));
             });
         }
 
@@ -144,7 +144,7 @@ namespace Ease.Tests
                 var files = App.Container.Resolve<IFileManager>();
                 var download = Run(() => files.CheckAndDownloadFilesForSession(1, 1));
                 Assert.Contains("/1_1_20_33_", download.DownloadedFileName);
-                Assert.True(AndroidHost.WaitFor(() => File.Exists(files.GetAudioFilePath(download.DownloadedFileName))));
+                Assert.True(DeviceApp.WaitFor(() => File.Exists(files.GetAudioFilePath(download.DownloadedFileName))));
 
                 AndroidHost.TypeText("customisation_minisession_time", "07:30");
                 AndroidHost.Check("customisation_minisession_switch", true);

@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Android.Host;
+using Android.Views;
 using Ease.Droid;
 using Xunit;
 
@@ -25,6 +28,27 @@ namespace Ease.Tests
                 AndroidHost.Stop();
             }
         }
+
+        /// <summary>Waits (real time) until the condition, checked on the looper, holds; for work off the looper such as downloads.</summary>
+        public static bool WaitFor(Func<bool> condition, int timeoutMs = -1)
+        {
+            var timeout = timeoutMs < 0 ? AndroidHost.IdleTimeoutMs : timeoutMs;
+            var watch = Stopwatch.StartNew();
+            do
+            {
+                AndroidHost.WaitIdle(Math.Max(0, timeout - (int)watch.ElapsedMilliseconds));
+                if (AndroidHost.Invoke(condition))
+                {
+                    return true;
+                }
+                Thread.Sleep(20);
+            }
+            while (watch.ElapsedMilliseconds < timeout);
+            return false;
+        }
+
+        /// <summary>The first visible view with this id on the current screen.</summary>
+        public static View FindView(string id) => AndroidHost.Invoke(() => AndroidHost.Find(id));
 
         public static string NewDataDir() => Path.Combine(Path.GetTempPath(), "ease-device-test-" + Guid.NewGuid().ToString("N"));
 

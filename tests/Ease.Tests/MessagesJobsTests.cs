@@ -62,7 +62,7 @@ namespace Ease.Tests
             DeviceApp.WithApp(dataDir, () =>
             {
                 AndroidHost.Launch();
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity));
                 run(email);
             });
             DeviceApp.Delete(dataDir);
@@ -80,7 +80,7 @@ namespace Ease.Tests
             AndroidHost.WaitIdle();
         }
 
-        private static bool Shows(string text, int timeoutMs = -1) => AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains(text), timeoutMs);
+        private static bool Shows(string text, int timeoutMs = -1) => DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains(text), timeoutMs);
 
         private JArray Get(string path)
         {
@@ -123,7 +123,7 @@ namespace Ease.Tests
                 AndroidHost.TypeText("userInputDialog", "Too many popups");
                 AndroidHost.Tap("yes_button");
 
-                Assert.True(AndroidHost.WaitFor(() => Get("feedback").Any(p => (string)p["email"] == email)));
+                Assert.True(DeviceApp.WaitFor(() => Get("feedback").Any(p => (string)p["email"] == email)));
                 var post = Get("feedback").Single(p => (string)p["email"] == email);
                 Assert.Equal("Dislike", (string)post["rating"]);
                 Assert.Equal("Too many popups", (string)post["feedback"]);
@@ -147,7 +147,7 @@ namespace Ease.Tests
 
                 AndroidHost.Tap("survey_feedback_button3");
                 Assert.Contains("popupMessageTitle TextView \"Thank you for your answer!\"", AndroidHost.DescribeScreen());
-                Assert.True(AndroidHost.WaitFor(() => Get("bridge/answers").Count > answers));
+                Assert.True(DeviceApp.WaitFor(() => Get("bridge/answers").Count > answers));
                 Assert.Contains(Get("bridge/answers").Skip(answers), a => (string)a["campaignId"] == "1" && (string)a["answer"] == "answer_3");
                 AndroidHost.Tap("popupMessageButton");
 
@@ -167,7 +167,7 @@ namespace Ease.Tests
                 Assert.Contains("closeButton Button \"Close\"", screen);
 
                 AndroidHost.Tap("popupMessageButton");
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
             });
         }
 
@@ -200,7 +200,7 @@ namespace Ease.Tests
                 var factory = App.Container.Resolve<IPromotedPurchaseTaskFactory>();
                 Task.Run(() => factory.AddPromotedPurchaseTask()).Wait();
                 Open(ViewEnumeration.SessionOverview);
-                Assert.False(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity, 1000));
+                Assert.False(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity, 1000));
 
                 var products = (ProductManager)App.Container.Resolve<IProductManager>();
                 IProduct[] offered = null;
@@ -209,7 +209,7 @@ namespace Ease.Tests
                 Task.Run(() => factory.AddPromotedPurchaseTask()).Wait();
                 Open(ViewEnumeration.SessionOverview);
 
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity));
                 Assert.True(Shows("[1] Button \"12M Abo\""));
                 Assert.Null(products.PromotedProductSelected);
             });
@@ -239,7 +239,7 @@ namespace Ease.Tests
             {
                 var alarms = App.Container.Resolve<BaseAlarmManager>();
                 AndroidHost.Invoke(() => alarms.SetAlarm(9, 30, NotificationType.MiniSessionDailyReminder));
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.Alarms.Count == 7));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.Alarms.Count == 7));
 
                 AndroidHost.FireAlarm(0);
                 Assert.Empty(AndroidHost.Notifications);
@@ -254,7 +254,7 @@ namespace Ease.Tests
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.Activities.First());
                 Assert.IsType<EaseTabbarActivity>(Assert.Single(AndroidHost.Activities));
                 var sessions = App.Container.Resolve<ISessionManager>();
-                Assert.True(AndroidHost.WaitFor(() =>
+                Assert.True(DeviceApp.WaitFor(() =>
                 {
                     try
                     {

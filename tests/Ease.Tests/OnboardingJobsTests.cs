@@ -58,7 +58,7 @@ namespace Ease.Tests
                 AndroidHost.Tap("recycler_view", 2);
                 AndroidHost.TypeText("customisation_minisession_time", "7:30");
                 AndroidHost.Tap("yes_button");
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
 
                 // Each reminder: six days at the chosen time and a last one the day after.
                 var alarms = AndroidHost.Alarms;
@@ -84,7 +84,7 @@ namespace Ease.Tests
                 OpenReminderSetup();
                 AndroidHost.Tap("no_button");
 
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
                 Assert.Empty(AndroidHost.Alarms);
             });
         }
@@ -103,7 +103,7 @@ namespace Ease.Tests
                 AndroidHost.Invoke(() => App.Container.Resolve<IAuthMediator>(new TypedParameter(typeof(IMVCView), new RecordingView()))
                     .SetData(new RegisterVO(email, "secret1", "Ona")));
                 // The server's welcome campaign shows its message over the first screen after the sign-up.
-                AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity);
+                DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity);
                 AndroidHost.Back();
                 Assert.IsType<OnBoardingQuestionsActivity>(AndroidHost.CurrentActivity);
                 run();
@@ -114,7 +114,7 @@ namespace Ease.Tests
         private static void OpenReminderSetup()
         {
             AndroidHost.Invoke(() => App.Container.Resolve<IEaseViewManager>().JumpToView(ViewEnumeration.Pesonalisation));
-            Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is OnBoardingSetupActivity));
+            Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is OnBoardingSetupActivity));
         }
     }
 }

@@ -68,7 +68,7 @@ namespace Ease.Tests
                 // The server keys a statistic by type, group and index.
                 var stat = StatisticFactory.BalloonColour();
                 var balloon = stat.StatType * 10000 + stat.Group * 100 + stat.Index;
-                Assert.True(AndroidHost.WaitFor(() => Server(AvailableServices.UserStatistics)["stats"].Any(s => (int)s["type"] == balloon && (int)s["intValue"] == 3)));
+                Assert.True(DeviceApp.WaitFor(() => Server(AvailableServices.UserStatistics)["stats"].Any(s => (int)s["type"] == balloon && (int)s["intValue"] == 3)));
 
                 AndroidHost.Tap("info_banner");
                 Assert.IsType<CheckoutActivity>(AndroidHost.CurrentActivity);
@@ -109,9 +109,9 @@ namespace Ease.Tests
                 AndroidHost.Back();
 
                 AndroidHost.Tap("playButton");
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains("downloadProgressBar ProgressBar 100/100")));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("downloadProgressBar ProgressBar 100/100")));
                 var zip = Directory.GetFiles(Path.Combine(dataDir, "files", "media", "audio"), "1_2_*.mp3.zip", SearchOption.AllDirectories).Single();
-                Assert.True(AndroidHost.WaitFor(() => Sessions.SessionState == SessionState.Playing));
+                Assert.True(DeviceApp.WaitFor(() => Sessions.SessionState == SessionState.Playing));
                 Assert.True(File.Exists(zip.Replace(".zip", "")));
                 AndroidHost.Wait(Animation);
                 Assert.Contains("message TextView \"Playing\"", AndroidHost.DescribeScreen());
@@ -146,10 +146,10 @@ namespace Ease.Tests
 
                 // The clock also runs on by the real time a step takes.
                 AndroidHost.Tap("seekBarContainer", 5);
-                Assert.True(AndroidHost.WaitFor(() => Seconds() >= 5));
+                Assert.True(DeviceApp.WaitFor(() => Seconds() >= 5));
                 Assert.Equal("Playing", Text("message"));
                 AndroidHost.Wait(2000);
-                Assert.True(AndroidHost.WaitFor(() => Seconds() >= 7));
+                Assert.True(DeviceApp.WaitFor(() => Seconds() >= 7));
 
                 var position = Seconds();
                 AndroidHost.Tap("closeButton");
@@ -157,7 +157,7 @@ namespace Ease.Tests
                 var session = Progress(1).Sessions[1];
                 Assert.True(session.Cancelled);
                 Assert.InRange(session.QuitPosition, position, position + 1);
-                Assert.True(AndroidHost.WaitFor(() => Fired(triggers, "showSurveyAfterSession")));
+                Assert.True(DeviceApp.WaitFor(() => Fired(triggers, "showSurveyAfterSession")));
                 Assert.False(Fired(triggers, "showShortSurveyAfterSession"));
             });
             DeviceApp.Delete(dataDir);
@@ -174,14 +174,14 @@ namespace Ease.Tests
                 PlayCurrentSession();
 
                 AndroidHost.Wait(10000);
-                Assert.True(AndroidHost.WaitFor(() => Text("message") == "Saved"));
-                Assert.True(AndroidHost.WaitFor(() => Server(AvailableServices.SessionProgressV1Service)["progress"].Any(p => (int)p["sessionId"] == 1 && (long)p["endTime"] > 0)));
+                Assert.True(DeviceApp.WaitFor(() => Text("message") == "Saved"));
+                Assert.True(DeviceApp.WaitFor(() => Server(AvailableServices.SessionProgressV1Service)["progress"].Any(p => (int)p["sessionId"] == 1 && (long)p["endTime"] > 0)));
 
                 AndroidHost.Back();
                 var screen = AndroidHost.DescribeScreen();
                 Assert.Contains("[0] TextView \"Arriving (Finished)\"", screen);
                 Assert.Contains("[1] TextView \"Breathing calmly (Current)\"", screen);
-                Assert.True(AndroidHost.WaitFor(() => Fired(triggers, "showRating")));
+                Assert.True(DeviceApp.WaitFor(() => Fired(triggers, "showRating")));
                 Assert.False(Fired(triggers, "showSurveyAfterSession"));
             });
             DeviceApp.Delete(dataDir);
@@ -233,14 +233,14 @@ namespace Ease.Tests
 
                 var position = Seconds();
                 AndroidHost.TapNotification(0, "Next");
-                Assert.True(AndroidHost.WaitFor(() => Seconds() >= position + 10));
+                Assert.True(DeviceApp.WaitFor(() => Seconds() >= position + 10));
                 Assert.Equal("Playing", Text("message"));
                 AndroidHost.TapNotification(0, "Previous");
-                Assert.True(AndroidHost.WaitFor(() => Seconds() < position + 5));
+                Assert.True(DeviceApp.WaitFor(() => Seconds() < position + 5));
 
                 AndroidHost.DismissNotification(0);
                 Assert.Equal(SessionState.Stopped, Sessions.SessionState);
-                Assert.True(AndroidHost.WaitFor(() => Text("message") == "Saved"));
+                Assert.True(DeviceApp.WaitFor(() => Text("message") == "Saved"));
                 Assert.Empty(AndroidHost.Notifications);
             });
             DeviceApp.Delete(dataDir);
@@ -342,14 +342,14 @@ namespace Ease.Tests
         private static void PlayCurrentSession()
         {
             AndroidHost.Tap("playButton");
-            Assert.True(AndroidHost.WaitFor(() => Sessions.SessionState == SessionState.Playing));
+            Assert.True(DeviceApp.WaitFor(() => Sessions.SessionState == SessionState.Playing));
             AndroidHost.Wait(Animation);
             Assert.IsType<SessionDetailActivity>(AndroidHost.CurrentActivity);
         }
 
         private static ISessionManager Sessions => App.Container.Resolve<ISessionManager>();
 
-        private static string Text(string id) => ((Android.Widget.TextView)AndroidHost.FindView(id)).Text;
+        private static string Text(string id) => ((Android.Widget.TextView)DeviceApp.FindView(id)).Text;
 
         /// <summary>
         /// The whole seconds the player shows as played ("m:ss / m:ss").

@@ -13,29 +13,18 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-        public string Name { get; set; }
         public bool MainLauncher { get; set; }
         public bool NoHistory { get; set; }
-        public bool Exported { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ServiceAttribute : Attribute
     {
-        public string Name { get; set; }
-        public bool Exported { get; set; }
-        public bool Enabled { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -43,11 +32,7 @@ namespace Android.App
     {
         public IntentFilterAttribute(string[] actions)
         {
-            Actions = actions;
         }
-
-        public string[] Actions { get; }
-        public string[] Categories { get; set; }
     }
 
     public class Application : ContextWrapper
@@ -77,7 +62,6 @@ namespace Android.App
         internal bool WasStarted;
 
         public Intent Intent { get; set; }
-        public Application Application => AndroidHost.Application;
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public bool IsFinishing { get; internal set; }
         public bool IsDestroyed => State < 0;
@@ -133,23 +117,16 @@ namespace Android.App
 
     public enum StartCommandResult
     {
-        StickyCompatibility = 0,
-        Sticky = 1,
-        NotSticky = 2,
-        RedeliverIntent = 3
+        Sticky = 1
     }
 
     [Flags]
     public enum StartCommandFlags
     {
-        Redelivery = 1,
-        Retry = 2
     }
 
     public abstract class Service : ContextWrapper
     {
-        public Application Application => AndroidHost.Application;
-
         public virtual void OnCreate() { }
         public virtual StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
         public abstract IBinder OnBind(Intent intent);
@@ -163,16 +140,12 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        FirstUser = 1,
         Ok = -1
     }
 
     public enum AlarmType
     {
-        RtcWakeup = 0,
-        Rtc = 1,
-        ElapsedRealtimeWakeup = 2,
-        ElapsedRealtime = 3
+        RtcWakeup = 0
     }
 
     /// <summary>Keeps the alarms; the host lists them and delivers one when asked (AndroidHost.FireAlarm).</summary>
@@ -189,12 +162,11 @@ namespace Android.App
             lock (Alarms)
             {
                 Alarms.RemoveAll(a => a.Operation == operation);
-                Alarms.Add(new Alarm(type, triggerAtMillis, operation));
+                Alarms.Add(new Alarm(triggerAtMillis, operation));
             }
         }
 
         public void SetExact(AlarmType type, long triggerAtMillis, PendingIntent operation) => Set(type, triggerAtMillis, operation);
-        public void SetExactAndAllowWhileIdle(AlarmType type, long triggerAtMillis, PendingIntent operation) => Set(type, triggerAtMillis, operation);
 
         public void Cancel(PendingIntent operation)
         {
@@ -208,7 +180,6 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
-        Immutable = 0x04000000,
         UpdateCurrent = 0x08000000,
         CancelCurrent = 0x10000000,
         NoCreate = 0x20000000,
@@ -318,30 +289,19 @@ namespace Android.App
 
     public enum NotificationImportance
     {
-        None = 0,
-        Min = 1,
         Low = 2,
-        Default = 3,
-        High = 4,
-        Max = 5
+        High = 4
     }
 
     public enum NotificationPriority
     {
-        Min = -2,
-        Low = -1,
-        Default = 0,
-        High = 1,
         Max = 2
     }
 
     [Flags]
     public enum NotificationDefaults
     {
-        All = -1,
-        Sound = 1,
-        Vibrate = 2,
-        Lights = 4
+        All = -1
     }
 
     /// <summary>What a NotificationCompat.Builder set.</summary>
@@ -364,27 +324,23 @@ namespace Android.App
     {
         public NotificationChannel(string id, string name, NotificationImportance importance)
         {
-            Id = id;
-            Name = name;
-            Importance = importance;
         }
 
-        public string Id { get; }
-        public string Name { get; }
-        public NotificationImportance Importance { get; }
         public string Description { get; set; }
-        public bool ShouldVibrate { get; private set; }
-        public bool ShouldShowLights { get; private set; }
 
-        public void EnableVibration(bool vibration) => ShouldVibrate = vibration;
-        public void EnableLights(bool lights) => ShouldShowLights = lights;
+        public void EnableVibration(bool vibration)
+        {
+        }
+
+        public void EnableLights(bool lights)
+        {
+        }
     }
 
-    /// <summary>Keeps the posted notifications by id (the host lists and taps them) and the channels.</summary>
+    /// <summary>Keeps the posted notifications by id (the host lists and taps them).</summary>
     public class NotificationManager : Java.Lang.Object
     {
         internal readonly List<PostedNotification> Posted = new List<PostedNotification>();
-        internal readonly Dictionary<string, NotificationChannel> Channels = new Dictionary<string, NotificationChannel>();
 
         internal NotificationManager()
         {
@@ -394,10 +350,6 @@ namespace Android.App
 
         public void CreateNotificationChannel(NotificationChannel channel)
         {
-            lock (Posted)
-            {
-                Channels[channel.Id] = channel;
-            }
         }
 
         public void Notify(int id, Notification notification)
@@ -429,11 +381,7 @@ namespace Android.App
     public enum Importance
     {
         Foreground = 100,
-        Visible = 200,
-        Service = 300,
-        Background = 400,
-        Empty = 500,
-        Gone = 1000
+        Background = 400
     }
 
     public class ActivityManager : Java.Lang.Object

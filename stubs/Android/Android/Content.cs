@@ -30,16 +30,12 @@ namespace Android.Content
         public string PackageName => AndroidHost.PackageName;
         public PM.PackageManager PackageManager => AndroidHost.PackageManager;
         public Context ApplicationContext => AndroidHost.Application;
-        public Looper MainLooper => Looper.MainLooper;
         public Java.IO.File FilesDir => AndroidHost.DataFolder("files");
-        public Java.IO.File CacheDir => AndroidHost.DataFolder("cache");
-        public Java.IO.File GetExternalFilesDir(string type) => AndroidHost.DataFolder(type == null ? "external" : Path.Combine("external", type));
 
         public string GetString(int resId) => Resources.GetString(resId);
 
         public void StartActivity(Intent intent) => AndroidHost.StartActivity(intent);
         public void StartActivity(Intent intent, Bundle options) => AndroidHost.StartActivity(intent);
-        public ComponentName StartService(Intent service) => AndroidHost.StartService(service);
         public bool StopService(Intent service) => AndroidHost.StopService(service);
         public bool BindService(Intent service, IServiceConnection conn, Bind flags) => AndroidHost.BindService(service, conn);
         public void UnbindService(IServiceConnection conn) => AndroidHost.UnbindService(conn);
@@ -64,9 +60,7 @@ namespace Android.Content
     {
         ClearTask = 0x00008000,
         ClearTop = 0x04000000,
-        NewTask = 0x10000000,
-        SingleTop = 0x20000000,
-        NoHistory = 0x40000000
+        NewTask = 0x10000000
     }
 
     [Flags]
@@ -87,10 +81,6 @@ namespace Android.Content
         public const string ActionMediaButton = "android.intent.action.MEDIA_BUTTON";
 
         private Bundle _extras;
-
-        public Intent()
-        {
-        }
 
         public Intent(string action)
         {
@@ -127,12 +117,6 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetClass(Context packageContext, Type type)
-        {
-            ComponentType = type;
-            return this;
-        }
-
         public Intent SetFlags(ActivityFlags flags)
         {
             Flags = flags;
@@ -153,23 +137,12 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, long value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
-        public Intent PutExtra(string name, double value) => Put(name, value);
         public Intent PutExtra(string name, Bundle value) => Put(name, value);
 
-        public Intent PutExtras(Bundle extras)
-        {
-            (_extras ?? (_extras = new Bundle())).PutAll(extras);
-            return this;
-        }
-
-        public bool HasExtra(string name) => _extras != null && _extras.ContainsKey(name);
         public string GetStringExtra(string name) => _extras?.GetString(name);
         public int GetIntExtra(string name, int defaultValue) => _extras == null ? defaultValue : _extras.GetInt(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => _extras == null ? defaultValue : _extras.GetLong(name, defaultValue);
         public bool GetBooleanExtra(string name, bool defaultValue) => _extras == null ? defaultValue : _extras.GetBoolean(name, defaultValue);
-        public double GetDoubleExtra(string name, double defaultValue) => _extras == null ? defaultValue : _extras.GetDouble(name, defaultValue);
         public Bundle GetBundleExtra(string name) => _extras?.GetBundle(name);
 
         internal bool FilterEquals(Intent other) => Action == other.Action && ComponentType == other.ComponentType;
@@ -184,12 +157,7 @@ namespace Android.Content
     {
         public ComponentName(string pkg, string cls)
         {
-            PackageName = pkg;
-            ClassName = cls;
         }
-
-        public string PackageName { get; }
-        public string ClassName { get; }
     }
 
     public interface IServiceConnection
@@ -206,25 +174,17 @@ namespace Android.Content
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BroadcastReceiverAttribute : Attribute
     {
-        public bool Enabled { get; set; }
-        public bool Exported { get; set; }
-        public string Name { get; set; }
     }
 
     public class IntentFilter : Java.Lang.Object
     {
         private readonly List<string> _actions = new List<string>();
 
-        public IntentFilter()
-        {
-        }
-
         public IntentFilter(string action)
         {
             _actions.Add(action);
         }
 
-        public void AddAction(string action) => _actions.Add(action);
         public bool HasAction(string action) => _actions.Contains(action);
     }
 }
@@ -239,10 +199,8 @@ namespace Android.Content.PM
 
     public class PackageInfo : Java.Lang.Object
     {
-        public string PackageName { get; internal set; }
         public string VersionName { get; internal set; }
         public int VersionCode { get; internal set; }
-        public long LongVersionCode => VersionCode;
     }
 
     public class PackageManager : Java.Lang.Object
@@ -262,7 +220,7 @@ namespace Android.Content.PM
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             var version = AndroidHost.ResourceType.Assembly.GetName().Version;
-            var info = new PackageInfo { PackageName = packageName, VersionName = version.ToString(3), VersionCode = version.Major };
+            var info = new PackageInfo { VersionName = version.ToString(3), VersionCode = version.Major };
             var manifest = Path.Combine(AndroidHost.AppDir, "AndroidManifest.xml");
             if (File.Exists(manifest))
             {

@@ -6,18 +6,15 @@ namespace Android.Graphics
 {
     public class Bitmap : Java.Lang.Object
     {
-        internal Bitmap(int resourceId)
+        internal Bitmap()
         {
-            ResourceId = resourceId;
         }
-
-        internal int ResourceId { get; }
     }
 
     public static class BitmapFactory
     {
         /// <summary>A bitmap for a drawable id of the app; null when there is no such drawable.</summary>
-        public static Bitmap DecodeResource(Resources res, int id) => AndroidHost.Resources.HasDrawable(id) ? new Bitmap(id) : null;
+        public static Bitmap DecodeResource(Resources res, int id) => AndroidHost.Resources.HasDrawable(id) ? new Bitmap() : null;
     }
 }
 

@@ -8,8 +8,6 @@ namespace Android.Media
 {
     public enum MediaError
     {
-        Unknown = 1,
-        ServerDied = 100
     }
 
     /// <summary>
@@ -27,7 +25,6 @@ namespace Android.Media
         private long _startedAt;
         private int _run;
         private IOnPreparedListener _prepared;
-        private IOnErrorListener _error;
         private IOnCompletionListener _completion;
 
         public interface IOnPreparedListener
@@ -46,8 +43,11 @@ namespace Android.Media
         }
 
         public void SetOnPreparedListener(IOnPreparedListener listener) => _prepared = listener;
-        public void SetOnErrorListener(IOnErrorListener listener) => _error = listener;
         public void SetOnCompletionListener(IOnCompletionListener listener) => _completion = listener;
+
+        public void SetOnErrorListener(IOnErrorListener listener)
+        {
+        }
 
         public void SetWakeMode(Context context, WakeLockFlags mode)
         {
@@ -92,8 +92,6 @@ namespace Android.Media
             }
             _prepared?.OnPrepared(this);
         }
-
-        public bool IsPlaying => _status == Status.Started;
 
         public int Duration => _duration;
 
@@ -214,7 +212,6 @@ namespace Android.Media
                 _status = Status.End;
                 _run++;
                 _prepared = null;
-                _error = null;
                 _completion = null;
             }
         }
@@ -226,7 +223,6 @@ namespace Android.Support.V4.Media.Session
     public class PlaybackStateCompat : Java.Lang.Object
     {
         public const int StateNone = 0;
-        public const int StatePaused = 2;
         public const int StatePlaying = 3;
 
         public int State { get; internal set; }

@@ -11,10 +11,7 @@ namespace Android.OS
     {
         Kitkat = 19,
         Lollipop = 21,
-        M = 23,
-        N = 24,
         O = 26,
-        P = 28,
         Q = 29
     }
 
@@ -56,10 +53,7 @@ namespace Android.OS
             }
         }
 
-        public int Size() => _values.Count;
-        public bool ContainsKey(string key) => _values.ContainsKey(key);
         public ICollection<string> KeySet() => _values.Keys.ToList();
-        public void Remove(string key) => _values.Remove(key);
 
         internal void Put(string key, object value) => _values[key] = value;
 
@@ -88,25 +82,10 @@ namespace Android.OS
         }
 
         public void PutString(string key, string value) => Put(key, value);
-        public void PutInt(string key, int value) => Put(key, value);
-        public void PutLong(string key, long value) => Put(key, value);
-        public void PutBoolean(string key, bool value) => Put(key, value);
-        public void PutDouble(string key, double value) => Put(key, value);
-        public void PutBundle(string key, Bundle value) => Put(key, value);
-        public void PutAll(Bundle bundle)
-        {
-            foreach (var pair in bundle._values)
-            {
-                _values[pair.Key] = pair.Value;
-            }
-        }
 
         public string GetString(string key) => Read<string>(key, null);
-        public string GetString(string key, string defaultValue) => Read(key, defaultValue);
         public int GetInt(string key, int defaultValue = 0) => Read(key, defaultValue);
-        public long GetLong(string key, long defaultValue = 0) => Read(key, defaultValue);
         public bool GetBoolean(string key, bool defaultValue = false) => Read(key, defaultValue);
-        public double GetDouble(string key, double defaultValue = 0) => Read(key, defaultValue);
         public Bundle GetBundle(string key) => Read<Bundle>(key, null);
     }
 
@@ -117,7 +96,6 @@ namespace Android.OS
         private static long _skipped;
 
         public static long UptimeMillis() => Watch.ElapsedMilliseconds + Interlocked.Read(ref _skipped);
-        public static long ElapsedRealtime() => UptimeMillis();
 
         internal static void Skip(long ms) => Interlocked.Add(ref _skipped, ms);
     }
@@ -156,14 +134,6 @@ namespace Android.OS
             {
                 _queue.Add((SystemClock.UptimeMillis() + Math.Max(0, delayMs), _seq++, action));
                 Monitor.PulseAll(_lock);
-            }
-        }
-
-        internal void Remove(Action action)
-        {
-            lock (_lock)
-            {
-                _queue.RemoveAll(item => item.action == action);
             }
         }
 
@@ -299,16 +269,10 @@ namespace Android.OS
     {
         private readonly Looper _looper;
 
-        public Handler() : this(Looper.MyLooper() ?? Looper.MainLooper)
-        {
-        }
-
         public Handler(Looper looper)
         {
             _looper = looper;
         }
-
-        public Looper Looper => _looper;
 
         public bool Post(Action action)
         {
@@ -321,7 +285,5 @@ namespace Android.OS
             _looper.Post(action, delayMillis);
             return true;
         }
-
-        public void RemoveCallbacks(Action action) => _looper.Remove(action);
     }
 }

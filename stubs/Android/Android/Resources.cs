@@ -73,7 +73,6 @@ namespace Android.Content.Res
         }
 
         public string GetResourceEntryName(int resid) => Entry(resid).name;
-        public string GetResourceTypeName(int resid) => Entry(resid).type;
 
         private (string type, string name) Entry(int resid)
         {

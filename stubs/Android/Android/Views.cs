@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Android.Content;
 using Android.Host;
-using Android.OS;
 
 namespace Android.Views
 {
@@ -37,7 +36,6 @@ namespace Android.Views
         public int Id { get; set; } = NoId;
         public ViewStates Visibility { get; set; }
         public bool Enabled { get; set; } = true;
-        public Java.Lang.Object Tag { get; set; }
         public IViewParent Parent { get; internal set; }
 
         /// <summary>True when a screen added this view to its parent (AddView), as list items are.</summary>
@@ -60,12 +58,6 @@ namespace Android.Views
         public T FindViewById<T>(int id) where T : View => (T)FindViewTraversal(id);
 
         internal virtual View FindViewTraversal(int id) => id == Id ? this : null;
-
-        public bool Post(Action action)
-        {
-            Looper.MainLooper.Post(action);
-            return true;
-        }
     }
 
     public class ViewGroup : View, IViewParent
@@ -106,8 +98,6 @@ namespace Android.Views
                 view.AddedByScreen = false;
             }
         }
-
-        public void RemoveViewAt(int index) => RemoveView(_children[index]);
 
         public void RemoveAllViews()
         {
@@ -231,18 +221,9 @@ namespace Android.Text
 {
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int beforeCount, int afterCount)
+        internal TextChangedEventArgs()
         {
-            Text = text;
-            Start = start;
-            BeforeCount = beforeCount;
-            AfterCount = afterCount;
         }
-
-        public IEnumerable<char> Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
     }
 }
 
@@ -267,7 +248,7 @@ namespace Android.Widget
                 _text = value ?? "";
                 if (before != _text)
                 {
-                    TextChanged?.Invoke(this, new global::Android.Text.TextChangedEventArgs(_text, 0, before.Length, _text.Length));
+                    TextChanged?.Invoke(this, new global::Android.Text.TextChangedEventArgs());
                 }
             }
         }
@@ -369,7 +350,6 @@ namespace Android.Widget
 
         public int Progress { get; set; }
         public int Max { get; set; } = 100;
-        public bool Indeterminate { get; set; }
     }
 
     public class LinearLayout : ViewGroup

@@ -24,14 +24,12 @@ namespace Android.Host
 {
     public sealed class Alarm
     {
-        internal Alarm(AlarmType type, long triggerAtMillis, PendingIntent operation)
+        internal Alarm(long triggerAtMillis, PendingIntent operation)
         {
-            Type = type;
             TriggerAtMillis = triggerAtMillis;
             Operation = operation;
         }
 
-        public AlarmType Type { get; }
         public long TriggerAtMillis { get; }
         public PendingIntent Operation { get; }
         public Intent Intent => Operation.Intent;
@@ -180,8 +178,6 @@ namespace Android.Host
             Console.Error.WriteLine("FATAL EXCEPTION: main\n" + e);
         }
 
-        public static void Post(Action action) => _looper.Post(action);
-
         /// <summary>Runs the function on the main looper and returns its result (its exception is thrown here).</summary>
         public static T Invoke<T>(Func<T> function)
         {
@@ -235,23 +231,6 @@ namespace Android.Host
                 }
                 Thread.Sleep(5);
             }
-            return false;
-        }
-
-        /// <summary>Waits (real time) until the condition, checked on the looper, holds; for work off the looper such as downloads.</summary>
-        public static bool WaitFor(Func<bool> condition, int timeoutMs = -1)
-        {
-            var watch = Stopwatch.StartNew();
-            do
-            {
-                WaitIdle(Math.Max(0, (timeoutMs < 0 ? IdleTimeoutMs : timeoutMs) - (int)watch.ElapsedMilliseconds));
-                if (Invoke(condition))
-                {
-                    return true;
-                }
-                Thread.Sleep(20);
-            }
-            while (watch.ElapsedMilliseconds < (timeoutMs < 0 ? IdleTimeoutMs : timeoutMs));
             return false;
         }
 
@@ -327,10 +306,8 @@ namespace Android.Host
             }
         }
 
-        /// <summary>The first visible view with this id on the current screen.</summary>
-        public static View FindView(string id) => Invoke(() => Find(id));
-
-        private static View Find(string id)
+        /// <summary>The first visible view with this id on the current screen (call it on the main looper).</summary>
+        public static View Find(string id)
         {
             var root = Top?.ContentView ?? throw new InvalidOperationException("No screen is shown");
             return FindVisible(root, IdOf(id)) ?? throw new ArgumentException("No visible view '" + id + "' on " + Top.GetType().Name);

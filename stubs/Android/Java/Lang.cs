@@ -55,19 +55,16 @@ namespace Java.Lang
 
     public class Throwable : System.Exception
     {
-        public Throwable() { }
         public Throwable(string message) : base(message) { }
     }
 
     public class Exception : Throwable
     {
-        public Exception() { }
         public Exception(string message) : base(message) { }
     }
 
     public class RuntimeException : Exception
     {
-        public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
     }
 
@@ -78,7 +75,6 @@ namespace Java.Lang
 
     public class IllegalStateException : RuntimeException
     {
-        public IllegalStateException() { }
         public IllegalStateException(string message) : base(message) { }
     }
 }
@@ -97,25 +93,8 @@ namespace Java.IO
             Path = path;
         }
 
-        public File(File parent, string child) : this(System.IO.Path.Combine(parent.Path, child))
-        {
-        }
-
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public string Name => System.IO.Path.GetFileName(Path);
-
-        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
-
-        public bool Mkdirs()
-        {
-            if (Exists())
-            {
-                return false;
-            }
-            System.IO.Directory.CreateDirectory(Path);
-            return true;
-        }
 
         public override string ToString() => Path;
     }
@@ -128,11 +107,8 @@ namespace Java.Util
         Year = 1,
         Month = 2,
         DayOfMonth = 5,
-        DayOfWeek = 7,
         HourOfDay = 11,
-        Minute = 12,
-        Second = 13,
-        Millisecond = 14
+        Minute = 12
     }
 
     /// <summary>
@@ -163,11 +139,8 @@ namespace Java.Util
                 case CalendarField.Year: return _time.Year;
                 case CalendarField.Month: return _time.Month - 1;
                 case CalendarField.DayOfMonth: return _time.Day;
-                case CalendarField.DayOfWeek: return (int)_time.DayOfWeek + 1;
                 case CalendarField.HourOfDay: return _time.Hour;
                 case CalendarField.Minute: return _time.Minute;
-                case CalendarField.Second: return _time.Second;
-                case CalendarField.Millisecond: return _time.Millisecond;
             }
             throw new ArgumentException("field " + field);
         }
@@ -176,25 +149,6 @@ namespace Java.Util
         {
             _time = new DateTime(year, 1, 1, 0, 0, _time.Second, _time.Millisecond, DateTimeKind.Local)
                 .AddMonths(month).AddDays(date - 1).AddHours(hourOfDay).AddMinutes(minute);
-        }
-
-        public void Set(CalendarField field, int value)
-        {
-            Add(field, value - Get(field));
-        }
-
-        public void Add(CalendarField field, int amount)
-        {
-            switch (field)
-            {
-                case CalendarField.Year: _time = _time.AddYears(amount); break;
-                case CalendarField.Month: _time = _time.AddMonths(amount); break;
-                case CalendarField.HourOfDay: _time = _time.AddHours(amount); break;
-                case CalendarField.Minute: _time = _time.AddMinutes(amount); break;
-                case CalendarField.Second: _time = _time.AddSeconds(amount); break;
-                case CalendarField.Millisecond: _time = _time.AddMilliseconds(amount); break;
-                default: _time = _time.AddDays(amount); break;
-            }
         }
     }
 }

@@ -26,16 +26,12 @@ namespace SynaptikonFramework.Droid.MVC
         private const string ClearNavigationHistory = "clearNavigationHistory";
 
         protected readonly ILogger _logger;
-        protected readonly ILanguage _language;
         protected readonly ITrackingManagerWithFacebook _trackingManager;
-        protected readonly IUserFeedbackHelper _userFeedbackHelper;
 
         protected BaseAndroidViewManager(ILogger logger, ILanguage language, ITrackingManagerWithFacebook trackingManager, IUserFeedbackHelper userFeedbackHelper)
         {
             _logger = logger;
-            _language = language;
             _trackingManager = trackingManager;
-            _userFeedbackHelper = userFeedbackHelper;
         }
 
         protected abstract Dictionary<TView, Type> _viewMapping { get; }

@@ -5,21 +5,13 @@ using SynaptikonFramework.Interfaces.Auth;
 namespace SynaptikonFramework.Droid.Utils
 {
     /// <summary>
-    /// Keeps the last credentials while the app runs.
+    /// Nothing reads the credentials back, so storing keeps nothing.
     /// </summary>
     public class CrossDevicePasswordManager : ICrossDevicePasswordManager
     {
-        private string[] _credentials;
-
         public Task StoreCredentials(string email, string password)
         {
-            _credentials = new[] { email, password };
             return Task.CompletedTask;
-        }
-
-        public Task<string[]> GetCredentials()
-        {
-            return Task.FromResult(_credentials);
         }
     }
 }

@@ -28,12 +28,6 @@ namespace SynaptikonFramework.Xamarin.Database.Attribution
 
         public override string ConfigId => "AttributionUserTypeConfig";
 
-        public async Task<string> GetUserType(string network)
-        {
-            var entry = await _connection.Table<AttributionUserTypeEntry>().Where(e => e.Network == network).FirstOrDefaultAsync();
-            return entry?.UserType;
-        }
-
         protected override Task<bool> AllTablesExist()
         {
             return TableExists("attribution_user_type");

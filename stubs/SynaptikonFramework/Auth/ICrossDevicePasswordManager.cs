@@ -9,10 +9,5 @@ namespace SynaptikonFramework.Interfaces.Auth
     public interface ICrossDevicePasswordManager
     {
         Task StoreCredentials(string email, string password);
-
-        /// <summary>
-        /// { email, password }, or null when nothing is kept.
-        /// </summary>
-        Task<string[]> GetCredentials();
     }
 }

@@ -75,8 +75,6 @@ namespace NNBridge.ValueObjects
     /// </summary>
     public class GenericBridgeMessageAction<TView>
     {
-        public string CampaignId { get; set; }
-
         public BridgeSurveyMessageDefaults<TView> Default { get; set; }
 
         public Dictionary<string, GenericBridgeMessageVO> Message { get; set; }

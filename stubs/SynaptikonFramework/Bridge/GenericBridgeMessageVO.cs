@@ -20,9 +20,6 @@ namespace NNBridge.ValueObjects
         [JsonProperty("description")]
         public string Description { get; set; }
 
-        [JsonProperty("imageUrl")]
-        public string ImageUrl { get; set; }
-
         [JsonProperty("call2ActionText")]
         public string Call2ActionText { get; set; }
 

@@ -40,13 +40,8 @@ namespace SynaptikonFramework.Xamarin.MVC.Model.Init
     public abstract class BaseAppInitializer<TView, TAction>
     {
         protected readonly ILogger _logger;
-        protected readonly IDatabase _database;
         protected readonly IDatabaseVersionManager _databaseVersionManager;
-        protected readonly IXamarinAppConfiguration _appConfiguration;
         protected readonly ILoginManager _loginManager;
-        protected readonly IUserManager _userManager;
-        protected readonly IActionViewManager<TView, TAction> _viewManager;
-        protected readonly IRestAPIManager _restAPIManager;
         protected readonly BasePostLogin _postLogin;
         protected readonly IScheduledTasksManager _scheduledTasksManager;
 
@@ -58,13 +53,8 @@ namespace SynaptikonFramework.Xamarin.MVC.Model.Init
         protected BaseAppInitializer(ILogger logger, IDatabase database, IDatabaseVersionManager databaseVersionManager, IXamarinAppConfiguration appConfiguration, ILoginManager loginManager, IUserManager userManager, IActionViewManager<TView, TAction> viewManager, IRestAPIManager restAPIManager, BasePostLogin postLogin, IScheduledTasksManager scheduledTasksManager)
         {
             _logger = logger;
-            _database = database;
             _databaseVersionManager = databaseVersionManager;
-            _appConfiguration = appConfiguration;
             _loginManager = loginManager;
-            _userManager = userManager;
-            _viewManager = viewManager;
-            _restAPIManager = restAPIManager;
             _postLogin = postLogin;
             _scheduledTasksManager = scheduledTasksManager;
         }

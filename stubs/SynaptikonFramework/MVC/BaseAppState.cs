@@ -6,13 +6,8 @@ namespace SynaptikonFramework.MVC
 {
     public abstract class BaseAppState : IBaseAppState
     {
-        protected readonly ILogger _logger;
-        protected readonly ITrackingManager _trackingManager;
-
         protected BaseAppState(ILogger logger, ITrackingManager trackingManager)
         {
-            _logger = logger;
-            _trackingManager = trackingManager;
         }
 
         public bool IsInOnboarding { get; set; }

@@ -20,7 +20,6 @@ namespace SynaptikonFramework.Xamarin.MVC
         protected readonly IScheduledTasksManager _scheduledTasksManager;
         protected readonly IXamarinAppConfiguration _appConfiguration;
         protected readonly IProductManager _productManager;
-        protected readonly ILoginManager _loginManager;
         protected readonly IUserManager _userManager;
         protected readonly ITrackingManagerWithFacebook _trackingManager;
 
@@ -35,7 +34,6 @@ namespace SynaptikonFramework.Xamarin.MVC
             _scheduledTasksManager = scheduledTasksManager;
             _appConfiguration = appConfiguration;
             _productManager = productManager;
-            _loginManager = loginManager;
             _userManager = userManager;
             _trackingManager = trackingManager;
         }

@@ -3,16 +3,12 @@ namespace SynaptikonFramework.Interfaces.Purchase
 {
     public interface IProduct
     {
-        int Id { get; }
-
         string Name { get; }
 
         /// <summary>
         /// The store's product id.
         /// </summary>
         string ExternalId { get; }
-
-        bool Recommended { get; }
 
         /// <summary>
         /// Percent.

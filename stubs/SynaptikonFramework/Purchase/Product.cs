@@ -6,17 +6,11 @@ namespace NNInAppPurchase
 {
     public class Product : IProduct
     {
-        [JsonProperty("id")]
-        public int Id { get; set; }
-
         [JsonProperty("name")]
         public string Name { get; set; }
 
         [JsonProperty("externalId")]
         public string ExternalId { get; set; }
-
-        [JsonProperty("recommended")]
-        public bool Recommended { get; set; }
 
         [JsonProperty("discountPercentage")]
         public int Discount { get; set; }

@@ -3,7 +3,6 @@ namespace SynaptikonFramework.Interfaces.Purchase
 {
     public enum ProductError
     {
-        Unknown,
         ProductsNotAvailable,
         /// <summary>
         /// The store did not take the payment.

@@ -4,16 +4,10 @@ using Newtonsoft.Json;
 namespace SynaptikonFramework.Interfaces.Purchase
 {
     /// <summary>
-    /// The subscription period (e.g. 3 months) and the free trial (0: none).
+    /// The free trial (0: none) and the unit of its length.
     /// </summary>
     public class SubscriptionInformation
     {
-        [JsonProperty("periodType")]
-        public IntervalTypes PeriodType { get; set; }
-
-        [JsonProperty("periodValue")]
-        public int PeriodValue { get; set; }
-
         [JsonProperty("trialDuration")]
         public int TrialDuration { get; set; }
 

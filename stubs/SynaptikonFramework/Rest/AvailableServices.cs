@@ -11,7 +11,6 @@ namespace SynaptikonFramework.Configuration.Api
         TokenLogin,
         PasswordResetRequest,
         PasswordResetSet,
-        User,
         UserStatistics,
         SessionProgressV1Service,
         GetTrainingConfig,

@@ -6,8 +6,6 @@ namespace SynaptikonFramework.Database.Statistics
 {
     public interface IStatisticsUserManager
     {
-        Task<StatisticValueVO> GetValueForStatistic(Statistic statistic);
-
         /// <summary>
         /// Stores the value for the signed-in user and sends it to the server.
         /// </summary>
@@ -25,11 +23,6 @@ namespace SynaptikonFramework.Database.Statistics
             _statisticsAccessor = statisticsAccessor;
             _syncManager = syncManager;
             _userManager = userManager;
-        }
-
-        public async Task<StatisticValueVO> GetValueForStatistic(Statistic statistic)
-        {
-            return await _statisticsAccessor.GetValueForStatistic(statistic, await _userManager.GetCurrntUserId(false));
         }
 
         public async Task ModifyStatistic(Statistic statistic, StatisticValueVO value)

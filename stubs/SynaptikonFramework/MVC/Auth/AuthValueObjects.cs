@@ -71,16 +71,14 @@ namespace NNAuthentication.Auth.ValueObjects
     }
 
     /// <summary>
-    /// Sent to the view when sign-in or registration fails; the texts are localised.
+    /// Sent to the view when sign-in or registration fails; the text is localised.
     /// </summary>
     public class AuthErrorVO : IViewValueObject
     {
-        public string Title { get; }
         public string Message { get; }
 
-        public AuthErrorVO(string title, string message)
+        public AuthErrorVO(string message)
         {
-            Title = title;
             Message = message;
         }
     }

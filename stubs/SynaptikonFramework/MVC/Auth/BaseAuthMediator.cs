@@ -30,11 +30,9 @@ namespace NNAuthentication.Auth
     {
         protected readonly ILoginManager _loginManager;
         protected readonly ITrackingManagerWithFacebook _trackingManager;
-        protected readonly IXamarinAppConfiguration _appConfig;
         protected readonly BasePostLogin _postLogin;
         protected readonly AppConfigDatabaseAccessor _configAccessor;
         protected readonly ICrossDevicePasswordManager _crossDevicePasswordManager;
-        protected readonly IUserManager _userManager;
         protected readonly ILanguage _language;
 
         protected BaseAuthMediator(IMVCView view, ILoginManager loginManager, IActionViewManager<TView, TAction> viewManager, ILogger logger, IScheduledTasksManager scheduledTasksManager, ITrackingManagerWithFacebook trackingManager, IBaseAppState appState, IXamarinAppConfiguration appConfig, BasePostLogin postLogin, AppConfigDatabaseAccessor configAccessor, ICrossDevicePasswordManager crossDevicePasswordManager, IUserFeedbackHelper helper, IUserManager userManager, IUIThreadDispatcher iUIThreadDispatcher, ILanguage language)
@@ -42,11 +40,9 @@ namespace NNAuthentication.Auth
         {
             _loginManager = loginManager;
             _trackingManager = trackingManager;
-            _appConfig = appConfig;
             _postLogin = postLogin;
             _configAccessor = configAccessor;
             _crossDevicePasswordManager = crossDevicePasswordManager;
-            _userManager = userManager;
             _language = language;
         }
 
@@ -101,20 +97,19 @@ namespace NNAuthentication.Auth
 
         private async Task signIn(Func<Task<LoginResult>> signInCall, bool register, string email, string password)
         {
-            var title = _language.GetString(register ? "registration_error_popup_title" : "login_error_popup_title");
             var watch = Stopwatch.StartNew();
             var result = await signInCall();
             var loginDuration = watch.ElapsedMilliseconds;
             if (!result.Success)
             {
-                UpdateView(new AuthErrorVO(title, _language.GetString(errorKey(result.Error))));
+                UpdateView(new AuthErrorVO(_language.GetString(errorKey(result.Error))));
                 return;
             }
 
             watch.Restart();
             if (!await _postLogin.PostLoginAction(false, true))
             {
-                UpdateView(new AuthErrorVO(title, _language.GetString("auth_Failed")));
+                UpdateView(new AuthErrorVO(_language.GetString("auth_Failed")));
                 return;
             }
             var postLoginDuration = watch.ElapsedMilliseconds;

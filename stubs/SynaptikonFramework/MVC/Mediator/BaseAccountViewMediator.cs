@@ -28,8 +28,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Account
         protected readonly IUserManager _userManager;
         protected readonly ILoginManager _loginManager;
         protected readonly IInventoryManager _inventoryManager;
-        protected readonly IProductManager _productManager;
-        protected readonly IRemoteConfiguration _remoteConfiguration;
 
         protected BaseAccountViewMediator(IMVCView view, IActionViewManager<TView, TAction> viewManager, ILogger logger, IScheduledTasksManager scheduledTasksManager, IBaseAppState appState, IUserFeedbackHelper userFeedbackHelperFactory, IUserManager userManager, ILoginManager loginManager, IInventoryManager inventoryManager, IProductManager productManager, IUIThreadDispatcher iUIThreadDispatcher, IRemoteConfiguration remoteConfiguration)
             : base(view, viewManager, logger, scheduledTasksManager, appState, iUIThreadDispatcher, userFeedbackHelperFactory)
@@ -37,8 +35,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Account
             _userManager = userManager;
             _loginManager = loginManager;
             _inventoryManager = inventoryManager;
-            _productManager = productManager;
-            _remoteConfiguration = remoteConfiguration;
         }
 
         protected override async Task ViewStarted(Dictionary<string, string> viewExtraData)

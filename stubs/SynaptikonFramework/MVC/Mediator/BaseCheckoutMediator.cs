@@ -23,7 +23,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Checkout
         protected readonly IProductManager _productManager;
         protected readonly IStatisticsUserManager _statisticsUserManager;
         protected readonly ITrackingManagerWithFacebook _trackingManager;
-        protected readonly IXamarinAppConfiguration _appConfiguration;
 
         protected BaseCheckoutMediator(IMVCView view, IProductManager productManager, IActionViewManager<TView, TAction> viewManager, ILogger logger, IScheduledTasksManager scheduledTasksManager, IBaseAppState appState, IUIThreadDispatcher iUIThreadDispatcher, IUserFeedbackHelper userFeedbackHelperFactory, IStatisticsUserManager statisticsUserManager, ITrackingManagerWithFacebook trackingManager, IXamarinAppConfiguration appConfiguration)
             : base(view, viewManager, logger, scheduledTasksManager, appState, iUIThreadDispatcher, userFeedbackHelperFactory)
@@ -31,7 +30,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Checkout
             _productManager = productManager;
             _statisticsUserManager = statisticsUserManager;
             _trackingManager = trackingManager;
-            _appConfiguration = appConfiguration;
         }
 
         /// <summary>
@@ -86,7 +84,7 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Checkout
             {
                 _statisticsUserManager.ModifyStatistic(Has7DayTrial, new StatisticValueVO("true"));
             }
-            UpdateView(new CheckoutPurchasedVO(product));
+            UpdateView(new CheckoutPurchasedVO());
         }
     }
 
@@ -115,12 +113,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Checkout
 
     public class CheckoutPurchasedVO : IViewValueObject
     {
-        public IProduct Product { get; }
-
-        public CheckoutPurchasedVO(IProduct product)
-        {
-            Product = product;
-        }
     }
 
     public class CheckoutErrorVO : IViewValueObject

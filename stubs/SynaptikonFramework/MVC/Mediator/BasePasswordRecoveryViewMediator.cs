@@ -50,10 +50,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.AccountRecovery
     /// </summary>
     public abstract class BasePasswordRecoveryViewMediator<TView, TAction> : BaseXamarinUIThreadSafeMediator<TView, TAction>
     {
-        protected readonly IRestAPIManager _restAPIManager;
-        protected readonly IUserManager _userManager;
-        protected readonly IXamarinAppConfiguration _appConfiguration;
-
         /// <summary>
         /// Makes the reset calls; the container sets it.
         /// </summary>
@@ -62,9 +58,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.AccountRecovery
         protected BasePasswordRecoveryViewMediator(IRestAPIManager restAPIManager, IUserManager userManager, IXamarinAppConfiguration appConfiguration, IMVCView view, IViewManager<TView> viewManager, ILogger logger, IScheduledTasksManager scheduledTasksManager, IBaseAppState appState, IUIThreadDispatcher iUIThreadDispatcher)
             : base(view, viewManager, logger, scheduledTasksManager, appState, iUIThreadDispatcher, null)
         {
-            _restAPIManager = restAPIManager;
-            _userManager = userManager;
-            _appConfiguration = appConfiguration;
         }
 
         protected abstract Task AuthorizationComplete();

@@ -43,7 +43,7 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Language
 
         protected override Task ViewStarted(Dictionary<string, string> viewExtraData)
         {
-            UpdateView(new LanguageListVO(LanguageCodes.ToDictionary(code => code, code => _language.GetString("language_" + code)), _localeManager.GetLanguage()));
+            UpdateView(new LanguageListVO(LanguageCodes.ToDictionary(code => code, code => _language.GetString("language_" + code))));
             return Task.CompletedTask;
         }
 
@@ -57,23 +57,21 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Language
                 var switched = await _genericDataAccessor.GetValueForKey("keyLanguageSwitched", await _userManager.GetCurrntUserId());
                 switched.Value = "pending";
                 await _genericDataAccessor.SetValue(switched);
-                UpdateView(new LanguageChangedVO(selected.LanguageCode));
+                UpdateView(new LanguageChangedVO());
             }
         }
     }
 
     /// <summary>
-    /// Language names by two-letter code, and the current code.
+    /// Language names by two-letter code.
     /// </summary>
     public class LanguageListVO : IViewValueObject
     {
         public Dictionary<string, string> Languages { get; }
-        public string Current { get; }
 
-        public LanguageListVO(Dictionary<string, string> languages, string current)
+        public LanguageListVO(Dictionary<string, string> languages)
         {
             Languages = languages;
-            Current = current;
         }
     }
 
@@ -89,11 +87,5 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator.Language
 
     public class LanguageChangedVO : IViewValueObject
     {
-        public string LanguageCode { get; }
-
-        public LanguageChangedVO(string languageCode)
-        {
-            LanguageCode = languageCode;
-        }
     }
 }

@@ -31,7 +31,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator
         public enum InfoBannerType { Announcements }
 
         public InfoBannerVisibility Visibility { get; }
-        public InfoBannerType Type { get; }
         public string Message { get; }
 
         public InfoBannerDataVO(InfoBannerVisibility visibility)
@@ -42,7 +41,6 @@ namespace SynaptikonFramework.Xamarin.MVC.Mediator
         public InfoBannerDataVO(InfoBannerType type, string message)
         {
             Visibility = InfoBannerVisibility.Visible;
-            Type = type;
             Message = message;
         }
     }
