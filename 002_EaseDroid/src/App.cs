@@ -8,13 +8,11 @@ using Ease.Helper;
 using Ease.Model;
 using Ease.Model.FileManager;
 using Ease.Training;
-using NNDebugLog;
 using NNSystem.Droid;
 using SynaptikonFramework.Droid.Utils;
 using SynaptikonFramework.Interfaces.Auth;
 using SynaptikonFramework.Interfaces.Configuration;
 using SynaptikonFramework.Interfaces.Database;
-using SynaptikonFramework.Interfaces.DebugLog;
 using SynaptikonFramework.Interfaces.Language;
 using SynaptikonFramework.Interfaces.RemoteConfig;
 using SynaptikonFramework.Interfaces.System;
@@ -52,7 +50,6 @@ namespace Ease.Droid
 
             builder.RegisterType<SynaptikonFramework.Database.Database>().SingleInstance().As<IDatabase>()
                 .WithParameter("databasePath", Context.FilesDir.AbsolutePath + "/ease.db3");
-            builder.RegisterType<Logger>().SingleInstance().As<ILogger>();
             builder.RegisterType<LogTrackingManager>().SingleInstance().As<ITrackingManager, ITrackingManagerWithFacebook>();
             builder.Register(c => new RemoteConfiguration(EaseRemotConfigurationDefaults.DefaultsIOS)).SingleInstance().As<IRemoteConfiguration>();
 
