@@ -5,11 +5,13 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Android.Host;
+using Android.Widget;
 using Autofac;
 using Ease.Droid;
 using Ease.Droid.Views;
 using Ease.Droid.Views.Checkout;
 using Ease.Droid.Views.Courses;
+using Ease.Droid.Views.Sessions;
 using Ease.Droid.Views.Video;
 using Ease.Mediator.Customisation;
 using Ease.Mediator.Customisation.ValueObjects;
@@ -93,37 +95,28 @@ namespace Ease.Tests
                 Assert.Contains("sessionCardTitle TextView \"Letting go\"", AndroidHost.DescribeScreen());
 
                 AndroidHost.Tap("playButton");
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.Notifications.Any(n => n.Notification.Text == "Letting go")));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.Notifications.Any(n => n.Notification.Text == "Letting go")));
             });
         }
 
         [Fact]
-        public async Task MiniSessions_AnUnlockedOneStartsItsFirstSessionWithTheRemoteLength_ALockedOneOpensTheCheckout()
+        public void MiniSessions_ALockedOneOpensTheCheckout_AnUnlockedOneStartsItsFirstSessionWithTheRemoteLength()
         {
-            using (var app = new TestApp())
+            WithSignedInApp(() =>
             {
-                await app.Container.Resolve<EaseAppInitializationManager>().InitializeApp();
-                await app.Container.Resolve<ILoginManager>().Register("mini-" + Guid.NewGuid().ToString("N") + "@example.org", "Mo", "secret-3");
-                var sessions = DispatchProxy.Create<ISessionManager, RecordingSessionManager>();
-                var view = new RecordingView();
-                var mediator = app.Container.Resolve<TrainingSelectionViewMediator>(new TypedParameter(typeof(IMVCView), view),
-                    new NamedParameter("showMiniSessions", true), new TypedParameter(typeof(ISessionManager), sessions));
+                AndroidHost.Tap("navigation", 2);
+                AndroidHost.Tap("trainings_recycler_view", 0);
+                Assert.IsType<CheckoutActivity>(AndroidHost.CurrentActivity);
+                AndroidHost.Back();
 
-                mediator.SetData(new ViewStartedVO(new Dictionary<string, string>()));
-                mediator.SetData(new TrainingSelectedVO((await Shown<TrainingSelectionViewUpdateVO>(view)).Trainings[0]));
-                await app.Views.WaitForJump(ViewEnumeration.Checkout);
-
-                await Grant(app.Container.Resolve<UserDatabaseAccessor>(), "Education");
-                view.Shown.Clear();
-                mediator.SetData(new ViewStartedVO(new Dictionary<string, string>()));
-                var trainings = (await Shown<TrainingSelectionViewUpdateVO>(view)).Trainings;
-                Assert.Equal(new[] { 8, 9, 10 }, trainings.Select(t => t.Id));
-                mediator.SetData(new TrainingSelectedVO(trainings[0]));
-
-                await app.Views.WaitForJump(ViewEnumeration.SessionDetailView);
-                var init = ((RecordingSessionManager)(object)sessions).Inits.Single();
-                Assert.Equal(new object[] { 8, trainings[0].Progress.Sessions.First().Value.SessionId, 3 * 60000 }, init.Take(3));
-            }
+                Task.Run(() => Grant(App.Container.Resolve<UserDatabaseAccessor>(), "Education")).Wait();
+                AndroidHost.Tap("navigation", 0);
+                AndroidHost.Tap("navigation", 2);
+                AndroidHost.Tap("trainings_recycler_view", 0);
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is SessionDetailActivity));
+                Assert.EndsWith("/ 3:00", ((TextView)DeviceApp.FindView("progressText")).Text);
+                Assert.Contains(AndroidHost.Notifications, n => n.Notification.Text == "A short pause");
+            });
         }
 
         [Fact]
@@ -140,7 +133,7 @@ namespace Ease.Tests
                 AndroidHost.Tap("closeVideoButton");
 
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_positive_button")));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_positive_button")));
             });
         }
 
@@ -160,7 +153,7 @@ namespace Ease.Tests
                 var files = App.Container.Resolve<IFileManager>();
                 var download = Run(() => files.CheckAndDownloadFilesForSession(1, 1));
                 Assert.Contains("/1_1_20_33_", download.DownloadedFileName);
-                Assert.True(AndroidHost.WaitFor(() => File.Exists(files.GetAudioFilePath(download.DownloadedFileName))));
+                Assert.True(DeviceApp.WaitFor(() => File.Exists(files.GetAudioFilePath(download.DownloadedFileName))));
 
                 AndroidHost.TypeText("customisation_minisession_time", "07:30");
                 AndroidHost.Check("customisation_minisession_switch", true);
@@ -172,34 +165,25 @@ namespace Ease.Tests
             });
         }
 
+        /// <summary>
+        /// The tabs can be switched during the balloon animation, while the session already plays.
+        /// </summary>
         [Fact]
-        public async Task Personalisation_WhileASessionPlays_ChangesAreNotSaved()
+        public void Personalisation_WhileASessionPlays_ChangesAreNotSaved()
         {
-            using (var app = new TestApp())
+            WithSignedInApp(() =>
             {
-                await app.Container.Resolve<EaseAppInitializationManager>().InitializeApp();
-                await app.Container.Resolve<ILoginManager>().Register("play-" + Guid.NewGuid().ToString("N") + "@example.org", "Pia", "secret-4");
-                var userId = await app.Container.Resolve<IUserManager>().GetCurrntUserId();
-                var statistics = app.Container.Resolve<IStatisticsAccessor>();
-                var sessions = app.Container.Resolve<ISessionManager>();
-                var view = new RecordingView();
-                var mediator = app.Mediator<CustomisationMediator>(view);
-                mediator.SetData(new ViewStartedVO(new Dictionary<string, string>()));
-                await Shown<CustomisationLoadedVO>(view);
+                var sessions = App.Container.Resolve<ISessionManager>();
+                AndroidHost.Tap("playButton");
+                Assert.True(DeviceApp.WaitFor(() => sessions.SessionState == SessionState.Playing));
+                AndroidHost.Tap("navigation", 4);
+                AndroidHost.Tap("lengthHolder", 3);
+                AndroidHost.Invoke(() => sessions.Stop(false));
+                AndroidHost.Tap("guidanceHolder", 0);
 
-                await sessions.InitSessionAsync(1, 1, 60000, 66, 1, userId);
-                Assert.Equal(SessionState.Playing, sessions.SessionState);
-                mediator.SetData(new ChangeSessionLengthVO(EaseAppConfigDatabaseAccessor.SessionLength.session_length_longest));
-                sessions.Stop(false);
-                mediator.SetData(new ChangeSessionGuidanceVO(EaseAppConfigDatabaseAccessor.GuidanceLevel.guidance_short));
-
-                for (int i = 0; i < 200 && (await statistics.GetValueForStatistic(StatisticFactory.SessionInstructionLevel(), userId)).IntValue != 33; i++)
-                {
-                    await Task.Delay(25);
-                }
-                Assert.Equal(33, (await statistics.GetValueForStatistic(StatisticFactory.SessionInstructionLevel(), userId)).IntValue);
-                Assert.NotEqual("session_length_longest", (await statistics.GetValueForStatistic(StatisticFactory.SessionLength(), userId)).TextValue);
-            }
+                Assert.True(DeviceApp.WaitFor(() => Statistic(StatisticFactory.SessionInstructionLevel()).IntValue == 33));
+                Assert.NotEqual("session_length_longest", Statistic(StatisticFactory.SessionLength()).TextValue);
+            });
         }
 
         /// <summary>
@@ -244,36 +228,7 @@ namespace Ease.Tests
         /// </summary>
         private static T Run<T>(Func<Task<T>> work) => Task.Run(work).Result;
 
-        private static async Task<T> Shown<T>(RecordingView view)
-        {
-            for (int i = 0; i < 200; i++)
-            {
-                lock (view.Shown)
-                {
-                    var shown = view.Shown.OfType<T>().FirstOrDefault();
-                    if (shown != null) return shown;
-                }
-                await Task.Delay(25);
-            }
-            throw new TimeoutException("no " + typeof(T).Name);
-        }
-    }
-
-    /// <summary>
-    /// The session player's manager as the mini-session start sees it: records each InitSessionAsync.
-    /// </summary>
-    public class RecordingSessionManager : DispatchProxy
-    {
-        public readonly List<object[]> Inits = new List<object[]>();
-
-        protected override object Invoke(MethodInfo targetMethod, object[] args)
-        {
-            if (targetMethod.Name == nameof(ISessionManager.InitSessionAsync))
-            {
-                lock (Inits) Inits.Add(args);
-            }
-            var type = targetMethod.ReturnType;
-            return type == typeof(Task) ? Task.CompletedTask : type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-        }
+        private static StatisticValueVO Statistic(Statistic statistic) =>
+            Run(async () => await App.Container.Resolve<IStatisticsAccessor>().GetValueForStatistic(statistic, await UserId()));
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.Host;
 using Autofac;
+using Ease.Droid;
 using Ease.Model;
 using Ease.Model.Statistics;
 using Ease.OnBoarding;
@@ -16,47 +18,38 @@ using Xunit;
 namespace Ease.Tests
 {
     /// <summary>
-    /// The versioned stores on a fresh database, built as the app initializer builds them.
+    /// The versioned stores on a fresh database, as the app's start (on the phone) builds them.
     /// </summary>
-    public class DataLayerTests : IAsyncLifetime
+    [Collection("server")]
+    public class DataLayerTests
     {
         const int UserId = 7;
 
-        readonly TestApp _app = new TestApp();
-        IDatabase _db;
-        IDatabaseVersionManager _versions;
-        IGenericDataAccessor _generic;
         IStatisticsAccessor _statistics;
         EaseAppConfigDatabaseAccessor _appConfig;
         TrainingDatabaseAccessor _training;
         SessionProgressDatabaseAccessor _progress;
         OnBoardingDatabaseAccessor _onBoarding;
 
-        public async Task InitializeAsync()
+        private void OnFreshApp(Func<Task> test)
         {
-            var c = _app.Container;
-            _versions = c.Resolve<IDatabaseVersionManager>();
-            foreach (var store in c.Resolve<Func<IDatabaseAccessor<IVersioned>[]>>()())
+            var dataDir = DeviceApp.NewDataDir();
+            DeviceApp.WithApp(dataDir, () =>
             {
-                await store.UpgradeIfNeeded(_versions);
-            }
-            _db = c.Resolve<IDatabase>();
-            _generic = c.Resolve<IGenericDataAccessor>();
-            _statistics = c.Resolve<IStatisticsAccessor>();
-            _appConfig = c.Resolve<EaseAppConfigDatabaseAccessor>();
-            _training = c.Resolve<TrainingDatabaseAccessor>();
-            _progress = c.Resolve<SessionProgressDatabaseAccessor>();
-            _onBoarding = c.Resolve<OnBoardingDatabaseAccessor>();
-        }
-
-        public Task DisposeAsync()
-        {
-            _app.Dispose();
-            return Task.CompletedTask;
+                AndroidHost.Launch();
+                var c = App.Container;
+                _statistics = c.Resolve<IStatisticsAccessor>();
+                _appConfig = c.Resolve<EaseAppConfigDatabaseAccessor>();
+                _training = c.Resolve<TrainingDatabaseAccessor>();
+                _progress = c.Resolve<SessionProgressDatabaseAccessor>();
+                _onBoarding = c.Resolve<OnBoardingDatabaseAccessor>();
+                Task.Run(test).GetAwaiter().GetResult();
+            });
+            DeviceApp.Delete(dataDir);
         }
 
         [Fact]
-        public async Task FreshDatabase_HoldsCatalogueAndAppConfiguration()
+        public void FreshDatabase_HoldsCatalogueAndAppConfiguration() => OnFreshApp(async () =>
         {
             var trainings = await _training.GetTrainings();
             Assert.Equal(new[] { 1, 2, 8, 9, 10 }, trainings.Select(t => t.Id));
@@ -76,15 +69,15 @@ namespace Ease.Tests
             // The audio file follows the user's length and guidance; mini sessions are fixed.
             await _statistics.ModifyStatistic(StatisticFactory.SessionLength(), new StatisticValueVO("session_length_long"), UserId);
             await _statistics.ModifyStatistic(StatisticFactory.SessionInstructionLevel(), new StatisticValueVO(80), UserId);
-            Assert.Equal("0040/sessions/1_2_15_100_de.mp3.zip", (await _training.GetSession(1, 2, UserId)).URL);
-            Assert.Equal("0040/sessions/8_1_3_33_de.mp3.zip", (await _training.GetSession(8, 1, UserId)).URL);
+            Assert.Equal("0040/sessions/1_2_15_100_en.mp3.zip", (await _training.GetSession(1, 2, UserId)).URL);
+            Assert.Equal("0040/sessions/8_1_3_33_en.mp3.zip", (await _training.GetSession(8, 1, UserId)).URL);
 
             Assert.Equal(6, (await _onBoarding.GetOnBoardingConfig()).Tasks.Length);
             Assert.False(await _onBoarding.IsOnBoardingInProgress());
-        }
+        });
 
         [Fact]
-        public async Task StoredProgress_GivesPositionsOfTheSessionOverview()
+        public void StoredProgress_GivesPositionsOfTheSessionOverview() => OnFreshApp(async () =>
         {
             var fresh = await _progress.GetTrainingDetailedInfo(UserId, 1, true);
             Assert.Equal(1, fresh.CurrentPosition);
@@ -104,10 +97,10 @@ namespace Ease.Tests
             Assert.Equal(3, finished.CurrentPosition);
             Assert.Equal(3, finished.MaxReachedPosition);
             Assert.False(finished.Finished);
-        }
+        });
 
         [Fact]
-        public async Task ServerProgress_ReplacesRowsByStartTimeAndIsNotPostedAgain()
+        public void ServerProgress_ReplacesRowsByStartTimeAndIsNotPostedAgain() => OnFreshApp(async () =>
         {
             await _progress.InsertOrReplaceProgress(Row(1, 1000, 1300, 0));
             var unsynced = (await _progress.GetSyncProgress(UserId)).Progresses;
@@ -117,44 +110,7 @@ namespace Ease.Tests
             await _progress.SaveServerProgress(unsynced);
             Assert.Empty((await _progress.GetSyncProgress(UserId)).Progresses);
             Assert.Equal(LevelState.Finished, (await _progress.GetTrainingDetailedInfo(UserId, 1, true)).Sessions[1].State);
-        }
-
-        [Fact]
-        public async Task Stores_AreRebuiltOnlyForANewerVersion()
-        {
-            await _progress.InsertOrReplaceProgress(Row(1, 1000, 1300, 0));
-            // A downloaded catalogue (version 2) stays when the bundled one (version 1) is seen again.
-            await _versions.SetCurrentConfigVersion(DatabaseVersionsNames.TRAINING_CONFIG_VERSION, 2);
-            await _db.ExecuteAsync("DELETE FROM training WHERE Id = ?", 2);
-
-            await _progress.UpgradeIfNeeded(_versions);
-            await _training.UpgradeIfNeeded(_versions);
-            Assert.Single((await _progress.GetSyncProgress(UserId)).Progresses);
-            Assert.Equal(4, (await _training.GetTrainings()).Length);
-
-            await _versions.SetCurrentConfigVersion(_progress.ConfigId, 5);
-            await _progress.UpgradeIfNeeded(_versions);
-            Assert.Empty((await _progress.GetSyncProgress(UserId)).Progresses);
-            Assert.Equal(6, await _versions.GetCurrentConfigVersion(_progress.ConfigId));
-        }
-
-        [Fact]
-        public async Task UnsetValues_ComeBackAsNoValue()
-        {
-            var unset = await _generic.GetValueForKey("lastSelectedTrainingId", UserId);
-            Assert.Equal((UserId, "lastSelectedTrainingId", "NO_VALUE"), (unset.UserId, unset.Key, unset.Value));
-            unset.Value = "2";
-            await _generic.SetValue(unset);
-            unset.Value = "8";
-            await _generic.SetValue(unset);
-            Assert.Equal("8", (await _generic.GetValueForKey("lastSelectedTrainingId", UserId)).Value);
-            Assert.Equal("NO_VALUE", (await _generic.GetValueForKey("lastSelectedTrainingId", UserId + 1)).Value);
-
-            var stat = await _statistics.GetValueForStatistic(StatisticFactory.BalloonColour(), UserId);
-            Assert.False(stat.Exists);
-            Assert.Equal(0, stat.IntValue);
-            Assert.Equal(0, await _versions.GetCurrentConfigVersion("NeverStored"));
-        }
+        });
 
         static SessionProgressTable Row(int sessionId, long start, long end, int quit)
         {

@@ -63,7 +63,7 @@ namespace Ease.Tests
             DeviceApp.WithApp(dataDir, () =>
             {
                 AndroidHost.Launch();
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity));
                 run(email);
             });
             if (afterNewStart != null)
@@ -89,7 +89,7 @@ namespace Ease.Tests
             AndroidHost.WaitIdle();
         }
 
-        private static bool Shows(string text, int timeoutMs = -1) => AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains(text), timeoutMs);
+        private static bool Shows(string text, int timeoutMs = -1) => DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains(text), timeoutMs);
 
         private JArray Get(string path)
         {
@@ -136,7 +136,7 @@ namespace Ease.Tests
                 AndroidHost.TypeText("userInputDialog", "Too many popups");
                 AndroidHost.Tap("yes_button");
 
-                Assert.True(AndroidHost.WaitFor(() => Get("feedback").Any(p => (string)p["email"] == email)));
+                Assert.True(DeviceApp.WaitFor(() => Get("feedback").Any(p => (string)p["email"] == email)));
                 var post = Get("feedback").Single(p => (string)p["email"] == email);
                 Assert.Equal("Dislike", (string)post["rating"]);
                 Assert.Equal("Too many popups", (string)post["feedback"]);
@@ -160,7 +160,7 @@ namespace Ease.Tests
 
                 AndroidHost.Tap("survey_feedback_button3");
                 Assert.Contains("popupMessageTitle TextView \"Thank you for your answer!\"", AndroidHost.DescribeScreen());
-                Assert.True(AndroidHost.WaitFor(() => Get("bridge/answers").Count > answers));
+                Assert.True(DeviceApp.WaitFor(() => Get("bridge/answers").Count > answers));
                 Assert.Contains(Get("bridge/answers").Skip(answers), a => (string)a["campaignId"] == "1" && (string)a["answer"] == "answer_3");
                 AndroidHost.Tap("popupMessageButton");
 
@@ -184,7 +184,7 @@ namespace Ease.Tests
                 Assert.Contains("closeButton Button \"Close\"", screen);
 
                 AndroidHost.Tap("popupMessageButton");
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
                 // The campaigns' survey waits until the account is two days old.
                 Assert.DoesNotContain("survey_title", AndroidHost.DescribeScreen());
             });
@@ -206,7 +206,7 @@ namespace Ease.Tests
                 AndroidHost.WaitIdle();
                 Open(ViewEnumeration.SessionOverview);
 
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity));
                 Assert.True(Shows("[1] Button \"12M Abo\""));
                 Assert.Null(products.PromotedProductSelected);
             });
@@ -239,7 +239,7 @@ namespace Ease.Tests
             {
                 var alarms = App.Container.Resolve<BaseAlarmManager>();
                 AndroidHost.Invoke(() => alarms.SetAlarm(9, 30, NotificationType.MiniSessionDailyReminder));
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.Alarms.Count == 7));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.Alarms.Count == 7));
 
                 AndroidHost.FireAlarm(0);
                 Assert.Empty(AndroidHost.Notifications);
@@ -254,7 +254,7 @@ namespace Ease.Tests
 
                     AndroidHost.TapNotification(0);
                     Assert.IsType<EaseTabbarActivity>(AndroidHost.Activities.First());
-                    Assert.True(AndroidHost.WaitFor(() => AndroidHost.Notifications.Any(n => n.Notification.Text == "A short pause")));
+                    Assert.True(DeviceApp.WaitFor(() => AndroidHost.Notifications.Any(n => n.Notification.Text == "A short pause")));
                     AndroidHost.Wait(2000);
                     Assert.IsType<SessionDetailActivity>(AndroidHost.CurrentActivity);
                     AndroidHost.Wait(3 * 60 * 1000);

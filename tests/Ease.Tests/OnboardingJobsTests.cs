@@ -58,7 +58,7 @@ namespace Ease.Tests
                 AndroidHost.Tap("recycler_view", 2);
                 AndroidHost.TypeText("customisation_minisession_time", "7:30");
                 AndroidHost.Tap("yes_button");
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
 
                 // Each reminder: six days at the chosen time and a last one the day after.
                 var alarms = AndroidHost.Alarms;
@@ -84,7 +84,7 @@ namespace Ease.Tests
                 OpenReminderSetup();
                 AndroidHost.Tap("no_button");
 
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
                 Assert.Empty(AndroidHost.Alarms);
             });
         }
@@ -96,19 +96,19 @@ namespace Ease.Tests
             {
                 OpenReminderSetup();
                 AndroidHost.Tap("no_button");
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.DescribeScreen().Contains("popupMessageTitle TextView \"Welcome to Ease!\"")));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("popupMessageTitle TextView \"Welcome to Ease!\"")));
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
                 AndroidHost.Tap("popupMessageButton");
                 Assert.DoesNotContain("popupMessageTitle", AndroidHost.DescribeScreen());
             }, afterNewStart: () =>
             {
-                Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
                 Assert.DoesNotContain("Welcome to Ease!", AndroidHost.DescribeScreen());
             });
         }
 
         /// <summary>
-        /// Starts the app, registers a new account through the auth mediator (as the register screen does)
+        /// Starts the app, registers a new account on the register form
         /// and runs the test on the questionnaire it opens; then, if asked, starts the app again with its stored login.
         /// </summary>
         private static void OnNewAccount(Action run, Action afterNewStart = null)
@@ -117,11 +117,13 @@ namespace Ease.Tests
             DeviceApp.WithApp(dataDir, () =>
             {
                 AndroidHost.Launch();
-                var email = "onboarding-" + Guid.NewGuid().ToString("N") + "@example.com";
-                AndroidHost.Invoke(() => App.Container.Resolve<IAuthMediator>(new TypedParameter(typeof(IMVCView), new RecordingView()))
-                    .SetData(new RegisterVO(email, "secret1", "Ona")));
+                AndroidHost.Tap("newUserButton");
+                AndroidHost.TypeText("textUserName", "Ona");
+                AndroidHost.TypeText("textEmailAddress", "onboarding-" + Guid.NewGuid().ToString("N") + "@example.com");
+                AndroidHost.TypeText("textPassword", "secret1");
+                AndroidHost.Tap("LoginSubmitButton");
                 // The server's welcome campaign shows its message over the first screen after the sign-up.
-                AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity);
+                DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is GenericBridgeActivity);
                 AndroidHost.Back();
                 Assert.IsType<OnBoardingQuestionsActivity>(AndroidHost.CurrentActivity);
                 run();
@@ -140,7 +142,7 @@ namespace Ease.Tests
         private static void OpenReminderSetup()
         {
             AndroidHost.Invoke(() => App.Container.Resolve<IEaseViewManager>().JumpToView(ViewEnumeration.Pesonalisation));
-            Assert.True(AndroidHost.WaitFor(() => AndroidHost.CurrentActivity is OnBoardingSetupActivity));
+            Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is OnBoardingSetupActivity));
         }
     }
 }
