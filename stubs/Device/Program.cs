@@ -7,13 +7,16 @@ using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Host;
+using Autofac;
+using NNInAppPurchase;
+using SynaptikonFramework.Interfaces.Purchase;
 using SynaptikonFramework.Droid.Utils;
 
 namespace Device
 {
     public static class Program
     {
-        private const string Help = "commands: screen | tap ID [N] | type ID TEXT | check ID on|off | back | wait MS | notifications | notification N [ACTION] | dismiss N | alarms | fire-alarm N | home | resume | push KEY=VALUE ... | quit";
+        private const string Help = "commands: screen | tap ID [N] | type ID TEXT | check ID on|off | back | wait MS | notifications | notification N [ACTION] | dismiss N | alarms | fire-alarm N | home | resume | push KEY=VALUE ... | promote N | quit";
 
         public static int Main(string[] args)
         {
@@ -131,6 +134,7 @@ namespace Device
                     break;
                 case "fire-alarm": AndroidHost.FireAlarm(int.Parse(Arg(1))); break;
                 case "push": Push(words.Skip(1)); break;
+                case "promote": Promote(int.Parse(Arg(1))); break;
                 default: throw new ArgumentException(Help);
             }
         }
@@ -157,6 +161,17 @@ namespace Device
             }
             var service = PushService();
             AndroidHost.Invoke(() => service.OnMessageReceived(data));
+            AndroidHost.WaitIdle();
+        }
+
+        /// <summary>
+        /// The store's promotion picks product n (counted from 0) of those the billing stand-in offers.
+        /// </summary>
+        private static void Promote(int n)
+        {
+            var products = (ProductManager)Ease.Droid.App.Container.Resolve<IProductManager>();
+            AndroidHost.Invoke(() => products.GetProductsInfo(offered => products.SelectPromotedProduct(
+                n >= 0 && n < offered.Length ? offered[n] : throw new ArgumentException("No product " + n)), error => throw new InvalidOperationException(error.ToString()), ""));
             AndroidHost.WaitIdle();
         }
 

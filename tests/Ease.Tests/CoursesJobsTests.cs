@@ -93,30 +93,55 @@ namespace Ease.Tests
                 AndroidHost.Tap("recycler_view", 2);
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
                 Assert.Contains("sessionCardTitle TextView \"Letting go\"", AndroidHost.DescribeScreen());
-
+                // Choosing a session fires the rating prompt; back closes it.
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_title")));
+                AndroidHost.Back();
                 AndroidHost.Tap("playButton");
                 Assert.True(DeviceApp.WaitFor(() => AndroidHost.Notifications.Any(n => n.Notification.Text == "Letting go")));
             });
         }
 
         [Fact]
-        public void MiniSessions_ALockedOneOpensTheCheckout_AnUnlockedOneStartsItsFirstSessionWithTheRemoteLength()
+        public void MiniSessions_ALockedOneOpensTheCheckout_AnUnlockedOneFailsOffline_ThenStartsItsFirstSessionWithTheRemoteLength()
         {
-            WithSignedInApp(() =>
+            var dataDir = SignedInAccount();
+            OnTabBar(dataDir, () =>
             {
                 AndroidHost.Tap("navigation", 2);
                 AndroidHost.Tap("trainings_recycler_view", 0);
                 Assert.IsType<CheckoutActivity>(AndroidHost.CurrentActivity);
-                AndroidHost.Back();
-
-                Task.Run(() => Grant(App.Container.Resolve<UserDatabaseAccessor>(), "Education")).Wait();
-                AndroidHost.Tap("navigation", 0);
-                AndroidHost.Tap("navigation", 2);
-                AndroidHost.Tap("trainings_recycler_view", 0);
-                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is SessionDetailActivity));
-                Assert.EndsWith("/ 3:00", ((TextView)DeviceApp.FindView("progressText")).Text);
-                Assert.Contains(AndroidHost.Notifications, n => n.Notification.Text == "A short pause");
             });
+            var server = Environment.GetEnvironmentVariable("EASE_SERVER");
+            Environment.SetEnvironmentVariable("EASE_SERVER", "http://127.0.0.1:" + DeviceApp.ClosedPort() + "/");
+            try
+            {
+                OnTabBar(dataDir, () => PlayFirstMiniSession(online: false));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("EASE_SERVER", server);
+            }
+            OnTabBar(dataDir, () => PlayFirstMiniSession(online: true));
+            DeviceApp.Delete(dataDir);
+        }
+
+        /// <summary>
+        /// With Education granted, chooses the first mini session: offline it says so, online it plays for 3:00.
+        /// </summary>
+        private static void PlayFirstMiniSession(bool online)
+        {
+            Task.Run(() => Grant(App.Container.Resolve<UserDatabaseAccessor>(), "Education")).Wait();
+            AndroidHost.Tap("navigation", 0);
+            AndroidHost.Tap("navigation", 2);
+            AndroidHost.Tap("trainings_recycler_view", 0);
+            if (!online)
+            {
+                Assert.Contains("popupMessageContent TextView \"No internet connection.", AndroidHost.DescribeScreen());
+                return;
+            }
+            Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is SessionDetailActivity));
+            Assert.EndsWith("/ 3:00", ((TextView)DeviceApp.FindView("progressText")).Text);
+            Assert.Contains(AndroidHost.Notifications, n => n.Notification.Text == "A short pause");
         }
 
         [Fact]
@@ -191,6 +216,16 @@ namespace Ease.Tests
         /// </summary>
         private static void WithSignedInApp(Action run)
         {
+            var dataDir = SignedInAccount();
+            OnTabBar(dataDir, run);
+            DeviceApp.Delete(dataDir);
+        }
+
+        /// <summary>
+        /// Registers a new free account in a new data folder, whose next start signs it in.
+        /// </summary>
+        private static string SignedInAccount()
+        {
             var dataDir = DeviceApp.NewDataDir();
             DeviceApp.WithApp(dataDir, () =>
             {
@@ -198,6 +233,11 @@ namespace Ease.Tests
                 var email = "courses-" + Guid.NewGuid().ToString("N") + "@example.com";
                 Assert.True(Run(() => App.Container.Resolve<ILoginManager>().Register(email, "Cora", "secret1")).Success);
             });
+            return dataDir;
+        }
+
+        private static void OnTabBar(string dataDir, Action run)
+        {
             DeviceApp.WithApp(dataDir, () =>
             {
                 AndroidHost.Launch();
@@ -209,7 +249,6 @@ namespace Ease.Tests
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
                 run();
             });
-            DeviceApp.Delete(dataDir);
         }
 
         /// <summary>

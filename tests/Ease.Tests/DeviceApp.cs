@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Android.Host;
 using Android.Views;
@@ -49,6 +51,16 @@ namespace Ease.Tests
 
         /// <summary>The first visible view with this id on the current screen.</summary>
         public static View FindView(string id) => AndroidHost.Invoke(() => AndroidHost.Find(id));
+
+        /// <summary>A local port nothing listens on, for a server that can't be reached.</summary>
+        public static int ClosedPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         public static string NewDataDir() => Path.Combine(Path.GetTempPath(), "ease-device-test-" + Guid.NewGuid().ToString("N"));
 

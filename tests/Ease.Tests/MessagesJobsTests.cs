@@ -191,7 +191,7 @@ namespace Ease.Tests
         }
 
         /// <summary>
-        /// The store's promotion (the test's call, as the store's callback) selects a product; the overview then
+        /// The store's promotion (the test's call, as the store's callback) selects a product; opening the sessions tab then
         /// leads the free user to the checkout.
         /// </summary>
         [Fact]
@@ -203,8 +203,8 @@ namespace Ease.Tests
                 IProduct[] offered = null;
                 products.GetProductsInfo(p => offered = p, e => Assert.Fail(e.ToString()), "");
                 AndroidHost.Invoke(() => products.SelectPromotedProduct(offered[1]));
-                AndroidHost.WaitIdle();
-                Open(ViewEnumeration.SessionOverview);
+                AndroidHost.Back();
+                AndroidHost.Tap("navigation", 0);
 
                 Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity));
                 Assert.True(Shows("[1] Button \"12M Abo\""));

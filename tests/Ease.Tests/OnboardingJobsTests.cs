@@ -98,6 +98,8 @@ namespace Ease.Tests
                 AndroidHost.Tap("no_button");
                 Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("popupMessageTitle TextView \"Welcome to Ease!\"")));
                 Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
+                // The popup is a dialog: the overview under it takes no tap.
+                Assert.Throws<ArgumentException>(() => AndroidHost.Tap("playButton"));
                 AndroidHost.Tap("popupMessageButton");
                 Assert.DoesNotContain("popupMessageTitle", AndroidHost.DescribeScreen());
             }, afterNewStart: () =>

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.Host;
 using Autofac;
@@ -83,7 +82,7 @@ namespace Ease.Tests
         {
             var dataDir = NewAccount();
             var server = Environment.GetEnvironmentVariable("EASE_SERVER");
-            Environment.SetEnvironmentVariable("EASE_SERVER", "http://127.0.0.1:" + ClosedPort() + "/");
+            Environment.SetEnvironmentVariable("EASE_SERVER", "http://127.0.0.1:" + DeviceApp.ClosedPort() + "/");
             try
             {
                 DeviceApp.WithApp(dataDir, () =>
@@ -108,6 +107,9 @@ namespace Ease.Tests
                 OpenOverview();
                 PlayCurrentSession();
                 AndroidHost.Wait(SessionMs);
+                AndroidHost.Back();
+                // The rating prompt comes over the overview after the first session; back closes it.
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_title")));
                 AndroidHost.Back();
 
                 AndroidHost.Tap("playButton");
@@ -196,8 +198,11 @@ namespace Ease.Tests
                 // After session 4 (no video) the rating prompt comes over the overview; back closes it.
                 foreach (var (video, rating) in new[] { ("autopilot.mp4", false), (null, true), ("ease_wirkung.mp4", false), (null, false) })
                 {
+                    // A progress row is keyed by its start second, and the host's wait moves only the app's clock.
+                    Thread.Sleep(1000 - DateTime.UtcNow.Millisecond);
                     PlayCurrentSession();
                     AndroidHost.Wait(SessionMs);
+                    Assert.True(DeviceApp.WaitFor(() => Text("message") == "Saved"));
                     AndroidHost.Back();
                     if (video != null)
                     {
@@ -212,6 +217,12 @@ namespace Ease.Tests
                     }
                     Assert.IsType<EaseTabbarActivity>(AndroidHost.CurrentActivity);
                 }
+
+                // All five played out: the course's card and its detail count five of five.
+                AndroidHost.Tap("navigation", 1);
+                Assert.Contains("progress ProgressBar 5/5", AndroidHost.DescribeScreen());
+                AndroidHost.Tap("trainings_recycler_view", 0);
+                Assert.Contains("progress ProgressBar 5/5", AndroidHost.DescribeScreen());
             });
             DeviceApp.Delete(dataDir);
         }
@@ -368,15 +379,6 @@ namespace Ease.Tests
             var answer = await App.Container.Resolve<IRestAPIManager>().Get(service, new Dictionary<string, string> { { "userId", userId.ToString() } });
             return JObject.Parse(await answer.Content.ReadAsStringAsync());
         }).Result;
-
-        private static int ClosedPort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         private static List<string> RecordTriggers()
         {

@@ -8,6 +8,7 @@ using Ease.Droid.Views.Courses;
 using Ease.Droid.Views.Customisation;
 using Ease.Droid.Views.Sessions;
 using Ease.Droid.Views.Video;
+using Ease.Interface;
 using Ease.Model;
 
 namespace Ease.Droid.Views
@@ -21,11 +22,12 @@ namespace Ease.Droid.Views
     public class EaseTabbarActivity : AppCompatActivity
     {
         /// <summary>
-        /// Title string and fragment of each tab.
+        /// Title string and fragment of each tab; the sessions tab opens through the view manager, which
+        /// reports the view change and calls <see cref="GoToNewSessionView"/>.
         /// </summary>
         private static readonly (string Title, Func<AndroidX.Fragment.App.Fragment> Create)[] Tabs =
         {
-            ("tabbar_1", () => new SessionOverviewFragment()),
+            ("tabbar_1", null),
             ("menu_courses", () => new CoursesFragment()),
             ("menu_minisession", () => new MiniSessionsFragment()),
             ("menu_videos", () => new VideosFragment()),
@@ -43,7 +45,17 @@ namespace Ease.Droid.Views
             {
                 var button = new Button(this) { Text = GetString(Resources.GetIdentifier(tab.Title, "string", PackageName)) };
                 var create = tab.Create;
-                button.Click += (sender, e) => ShowTab(create());
+                button.Click += (sender, e) =>
+                {
+                    if (create == null)
+                    {
+                        App.Container.Resolve<IEaseViewManager>().JumpToView(ViewEnumeration.SessionOverview);
+                    }
+                    else
+                    {
+                        ShowTab(create());
+                    }
+                };
                 navigation.AddView(button);
             }
 

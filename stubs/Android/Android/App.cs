@@ -66,6 +66,8 @@ namespace Android.App
 
         public void SetContentView(int layoutResID) => _view = _activity.LayoutInflater.Inflate(layoutResID, null);
 
+        internal View View => _view;
+
         public T FindViewById<T>(int id) where T : View => (T)_view.FindViewById(id);
 
         public void Show()

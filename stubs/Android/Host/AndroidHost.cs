@@ -310,10 +310,10 @@ namespace Android.Host
             }
         }
 
-        /// <summary>The first visible view with this id on the current screen (call it on the main looper).</summary>
+        /// <summary>The first visible view with this id on the current screen, or only in its last dialog while one is open (call it on the main looper).</summary>
         public static View Find(string id)
         {
-            var root = Top?.ContentView ?? throw new InvalidOperationException("No screen is shown");
+            var root = (Top?.Dialogs.Count > 0 ? Top.Dialogs.Last().View : Top?.ContentView) ?? throw new InvalidOperationException("No screen is shown");
             return FindVisible(root, IdOf(id)) ?? throw new ArgumentException("No visible view '" + id + "' on " + Top.GetType().Name);
         }
 

@@ -24,6 +24,7 @@ namespace Ease.Droid.Views.Courses
         private EaseAppState _appState;
         private ViewGroup _trainings;
         private ProgressBar _download;
+        private TextView _message;
 
         /// <summary>
         /// True lists the mini sessions instead, and choosing one starts it.
@@ -36,6 +37,7 @@ namespace Ease.Droid.Views.Courses
             view.FindViewById<TextView>(Resource.Id.title).SetText(ShowMiniSessions ? Resource.String.menu_minisession : Resource.String.trainings_title);
             _trainings = view.FindViewById<ViewGroup>(Resource.Id.trainings_recycler_view);
             _download = view.FindViewById<ProgressBar>(Resource.Id.downloadProgressBar);
+            _message = view.FindViewById<TextView>(Resource.Id.popupMessageContent);
 
             _appState = App.Container.Resolve<EaseAppState>();
             _mediator = App.Container.Resolve<TrainingSelectionViewMediator>(new TypedParameter(typeof(IMVCView), this),
@@ -61,11 +63,15 @@ namespace Ease.Droid.Views.Courses
                     card.FindViewById<TextView>(Resource.Id.description).Text = training.Description;
                     var progress = card.FindViewById<ProgressBar>(Resource.Id.progress);
                     progress.Max = training.Progress.Sessions.Count;
-                    progress.Progress = training.Progress.Sessions.Values.Count(s => s.State == LevelState.Finished);
+                    progress.Progress = training.Progress.Sessions.Values.Count(s => s.OriginalState == LevelState.Finished);
                     progress.Visibility = ViewStates.Visible;
                     card.FindViewById(Resource.Id.lockImage).Visibility = training.Unlocked ? ViewStates.Gone : ViewStates.Visible;
                     card.FindViewById(Resource.Id.overviewCellSelected).Visibility = training.Id == _appState.CurrentTrainingId ? ViewStates.Visible : ViewStates.Gone;
-                    card.Click += (sender, e) => _mediator.SetData(new TrainingSelectedVO(training));
+                    card.Click += (sender, e) =>
+                    {
+                        _message.Visibility = ViewStates.Gone;
+                        _mediator.SetData(new TrainingSelectedVO(training));
+                    };
                     _trainings.AddView(card);
                 }
             }
@@ -73,11 +79,27 @@ namespace Ease.Droid.Views.Courses
             {
                 _download.Visibility = download.DownloadStatus.State == DownloadState.Downloading ? ViewStates.Visible : ViewStates.Gone;
                 _download.Progress = download.DownloadStatus.Progress;
+                if (download.DownloadStatus.State == DownloadState.Error)
+                {
+                    showMessage(Resource.String.session_download_failed_error_content);
+                    _mediator.SetData(new DownloadPopupRemovedVO());
+                }
             }
-            else if (data is SessionStartVO || data is SessionStartFailedVO)
+            else if (data is SessionStartFailedVO failed)
+            {
+                showMessage(failed.NoInternet ? Resource.String.session_download_failed_nointernet_content : Resource.String.session_download_failed_error_content);
+            }
+            else if (data is SessionStartVO)
             {
                 _download.Visibility = ViewStates.Gone;
             }
+        }
+
+        private void showMessage(int text)
+        {
+            _download.Visibility = ViewStates.Gone;
+            _message.Text = GetString(text);
+            _message.Visibility = ViewStates.Visible;
         }
 
         public override void OnDestroy()

@@ -49,7 +49,7 @@ namespace Ease.Droid.Views.Courses
             {
                 var bar = FindViewById<ProgressBar>(Resource.Id.progress);
                 bar.Max = progress.Sessions.Count;
-                bar.Progress = progress.Sessions.Values.Count(s => s.State == LevelState.Finished);
+                bar.Progress = progress.Sessions.Values.Count(s => s.OriginalState == LevelState.Finished);
                 FindViewById(Resource.Id.lockImage).Visibility = progress.Unlocked ? ViewStates.Gone : ViewStates.Visible;
                 FindViewById<Button>(Resource.Id.cta_button).SetText(progress.Unlocked ? Resource.String.training_detail_selectbutton : Resource.String.training_detail_purchasebutton);
 
