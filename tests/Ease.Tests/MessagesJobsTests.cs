@@ -209,6 +209,14 @@ namespace Ease.Tests
                 Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is CheckoutActivity));
                 Assert.True(Shows("[1] Button \"12M Abo\""));
                 Assert.Null(products.PromotedProductSelected);
+
+                // Work that opens the overview while no screen is in front starts the tab bar.
+                while (AndroidHost.CurrentActivity != null)
+                {
+                    AndroidHost.Back();
+                }
+                AndroidHost.Invoke(() => App.Container.Resolve<IEaseViewManager>().JumpToView(ViewEnumeration.SessionOverview));
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.CurrentActivity is EaseTabbarActivity));
             });
         }
 

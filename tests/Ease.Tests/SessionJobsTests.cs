@@ -11,9 +11,11 @@ using Ease.Droid.Views;
 using Ease.Droid.Views.Checkout;
 using Ease.Droid.Views.Sessions;
 using Ease.Droid.Views.Video;
+using Ease.Helper;
 using Ease.Mediator.Session;
 using Ease.Mediator.Session.ValueObjects;
 using Ease.Mediator.Splash;
+using Ease.Model.FileManager;
 using Ease.Model.Statistics;
 using Ease.Progress;
 using Ease.Progress.Model;
@@ -126,6 +128,42 @@ namespace Ease.Tests
                 Assert.DoesNotContain("downloadProgressBar", AndroidHost.DescribeScreen());
                 PlayCurrentSession();
                 Assert.Equal(written, File.GetLastWriteTimeUtc(zip));
+
+                // A broken archive leaves nothing unpacked behind, so the next one is unpacked whole.
+                var files = App.Container.Resolve<IFileManager>();
+                var unzipper = App.Container.Resolve<IUnzipper>();
+                var url = Path.GetRelativePath(files.AudioFileDirectory(), zip);
+                var archive = File.ReadAllBytes(zip);
+                var length = new FileInfo(zip.Replace(".zip", "")).Length;
+                File.Delete(zip.Replace(".zip", ""));
+                File.WriteAllBytes(zip, archive.Take(archive.Length / 2).ToArray());
+                Assert.Equal("", Task.Run(() => unzipper.Unzip(url)).Result);
+                File.WriteAllBytes(zip, archive);
+                Assert.Equal(length, new FileInfo(Task.Run(() => unzipper.Unzip(url)).Result).Length);
+
+                // Two sessions asked for while the signed link is still being fetched both arrive.
+                files.Reset();
+                var asked = new[] { files.CheckAndDownloadFilesForSession(1, 3), files.CheckAndDownloadFilesForSession(1, 4) };
+                Assert.All(asked, status => Assert.True(DeviceApp.WaitFor(() => File.Exists(files.GetAudioFilePath(status.Result.DownloadedFileName)))));
+            });
+            DeviceApp.Delete(dataDir);
+        }
+
+        [Fact]
+        public void AFinishedSessionPlayedAgainAndQuit_LeavesTheNextOneCurrent()
+        {
+            var dataDir = NewAccount(finishedSessions: 1);
+            DeviceApp.WithApp(dataDir, () =>
+            {
+                OpenOverview();
+                AndroidHost.Tap("navigation", 1);
+                AndroidHost.Tap("trainings_recycler_view", 0);
+                AndroidHost.Tap("recycler_view", 0);
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("app_rating_social_title")));
+                AndroidHost.Back();
+                PlayCurrentSession();
+                AndroidHost.Tap("closeButton");
+                Assert.True(DeviceApp.WaitFor(() => AndroidHost.DescribeScreen().Contains("[0] TextView \"Arriving (Finished)\"\n  [1] TextView \"Breathing calmly (Current)\"")));
             });
             DeviceApp.Delete(dataDir);
         }

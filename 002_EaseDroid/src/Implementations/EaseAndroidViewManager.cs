@@ -160,9 +160,8 @@ namespace Ease.Droid.Implementations
         /// </summary>
         public override void JumpToView(ViewEnumeration view, ViewMangerTansition transition = ViewMangerTansition.NoTransition, Dictionary<string, string> extraData = null)
         {
-            // The current activity is dereferenced without a null check here, so this needs a
-            // foreground activity.
-            if (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType()!=typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverview)
+            // With no foreground activity the type is null, so the overview is started anew.
+            if (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity?.GetType()!=typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverview)
             {
                 // Falls back to the application context when no activity is current.
                 var context = Plugin.CurrentActivity.CrossCurrentActivity.Current?.Activity ?? Android.App.Application.Context;
@@ -198,7 +197,7 @@ namespace Ease.Droid.Implementations
                 }
                 _trackingManager.TrackEvent(string.Format(VIEW_CHANGE_TRACKING_TYPE, view.ToString().ToLower()));
             }
-            else if(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.GetType() == typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverview)
+            else if(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity?.GetType() == typeof(EaseTabbarActivity) && view == ViewEnumeration.SessionOverview)
             {
                 (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity as EaseTabbarActivity).GoToNewSessionView(view);
                 // Tracked here too because this branch bypasses the base JumpToView, which would

@@ -374,6 +374,13 @@ namespace Ease.Droid.Implementations
             builder.AddAction(GenerateActionCompat(context, Android.Resource.Drawable.IcMediaNext, "Next", ActionNext));
         }
 
+        // The media session goes with the service, so it no longer takes the media buttons.
+        public override void OnDestroy()
+        {
+            mediaSessionCompat?.Release();
+            base.OnDestroy();
+        }
+
         protected override void Dispose(bool disposing)
         {
             StopAllNotifications();

@@ -14,6 +14,7 @@ namespace Ease.Droid.Implementations
         IUnzipper
     {
         private Boolean _isUnzipping;
+        private readonly object _flagLock = new object();
         private readonly Ease.Model.FileManager.IFileManager _fileManager;
         public UnzipImplementation(Ease.Model.FileManager.IFileManager fileMananger)
         {
@@ -35,7 +36,10 @@ namespace Ease.Droid.Implementations
         {
             if (string.IsNullOrEmpty(directory))
             {
-                _isUnzipping = true;
+                while (!takeFlag())
+                {
+                    Thread.Sleep(50);
+                }
             }
             // Any failure while listing or deleting ends the walk quietly, so part of the files
             // may remain.
@@ -79,7 +83,8 @@ namespace Ease.Droid.Implementations
         }
         /// <summary>
         /// Only files inside subdirectories are checked, not files directly in the audio root;
-        /// archives more than 14 days past their creation time are removed.
+        /// archives more than 14 days past their creation time are removed, except the one of the
+        /// requested sound.
         /// </summary>
         private void checkAllZipFiles(string soundId, string directory = "")
         {
@@ -91,7 +96,7 @@ namespace Ease.Droid.Implementations
                 var files = Directory.GetFiles(path);
                 foreach (var file in files)
                 {
-                    if (file.EndsWith(".zip"))
+                    if (file.EndsWith(".zip") && file != _fileManager.GetAudioFilePath(soundId))
                     {
                         var date = File.GetCreationTime(file);
                         TimeSpan difference = DateTime.Now - date;
@@ -108,17 +113,13 @@ namespace Ease.Droid.Implementations
             var filePath = _fileManager.GetAudioFilePath(zipFilePath);
             // Waits in 50 ms steps while another unzip or a full wipe holds the flag, then takes
             // the flag itself.
-            if (_isUnzipping)
+            while (!takeFlag())
             {
-                while (_isUnzipping)
+                await Task.Run(() =>
                 {
-                    await Task.Run(() =>
-                    {
-                        Thread.Sleep(50);
-                    });
-                }
+                    Thread.Sleep(50);
+                });
             }
-            _isUnzipping = true;
             // The target is the archive path with ".zip" removed, e.g. "a/b.mp3.zip" becomes
             // "a/b.mp3".
             string targetFile = filePath.Replace(".zip", "");
@@ -132,9 +133,9 @@ namespace Ease.Droid.Implementations
                     return targetFile;
                 }
                 var entry = new ZipEntry((Path.GetFileNameWithoutExtension(filePath)));
-                FileStream fileStreamIn = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+                using FileStream fileStreamIn = new FileStream(filePath, FileMode.Open, FileAccess.Read);
 
-                ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
+                using ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
                 entry = zipInStream.GetNextEntry();
 
                 // Every file entry is written to the same target, so with several entries only the
@@ -143,7 +144,7 @@ namespace Ease.Droid.Implementations
                 {
                     if (entry.IsFile)
                     {
-                        FileStream fileStreamOut = new FileStream(targetFile, FileMode.Create);
+                        using FileStream fileStreamOut = new FileStream(targetFile, FileMode.Create);
 
                         int size;
                         byte[] buffer = new byte[4096];
@@ -169,10 +170,30 @@ namespace Ease.Droid.Implementations
             {
                 //something went wrong
                 Remove(zipFilePath); //delete wrong file
+                if (File.Exists(targetFile))
+                {
+                    File.Delete(targetFile); //and what was unpacked of it
+                }
             }
             // An empty string tells the caller unpacking failed and the archive was deleted.
             _isUnzipping = false;
             return "";
+        }
+
+        /// <summary>
+        /// Takes the busy flag if it is free; the check and the take are one step under the lock.
+        /// </summary>
+        private bool takeFlag()
+        {
+            lock (_flagLock)
+            {
+                if (_isUnzipping)
+                {
+                    return false;
+                }
+                _isUnzipping = true;
+                return true;
+            }
         }
     }
 }

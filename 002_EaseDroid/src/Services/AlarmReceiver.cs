@@ -100,22 +100,20 @@ namespace Ease.Droid.Services
                             .SetVisibility(NotificationCompat.VisibilityPublic);
             builder.SetLights(ContextCompat.GetColor(context, Resource.Color.ease_orange), 400, 800);
 
-            // The notification is built before SetCategory below, so the category never reaches
-            // the posted notification.
-            Notification notification = builder.Build();
-
-
-            NotificationManager notificationManager = NotificationManager.FromContext(context);
-
             if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 builder.SetCategory(Notification.CategoryMessage);
             }
 
+            Notification notification = builder.Build();
+
+
+            NotificationManager notificationManager = NotificationManager.FromContext(context);
+
             var now = System.DateTime.Now;
-            // The id is the millisecond part of the current time, in the range 0 to 999, so two
-            // reminders landing on the same millisecond replace one another.
-            int notificationId = now.Millisecond;
+            // The id is the current time in milliseconds, so reminders posted at different times
+            // keep their own notifications.
+            int notificationId = unchecked((int)(now.Ticks / TimeSpan.TicksPerMillisecond));
 
             // Publish the notification
             notificationManager.Notify(notificationId, notification);

@@ -336,15 +336,15 @@ namespace Ease.Files
                         try
                         {
                             // Always downloads the head of the queue, which may not be the session
-                            // that was passed in. The passed-in session is the one handed to the
-                            // client and later removed from the queue.
+                            // that was passed in. The head is the one handed to the client and
+                            // later removed from the queue.
                             downloadingSession = _fileDownloadQueue[0];
                             // The signed parameters are appended without URL encoding.
                             var url = _mediaConfig.BaseUrl + downloadingSession.URL + "?Expires=" + _mediaConfig.Expires +
                                       "&Policy=" + _mediaConfig.Policy + "&Signature=" + _mediaConfig.Signature +
                                       "&Key-Pair-Id=" + _mediaConfig.KeyPairId;
                             
-                            _fileDownloadWebClient.DownloadDataAsync(new Uri(url), downloadingSession.URL, session);
+                            _fileDownloadWebClient.DownloadDataAsync(new Uri(url), downloadingSession.URL, downloadingSession);
                             _logger.LogMessage(LogLevel.Verbose, $"Starting downlading file: {downloadingSession}");
 
                         }
@@ -353,7 +353,7 @@ namespace Ease.Files
                             _logger.LogMessage(LogLevel.Warn, $"Cannot start downloading {downloadingSession} because of exception: {e.Message} _fileDownloadQueue.Count: {_fileDownloadQueue.Count}");
                             // A failed start is handled like a failed download, so the session is
                             // removed from the queue and the chain continues.
-                            downloadDataCompleted("", null, e, session);
+                            downloadDataCompleted("", null, e, downloadingSession ?? session);
 
                         }
                     }
@@ -368,7 +368,10 @@ namespace Ease.Files
 
                     // Without valid access, every queued session is dropped, not just this one.
                     // The event therefore reports a count of 0.
-                    _fileDownloadQueue.Clear();
+                    lock (_threadLock)
+                    {
+                        _fileDownloadQueue.Clear();
+                    }
 
 
                     var hasInternet = _restAPIManager.HasInternet();
@@ -427,6 +430,7 @@ namespace Ease.Files
             catch (Exception e)
             {
                 _logger.LogMessage(LogLevel.Warn, "downloadDataCompleted FAILED " + e.Message);
+                error = e;
             }
 
             lock (_threadLock)
@@ -435,7 +439,7 @@ namespace Ease.Files
                 
                 _fileDownloadQueue.Remove(session);
                 var hasInternet = _restAPIManager.HasInternet();
-                // A save failure caught above still reports Completed because error is null.
+                // A save failure caught above reports Error too.
                 this.State = error == null ? DownloadState.Completed : DownloadState.Error;
                 if (this._downloadSingleFileCompleted != null)
                 {

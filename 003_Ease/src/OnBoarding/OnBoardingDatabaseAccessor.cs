@@ -87,7 +87,7 @@ namespace Ease.OnBoarding
         /// generic data and sent as a tracking user property so later sessions and analytics can
         /// tell which variant the user received.
         /// </summary>
-        protected override async void InsertTansaction(SQLiteConnection tran, OnBoardingConfig config, int oldVersion, int newVersion)
+        protected override void InsertTansaction(SQLiteConnection tran, OnBoardingConfig config, int oldVersion, int newVersion)
         {
             tran.InsertAll(config.Tasks, true);
             tran.InsertAll(config.BotTalks, true);
@@ -95,7 +95,7 @@ namespace Ease.OnBoarding
             tran.InsertAll(config.ChoiseInputs, true);
             tran.InsertAll(config.Videos, true);
             tran.InsertAll(config.Registers, true);
-            await _genericAccessor.SetValue(new GenericDataTable(-1, "onboardingConfigVariant", config.Variant.ToString()));
+            tran.InsertOrReplace(new GenericDataTable(-1, "onboardingConfigVariant", config.Variant.ToString()));
 
             _logger.LogMessage(LogLevel.Trace, "InsertTansaction OK");
 
@@ -387,6 +387,7 @@ namespace Ease.OnBoarding
                     message += "\nInner exception: " + exc.InnerException?.ToString();
                 }
                 _logger.LogMessage(LogLevel.Warning, message);
+                return false;
             }
 
             return true;

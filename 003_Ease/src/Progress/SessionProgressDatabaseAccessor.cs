@@ -204,7 +204,7 @@ namespace Ease.Progress
                             if (lastStart < item.MaxStartTS)
                             {
                                 lastStart = item.MaxStartTS;
-                                lastStartedPosition = item.EndTS > 0 ? Math.Min(item.Position + 1, max) : item.Position;
+                                lastStartedPosition = item.MaxEndTS > 0 ? Math.Min(item.Position + 1, max) : item.Position;
                             }
                         }
                     }

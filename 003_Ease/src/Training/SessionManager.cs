@@ -308,6 +308,8 @@ namespace Ease.Training
                 LastProgress = 0;
                 SessionState = SessionState.ToBeStarted;
                 _currentTime = 0;
+                _currentSessionProgress = null;
+                currentBaseTrackingData = null;
 
                 _audioPlayer?.Stop();
                 
@@ -396,26 +398,31 @@ namespace Ease.Training
 		}
 
 		/// <summary>
-		/// Each read overwrites EndTS with the current time; throws if no session has been
+		/// Each read overwrites EndTS with the current time; null if no session has been
 		/// initialised.
 		/// </summary>
 		public SessionProgressTable GetProgress
 		{
 			get
 			{
-				_currentSessionProgress.EndTS = TimestampUtil.NowUnixTimestamp();
+				if (_currentSessionProgress != null)
+				{
+					_currentSessionProgress.EndTS = TimestampUtil.NowUnixTimestamp();
+				}
 				return _currentSessionProgress;
 			}
 		}
 
 		/// <summary>
-		/// Only the audio player is released; the timer and event handlers are left as they are.
+		/// Stops the progress timer, detaches from the player's end and releases the player.
 		/// </summary>
 		public void Dispose()
 		{
 			if (!_disposed)
 			{
 				_disposed = true;
+				_progessTimer?.StopTimer();
+				_audioPlayer.Complete -= OnSessionCompleted;
 				_audioPlayer?.Stop();
 				_audioPlayer?.Dispose();
 			}

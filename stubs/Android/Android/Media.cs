@@ -253,6 +253,8 @@ namespace Android.Support.V4.Media.Session
         public Token SessionToken { get; } = new Token();
         public bool Active { get; set; }
 
+        public void Release() { Active = false; }
+
         public void SetCallback(Callback callback)
         {
         }

@@ -52,17 +52,17 @@ namespace Ease.Mediator.Debug
 			await base.ProcessViewData(data);
 			if (data is ViewStartedVO)
 			{
-				// The view is updated from a continuation, off the calling context. Only the outer
-				// task is awaited, so ProcessViewData returns before the inner lookup and
-				// UpdateView finish.
+				// The view is updated from a continuation, off the calling context. The inner task
+				// is unwrapped, so ProcessViewData waits for the lookup and UpdateView and sees
+				// their errors.
 				await _userManager.GetCurrntUserId().ContinueWith((getCurrntUserIdTask) =>
 				{
 					// Reads the stored variant under "trainingConfingVarinat" together with the
 					// push token, so the debug screen shows both.
-					_genericDataAccessor.GetValueForKey("trainingConfingVarinat", getCurrntUserIdTask.Result)
+					return _genericDataAccessor.GetValueForKey("trainingConfingVarinat", getCurrntUserIdTask.Result)
 						  .ContinueWith( (trainingVariantTask) =>
 							  UpdateView(new DebugSettingsUpdateVO(trainingVariantTask.Result.Value, _appConfig.PushNotificationToken)));
-				});
+				}).Unwrap();
 			}
 			else if(data is DebugSettingsUpdateVO)
 			{
@@ -73,7 +73,7 @@ namespace Ease.Mediator.Debug
 					GenericDataTable varinatToSet = ((DebugSettingsUpdateVO)data).TrainingVarinat == "" ?
 						new GenericDataTable(getCurrntUserIdTask.Result, "debug_" + ABTest.JsonLayout.ToString(), "NO_VALUE") :
 						new GenericDataTable(getCurrntUserIdTask.Result, "debug_" + ABTest.JsonLayout.ToString(), ((DebugSettingsUpdateVO)data).TrainingVarinat);
-					_genericDataAccessor.SetValue(varinatToSet)
+					return _genericDataAccessor.SetValue(varinatToSet)
 					.ContinueWith(arg =>{
 						// The order matters: the override is saved, then the training config is
 						// refreshed, then the variant is read back. The result therefore reflects
@@ -91,8 +91,8 @@ namespace Ease.Mediator.Debug
 							   _logger.LogMessage(LogLevel.LogDebug, "current after all: " + getCurrentVarinatTask.Result.Result.Value);
 							   UpdateView(new TraningConfigVariantUpdateResultVO(getCurrentVarinatTask.Result.Result.Value));
 						   });
-					});
-				});
+					}).Unwrap();
+				}).Unwrap();
 			}
 		}
 	}

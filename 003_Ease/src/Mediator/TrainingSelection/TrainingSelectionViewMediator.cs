@@ -182,10 +182,8 @@ namespace Ease.Mediator.TrainingSelection
 			// Type 3 trainings are listed only in short-session mode, and every other type only
 			// outside it. The two checks together keep exactly one group.
 			foreach (var training in trainings) {
-				if (training.Type != 3 || _showMiniSessions) {
-					if (training.Type == 3 || !_showMiniSessions) {
-						// This check comes after training.Type has already been read, so a null
-						// entry throws before it can be counted.
+				if (training?.Type != 3 || _showMiniSessions) {
+					if (training?.Type == 3 || !_showMiniSessions) {
 						if (training == null) {
 							trainingsNull++;
 						} else {

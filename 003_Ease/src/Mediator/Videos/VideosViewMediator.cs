@@ -75,6 +75,7 @@ namespace Ease.Mediator.Videos
 				// Stored before the update so a later start with the same status skips the
 				// rebuild.
 				_premiumState = premiumState;
+				_dataLoaded = true;
 
 				var videoList = new List<VideoSelectionItemVO>();
 				videoList.Add(new VideoSelectionItemVO(VideoFiles[0], "first_video_name", "first_video_description", "video_now", true, _language));

@@ -138,7 +138,7 @@ namespace Ease.Schedulemanager.Tasks
         if(_localAction.Default == null)
           return false;
 
-        if(_localAction.Languages == null || !_localAction.Languages.Any())
+        if(_localAction.Languages == null || !_localAction.Languages.ContainsKey(_language.GetString("language_code")))
           return false;
 
         // A zero timestamp means the survey has never run, so the first run is allowed.
@@ -160,8 +160,7 @@ namespace Ease.Schedulemanager.Tasks
       _logger.LogMessage(LogLevel.Debug, _data.ToString());
 
       var campaignId = _localAction.CampaignId;
-      // The lookup throws when the current language code is not a key. The built-in content covers
-      // only en and de.
+      // The trigger check has made sure the current language code is a key.
       var languages = _localAction.Languages[_language.GetString("language_code")];
       // Null when the action has no secondary entries.
       var secondaries = GetSecondaries(_language.GetString("language_code"), _localAction);

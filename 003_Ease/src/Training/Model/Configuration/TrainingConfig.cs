@@ -49,7 +49,7 @@ namespace Ease.Training.Model.Configuration
 	            // "_coursedescr" takes priority over "description" when both exist.
 	            training.Description = jToken["_coursedescr"] != null ? jToken["_coursedescr"].ToString() : jToken["description"].ToString();
 
-                if (jToken["sessions"].Type == JTokenType.Array)
+                if (jToken["sessions"]?.Type == JTokenType.Array)
                 {
                     var sessions = jToken["sessions"] as JArray;
                     var array1 = new int[sessions.Count];
