@@ -35,13 +35,13 @@ namespace Ease.Droid.Implementations
             am.Cancel(getFinalAlarmIntent(context, notificationType));
         }
 
-        private async Task<Android.App.PendingIntent> getAlarmIntent(Context context, NotificationType notificationType, bool storedValue, int repeatIndex = -1)
+        private async Task<Android.App.PendingIntent> getAlarmIntent(Context context, NotificationType notificationType, bool useStoredValue, int repeatIndex = -1)
         {
             var alarmIntent = new Intent(context, typeof(Services.AlarmReceiver));
             alarmIntent.SetAction(notificationType.ToString());
             // The title is a string resource looked up by name; a missing resource name makes
             // GetString throw.
-            alarmIntent.PutExtra("title", context.Resources.GetString(context.Resources.GetIdentifier(await GetTitleForType(notificationType, storedValue, repeatIndex), "string", context.PackageName)));
+            alarmIntent.PutExtra("title", context.Resources.GetString(context.Resources.GetIdentifier(await GetTitleForType(notificationType, useStoredValue, repeatIndex), "string", context.PackageName)));
 
             if (notificationType == NotificationType.GoToBedReminder)
             {
@@ -89,8 +89,8 @@ namespace Ease.Droid.Implementations
         /// </summary>
         public override async void SetAlarm(int hour, int minute, NotificationType notificationType, bool removeOthersWithSameType = true, bool repeating = true)
         {
-            var _context = Android.App.Application.Context;
-            var alarmManager = (AlarmManager)_context.GetSystemService(Context.AlarmService);
+            var context = Android.App.Application.Context;
+            var alarmManager = (AlarmManager)context.GetSystemService(Context.AlarmService);
 
             if (repeating)
             {
@@ -98,16 +98,16 @@ namespace Ease.Droid.Implementations
 
                 for (int i = 0; i < maxRepeatCount; i++)
                 {
-                    await setSingleAlarm(alarmManager, notificationType, hour, minute, _context, i);
+                    await setSingleAlarm(alarmManager, notificationType, hour, minute, context, i);
                 }
 
                 // The final alarm lands one day after the last daily one, since it uses
                 // maxRepeatCount as its day offset.
-                await setSingleAlarm(alarmManager, notificationType, hour, minute, _context, maxRepeatCount, true);
+                await setSingleAlarm(alarmManager, notificationType, hour, minute, context, maxRepeatCount, true);
             }
             else
             {
-                await setSingleAlarm(alarmManager, notificationType, hour, minute, _context);
+                await setSingleAlarm(alarmManager, notificationType, hour, minute, context);
             }
         }
 
@@ -121,13 +121,13 @@ namespace Ease.Droid.Implementations
             // If the time of day has already passed today, the first occurrence is tomorrow: at
             // 22:30, a 22:00 alarm with offset 2 fires in three days.
             var shouldAddDay = hour < calendar.Get(Java.Util.CalendarField.HourOfDay) || ((hour == calendar.Get(Java.Util.CalendarField.HourOfDay) && minute < calendar.Get(Java.Util.CalendarField.Minute)));
-            var dayOfToday = shouldAddDay ? calendar.Get(Java.Util.CalendarField.DayOfMonth) + 1 + (additionalDays == -1 ? 0 : additionalDays) : calendar.Get(Java.Util.CalendarField.DayOfMonth) + (additionalDays == -1 ? 0 : additionalDays);
+            var dayOfMonth = shouldAddDay ? calendar.Get(Java.Util.CalendarField.DayOfMonth) + 1 + (additionalDays == -1 ? 0 : additionalDays) : calendar.Get(Java.Util.CalendarField.DayOfMonth) + (additionalDays == -1 ? 0 : additionalDays);
             
             // A day past the end of the month rolls over through the lenient Calendar. Seconds and
             // milliseconds keep the current values.
-            calendar.Set(calendar.Get(Java.Util.CalendarField.Year), calendar.Get(Java.Util.CalendarField.Month), dayOfToday, hour, minute);
+            calendar.Set(calendar.Get(Java.Util.CalendarField.Year), calendar.Get(Java.Util.CalendarField.Month), dayOfMonth, hour, minute);
             
-            long timeDelay = calendar.TimeInMillis;
+            long triggerAtMillis = calendar.TimeInMillis;
 
             Android.App.PendingIntent alarmIntent = isFinalIntent ? getFinalAlarmIntent(context, notificationType) : await getAlarmIntent(context, notificationType, false, additionalDays);
 
@@ -135,11 +135,11 @@ namespace Ease.Droid.Implementations
             // time.
             if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Kitkat)
             {
-                alarmManager.SetExact(AlarmType.RtcWakeup, timeDelay, alarmIntent);
+                alarmManager.SetExact(AlarmType.RtcWakeup, triggerAtMillis, alarmIntent);
             }
             else
             {
-                alarmManager.Set(AlarmType.RtcWakeup, timeDelay, alarmIntent);
+                alarmManager.Set(AlarmType.RtcWakeup, triggerAtMillis, alarmIntent);
             }
         }
 

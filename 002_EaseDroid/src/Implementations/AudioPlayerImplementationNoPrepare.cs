@@ -27,10 +27,10 @@ namespace Ease.Droid.Implementations
 
         private MediaPlayer _player;
         bool _stopFromPause;
-        string _soundID;
+        string _soundFilePath;
         string _artWork;
         string _album;
-        Intent _remoteCommandCenterHandler;
+        Intent _serviceIntent;
         private MediaPlayerServiceConnection _mediaPlayerServiceConnection;
         Context _bindContext;
 
@@ -148,8 +148,8 @@ namespace Ease.Droid.Implementations
 
                 // Seconds are truncated to a whole number before converting back to milliseconds:
                 // position 12.7 plus 3.0 seeks to 15000 ms.
-                var xx = (int)(CurrentPosition() + timeDifference);
-                _player?.SeekTo(xx * 1000);
+                var targetSeconds = (int)(CurrentPosition() + timeDifference);
+                _player?.SeekTo(targetSeconds * 1000);
                 _player?.Start();
             }
 
@@ -194,13 +194,13 @@ namespace Ease.Droid.Implementations
 
                 try
                 {
-                    if (_remoteCommandCenterHandler != null)
+                    if (_serviceIntent != null)
                     {
-                        _bindContext.StopService(_remoteCommandCenterHandler);
+                        _bindContext.StopService(_serviceIntent);
                     }
 
-                    _remoteCommandCenterHandler?.Dispose();
-                    _remoteCommandCenterHandler = null;
+                    _serviceIntent?.Dispose();
+                    _serviceIntent = null;
                 }
                 catch (Exception ee)
                 {
@@ -220,30 +220,30 @@ namespace Ease.Droid.Implementations
         {
             try
             {
-                bool fileExists = System.IO.File.Exists(_soundID);
-                if (!String.IsNullOrEmpty(_soundID) && fileExists)
+                bool fileExists = System.IO.File.Exists(_soundFilePath);
+                if (!String.IsNullOrEmpty(_soundFilePath) && fileExists)
                 {
                     _player = new MediaPlayer();
                     _player.SetWakeMode(_context, WakeLockFlags.Partial);
                     // Binds the notification service before playback begins, so controls appear as
                     // soon as a player exists.
                     SetMediaPlayerInfo(true);
-                    _player?.SetDataSource(_soundID);
+                    _player?.SetDataSource(_soundFilePath);
                     _player?.SetOnErrorListener(this);
                     _player?.SetOnCompletionListener(this);
                     _player?.SetOnPreparedListener(this);
                     _player?.Prepare();
                     return true;
                 }
-                _logger.LogMessage(LogLevel.Error, "Play failed " + _soundID + " dont have corresponding file.");
+                _logger.LogMessage(LogLevel.Error, "Play failed " + _soundFilePath + " dont have corresponding file.");
             }
             catch (Java.Lang.IllegalStateException ex)
             {
-                _logger.LogMessage(LogLevel.Error, "Play failed " + _soundID + " " + ex.Message);
+                _logger.LogMessage(LogLevel.Error, "Play failed " + _soundFilePath + " " + ex.Message);
             }
             catch (Exception ex)
             {
-                _logger.LogMessage(LogLevel.Error, "Play failed " + _soundID + " " + ex.Message);
+                _logger.LogMessage(LogLevel.Error, "Play failed " + _soundFilePath + " " + ex.Message);
             }
             return false;
         }
@@ -278,7 +278,7 @@ namespace Ease.Droid.Implementations
         /// </summary>
         public async Task PrepareSession(string soundId)
         {
-            _soundID = await _unzipper.Unzip(soundId);
+            _soundFilePath = await _unzipper.Unzip(soundId);
         }
 
         /// <summary>
@@ -288,18 +288,18 @@ namespace Ease.Droid.Implementations
         /// </summary>
         public void SetMediaPlayerInfo(bool isPlaying, string artWorkLocation, string albumTitle, int duration, int elapsed)
         {
-            if (_remoteCommandCenterHandler == null)
+            if (_serviceIntent == null)
             {
                 _artWork = artWorkLocation;
                 _album = albumTitle;
-                _remoteCommandCenterHandler = new Intent(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, typeof(RemoteCommandCenterHandler));
-                _remoteCommandCenterHandler.PutExtra("albumTitle", albumTitle);
-                _remoteCommandCenterHandler.PutExtra("artWorkLocation", artWorkLocation);
-                _remoteCommandCenterHandler.PutExtra("isPlaying", isPlaying);
+                _serviceIntent = new Intent(Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity, typeof(RemoteCommandCenterHandler));
+                _serviceIntent.PutExtra("albumTitle", albumTitle);
+                _serviceIntent.PutExtra("artWorkLocation", artWorkLocation);
+                _serviceIntent.PutExtra("isPlaying", isPlaying);
                 _mediaPlayerServiceConnection = new MediaPlayerServiceConnection();
 
                 _bindContext = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity;
-                _bindContext.BindService(_remoteCommandCenterHandler, _mediaPlayerServiceConnection, Bind.AutoCreate);
+                _bindContext.BindService(_serviceIntent, _mediaPlayerServiceConnection, Bind.AutoCreate);
             }
             else
             {
@@ -351,7 +351,7 @@ namespace Ease.Droid.Implementations
         /// </summary>
         public bool OnError(MediaPlayer mp, [GeneratedEnum] MediaError what, int extra)
         {
-            _logger.LogMessage(LogLevel.Error, "Play failed " + _soundID + " " + extra + " - " + what);
+            _logger.LogMessage(LogLevel.Error, "Play failed " + _soundFilePath + " " + extra + " - " + what);
             try
             {
                 releaseMp(mp, true);
@@ -373,7 +373,7 @@ namespace Ease.Droid.Implementations
         {
             releaseMp(mp, false);
             _player = null;
-            _complete?.Invoke(this, _soundID);
+            _complete?.Invoke(this, _soundFilePath);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Ease.Droid.Implementations
         {
             get
             {
-                var viewMapping = new Dictionary<ViewEnumeration, Type>
+                return new Dictionary<ViewEnumeration, Type>
                 {
                     { ViewEnumeration.Splash, typeof(Ease2.Droid.Views.Splash.SplashActivity) },
                     { ViewEnumeration.Welcome, typeof(Ease2.Droid.Views.Welcome.WelcomeActivity) },
@@ -65,8 +65,6 @@ namespace Ease.Droid.Implementations
                     { ViewEnumeration.Debug, typeof(DebugActivity) },
                     { ViewEnumeration.GenericBridgeMessage, typeof(GenericBridgeActivity) }
                 };
-
-                return viewMapping;
             }
         }        
 
@@ -76,11 +74,7 @@ namespace Ease.Droid.Implementations
         /// </summary>
         protected override string VIEW_CHANGE_TRACKING_TYPE { get { return "v_{0}"; } }
 
-        /// <summary>
-        /// Raw resource id of the full screen container; it must match the generated resource table
-        /// of this build, or fragments will be placed in the wrong view.
-        /// </summary>
-        protected override int DEFAULT_ACTIVITY_FULL_SCREEN_CONTAINER_ID => 2131362070;
+        protected override int DEFAULT_ACTIVITY_FULL_SCREEN_CONTAINER_ID => Resource.Id.fullScreenContainer;
 
         protected override void AddActivityTransitions(ref ActivityOptionsCompat options, Context context, ViewMangerTansition transition)
         {
@@ -94,9 +88,8 @@ namespace Ease.Droid.Implementations
             }
             else
             {
-                // Raw animation resource ids, valid only against the generated resource table of
-                // this build. The same enter/exit pair is used for fragment transitions below.
-                options = ActivityOptionsCompat.MakeCustomAnimation(context, 2130772002, 2130772004);
+                // The same enter/exit pair is used for fragment transitions below.
+                options = ActivityOptionsCompat.MakeCustomAnimation(context, Resource.Animation.fade_in_instant, Resource.Animation.fade_out_instant);
             }
         }
 
@@ -104,15 +97,15 @@ namespace Ease.Droid.Implementations
         {
             if (transition == ViewMangerTansition.NoTransition)
             {
-                transaction.SetCustomAnimations(2130772014, 2130772017);
+                transaction.SetCustomAnimations(Resource.Animation.fragment_slide_in_left, Resource.Animation.fragment_slide_out_right);
             }
             else if (transition == ViewMangerTansition.SkipTransition)
             {
-                transaction.SetCustomAnimations(2130772009, 2130772010);
+                transaction.SetCustomAnimations(Resource.Animation.fragment_fade_in, Resource.Animation.fragment_fade_out);
             }
             else
             {
-                transaction.SetCustomAnimations(2130772002, 2130772004);
+                transaction.SetCustomAnimations(Resource.Animation.fade_in_instant, Resource.Animation.fade_out_instant);
             }
         }
 

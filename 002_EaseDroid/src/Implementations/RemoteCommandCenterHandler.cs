@@ -273,7 +273,7 @@ namespace Ease.Droid.Implementations
         private string getChannelId(Context context, NotificationImportance importance)
         {
             // In case it's SDK 26+ , then a channel is required.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 string channelId = "ease_channel";
                 string CHANNEL_NAME = "Ease Channel";
@@ -311,7 +311,7 @@ namespace Ease.Droid.Implementations
                         }
 
                         _builder.SetContentText(Title);
-                        if ((int)Build.VERSION.SdkInt >= 21)
+                        if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                         {
                             if (!String.IsNullOrEmpty(ArtworkLocation))
                             {
@@ -393,8 +393,7 @@ namespace Ease.Droid.Implementations
             intent.PutExtra(ActionDismiss, notificationId);
             // The notification id is the request code, and OneShot lets the dismiss intent fire
             // only once.
-            var pendingIntent = PendingIntent.GetBroadcast(Application.Context, notificationId, intent, PendingIntentFlags.OneShot);
-            return pendingIntent;
+            return PendingIntent.GetBroadcast(Application.Context, notificationId, intent, PendingIntentFlags.OneShot);
         }
     }
 
@@ -456,11 +455,11 @@ namespace Ease.Droid.Implementations
                 var subScope = App.Container.BeginLifetimeScope();
                 if (subScope != null)
                 {
-                    var _sessionManager = subScope.Resolve<Ease.Training.ISessionManager>();
-                    if (_sessionManager != null)
+                    var sessionManager = subScope.Resolve<Ease.Training.ISessionManager>();
+                    if (sessionManager != null)
                     {
                         //we stop here because then the user is not aware of the fact that the sessions is still playing
-                        _sessionManager.Stop(true);
+                        sessionManager.Stop(true);
                     }
                 }
             }

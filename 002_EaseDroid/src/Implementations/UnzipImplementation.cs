@@ -22,10 +22,10 @@ namespace Ease.Droid.Implementations
         }
         public void Remove(string zipFilePath)
         {
-            var directory = _fileManager.GetAudioFilePath(zipFilePath);
-            if (File.Exists(directory))
+            var filePath = _fileManager.GetAudioFilePath(zipFilePath);
+            if (File.Exists(filePath))
             {
-                File.Delete(directory);
+                File.Delete(filePath);
             }
         }
         /// <summary>
@@ -132,7 +132,7 @@ namespace Ease.Droid.Implementations
                     _isUnzipping = false;
                     return targetFile;
                 }
-                var entry = new ZipEntry((Path.GetFileNameWithoutExtension(filePath)));
+                ZipEntry entry;
                 using FileStream fileStreamIn = new FileStream(filePath, FileMode.Open, FileAccess.Read);
 
                 using ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);

@@ -160,14 +160,14 @@ namespace Ease.Droid.Services
                 // so OnReceive then shows no notification.
                 ActivityManager am = (ActivityManager)context.GetSystemService(Context.ActivityService);
                 IList<ActivityManager.RunningAppProcessInfo> runningProcesses = am.RunningAppProcesses;
-                bool isInBackground = false;
+                bool isInForeground = false;
                 // Only the first running process is checked; if it is not this package, the result
                 // is false and the notification is shown.
                 if (runningProcesses[0].ProcessName.Equals(context.PackageName, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    isInBackground = runningProcesses[0].Importance == global::Android.App.Importance.Foreground;
+                    isInForeground = runningProcesses[0].Importance == global::Android.App.Importance.Foreground;
                 }
-                return isInBackground;
+                return isInForeground;
             }
             catch (Exception ex)
             {
