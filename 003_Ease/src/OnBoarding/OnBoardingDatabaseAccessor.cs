@@ -283,12 +283,12 @@ namespace Ease.OnBoarding
         /// </summary>
         public async Task<string> GetOnBoardingUsersName()
         {
-            var query = _connection.Table<OnBoardingProgressTable>().Where(t => t.DataType == "users_name_input").OrderByDescending(c => c.Timestamp);
-            var lastStep = await query.ToListAsync();
+            var query = _connection.Table<OnBoardingProgressTable>().Where(t => t.DataType == OnBoardingProgressTable.DATA_TYPE_USERS_NAME).OrderByDescending(c => c.Timestamp);
+            var nameEntries = await query.ToListAsync();
 
-            if (lastStep != null && lastStep.Count > 0)
+            if (nameEntries != null && nameEntries.Count > 0)
             {
-                return lastStep[0].Data;
+                return nameEntries[0].Data;
             }
 
             return "";
@@ -307,7 +307,7 @@ namespace Ease.OnBoarding
                 // check if any progress is missing on boarding end progress
                 foreach(var progress in allUserProgress)
                 {
-                    if (progress.DataType == "on_boarding_end")
+                    if (progress.DataType == OnBoardingProgressTable.DATA_TYPE_ON_BOARDING_END)
                     {
                         return false;
                     }

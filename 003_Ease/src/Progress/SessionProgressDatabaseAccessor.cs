@@ -226,7 +226,7 @@ namespace Ease.Progress
             {
                 // Unsent rows have no server timestamp. Rows with a zero start time are left out.
                 List<SessionProgressTable> res = await _connection.Table<SessionProgressTable>().Where(s => s.UserId == userId && s.ServerTimestamp == 0 &&
-                        s.StartTS != 0).ToListAsync();
+                        s.StartTS != SessionProgressTable.NO_START_TS).ToListAsync();
                 if (res != null && res.Count > 0)
                 {
                     return new PostSessionProgressVO(res.ToArray());

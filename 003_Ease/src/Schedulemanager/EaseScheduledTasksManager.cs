@@ -20,20 +20,20 @@ namespace Ease.Schedulemanager
 		private readonly Tasks.EaseRatingTask.Factory _showRatingTaskFactory;
         private readonly ShowWelcomeMessageTask.Factory _showWelcomeFactory;
         private readonly Tasks.AfterSessionSurveyMessageTask.Factory _surveyTaskFactory;
-        private readonly Tasks.AfterSessionShortSurveyMessageTask.Factory _surveyTaskFactory2;
+        private readonly Tasks.AfterSessionShortSurveyMessageTask.Factory _shortSurveyTaskFactory;
 
         public EaseScheduledTasksManager(ILogger logger,
                                          UpdateBridgeTask<Model.ViewEnumeration>.Factory updateBridgeTaskFactory,
                                          Tasks.EaseRatingTask.Factory showRatingTaskFactory,
                                          ShowWelcomeMessageTask.Factory showWelcomeFactory,
-                                         Tasks.AfterSessionSurveyMessageTask.Factory surveyTask,
-                                         Tasks.AfterSessionShortSurveyMessageTask.Factory surveyTaskFactory2) : base(logger)
+                                         Tasks.AfterSessionSurveyMessageTask.Factory surveyTaskFactory,
+                                         Tasks.AfterSessionShortSurveyMessageTask.Factory shortSurveyTaskFactory) : base(logger)
         {
 			_updateBridgeTaskFactory = updateBridgeTaskFactory;
 			_showRatingTaskFactory = showRatingTaskFactory;
             _showWelcomeFactory = showWelcomeFactory;
-            _surveyTaskFactory = surveyTask;
-            _surveyTaskFactory2 = surveyTaskFactory2;
+            _surveyTaskFactory = surveyTaskFactory;
+            _shortSurveyTaskFactory = shortSurveyTaskFactory;
         }
 			
 
@@ -55,16 +55,16 @@ namespace Ease.Schedulemanager
                     AddTask(welcomeTask);
                 });
 
-                var surveyTask = _surveyTaskFactory(new GenericScheduleTaskTrigger("showSurveyAfterSession"));
+                var surveyTask = _surveyTaskFactory(new GenericScheduleTaskTrigger(Tasks.AfterSessionSurveyMessageTask.Trigger));
                 surveyTask.RecoverState().ContinueWith((arg) => 
                 {
                     AddTask(surveyTask);
                 });
 
-                var surveyTask2 = _surveyTaskFactory2(new GenericScheduleTaskTrigger("showShortSurveyAfterSession"));
-                surveyTask2.RecoverState().ContinueWith((arg) => 
+                var shortSurveyTask = _shortSurveyTaskFactory(new GenericScheduleTaskTrigger(Tasks.AfterSessionShortSurveyMessageTask.Trigger));
+                shortSurveyTask.RecoverState().ContinueWith((arg) => 
                 {
-                    AddTask(surveyTask2);
+                    AddTask(shortSurveyTask);
                 });
             }
 			catch (Exception e) {}

@@ -17,13 +17,13 @@ namespace Ease.Training
 	/// </summary>
 	public class SessionVO
 	{
-		public SessionVO(int trainingId, int sessionId, string uRL)
+		public SessionVO(int trainingId, int sessionId, string url)
 		{
 			TrainingId = trainingId;
 			SessionId = sessionId;
 			// The stored URL always carries a ".zip" suffix, so callers pass the address without
 			// it; a value that already ends in ".zip" gets it twice.
-			URL = uRL + ".zip";
+			URL = url + ".zip";
 		}
         public int TrainingId { get; set;}
         public int SessionId { get; set;}
@@ -49,7 +49,7 @@ namespace Ease.Training
 	    private bool _disposed;
 
         /// <summary>
-        /// Holds the SessionVO (with listing of all sessions)
+        /// Holds the SessionVO of the loaded session
         /// </summary>
         private SessionVO _sessionInfo;
 
@@ -211,7 +211,7 @@ namespace Ease.Training
 
 			    // StartTS is stamped and SessionStarted raised only on the first play of this
 			    // progress record, not on resume.
-			    if(_currentSessionProgress != null && _currentSessionProgress.StartTS <= 0)
+			    if(_currentSessionProgress != null && _currentSessionProgress.StartTS <= SessionProgressTable.NO_START_TS)
 			    {
 					_currentSessionProgress.StartTS = TimestampUtil.NowUnixTimestamp();
 			        SessionStarted?.Invoke(_currentSessionProgress);

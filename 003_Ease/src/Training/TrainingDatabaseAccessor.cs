@@ -58,12 +58,11 @@ namespace Ease.Training
 
 		protected override async Task<bool> AllTablesExist()
 		{
-			var result = await TableExists(
+			return await TableExists(
 				"training",
 				"training_session",
 				"training_extra"
 			);
-			return result;
 		}
 
 		protected override void DropTansaction(SQLiteConnection tran, Int32 oldVersion, Int32 newVersion)
@@ -151,8 +150,7 @@ namespace Ease.Training
 					}
 
 					// Extract text within json that we want
-					var configs = JsonConvert.DeserializeObject<TrainingJson>(new string(buffer)).TrainingConfig;
-					config = configs;
+					config = JsonConvert.DeserializeObject<TrainingJson>(new string(buffer)).TrainingConfig;
 
 					_logger.LogMessage(LogLevel.Info, "read trainingConfig OK");
 				}
@@ -217,23 +215,21 @@ namespace Ease.Training
 		public async Task<TrainingTable[]> GetFreeTrainings()
 		{
 			// Type 0 marks free trainings.
-			var result = await formatTrainingsQuery(
+			return await formatTrainingsQuery(
 				_connection.Table<TrainingTable>()
-					.Where(t => t.Type == 0)
+					.Where(t => t.Type == TrainingConstants.TRAINING_TYPE_FREE)
 					.OrderBy(t => t.Weight)
 			);
-			return result;
 		}
 
 		public async Task<TrainingTable[]> GetMiniTrainings()
 		{
 			// Type 3 marks mini trainings.
-			var result = await formatTrainingsQuery(
+			return await formatTrainingsQuery(
 				_connection.Table<TrainingTable>()
-					.Where(t => t.Type == 3)
+					.Where(t => t.Type == TrainingConstants.TRAINING_TYPE_MINI_SESSION)
 					.OrderBy(t => t.Weight)
 			);
-			return result;
 		}
 
 		/// <summary>
@@ -268,10 +264,10 @@ namespace Ease.Training
 		{
 			try
 			{
-				var sessions = await GetFreeTrainings();
-				if (sessions.Length > 0)
+				var freeTrainings = await GetFreeTrainings();
+				if (freeTrainings.Length > 0)
 				{
-					return sessions[0].Id;
+					return freeTrainings[0].Id;
 				}
 				_logger.LogMessage(LogLevel.Warn, "There is no free trainings in database. Fallback " + FREE_TRAINING_ID_FALLBACK + " selected.");
 				return FREE_TRAINING_ID_FALLBACK;
@@ -288,12 +284,12 @@ namespace Ease.Training
 			var language = _localeManager.GetLanguage();
 			var sessions = new List<SessionVO>();
 
-			var test = await _connection.Table<TrainingSessionTable>()
+			var trainingSessionRows = await _connection.Table<TrainingSessionTable>()
 				.Where(t => t.TrainingId==trainingId)
 				.OrderBy(m=> m.Weight)
 				.ToListAsync();
 
-			foreach (var session in test)
+			foreach (var session in trainingSessionRows)
 			{
 				// Sessions are resolved one after another in weight order, and the language is
 				// read once so every session uses the same one.
@@ -333,8 +329,7 @@ namespace Ease.Training
 
 			var file = BaseUrl + constructFilename (trainingId, sessionId, guidance_level, duration_level, language, variation);
 
-			var session = new SessionVO (trainingId, sessionId, file);
-			return session;
+			return new SessionVO (trainingId, sessionId, file);
 		}
 
 		string constructFilename(int trainingId, int sessionId, int guidancelevel, int duration, string language, int variation = -1)

@@ -49,7 +49,7 @@ namespace Ease.Progress.Model
         public async Task SaveOrUpdateSessionProgress(SessionProgressTable sessionProgress){
 			// Version and variant are stamped on every save, overwriting any values set by the
 			// caller.
-			int cv = await _databaseVersionManager.GetCurrentConfigVersion("TrainingConfigurationJSON");
+			int configVersion = await _databaseVersionManager.GetCurrentConfigVersion("TrainingConfigurationJSON");
 			//query training configuration variant from generic data table
 			int userId = await _userManager.GetCurrntUserId(false);
 			
@@ -57,7 +57,7 @@ namespace Ease.Progress.Model
             GenericDataTable configSplitVariant = await _genericDataAccessor.GetValueForKey("trainingConfingVarinat", userId);
 
 			sessionProgress.UserId = await _userManager.GetCurrntUserId (false);
-			sessionProgress.Version = cv;
+			sessionProgress.Version = configVersion;
 			// With no stored variant an empty string is saved, not NO_VARIANT, so the NotNull
 			// variant column always gets a value.
 			sessionProgress.Variant = (configSplitVariant != null ? configSplitVariant.Value : "");

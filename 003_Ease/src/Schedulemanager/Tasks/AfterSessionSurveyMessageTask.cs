@@ -161,14 +161,14 @@ namespace Ease.Schedulemanager.Tasks
 
       var campaignId = _localAction.CampaignId;
       // The trigger check has made sure the current language code is a key.
-      var languages = _localAction.Languages[_language.GetString("language_code")];
+      var primaryTexts = _localAction.Languages[_language.GetString("language_code")];
       // Null when the action has no secondary entries.
       var secondaries = GetSecondaries(_language.GetString("language_code"), _localAction);
       var randomPrimary = _localAction.RandomPrimary;
       var randomSecondary = _localAction.RandomSecondary;
       var thankYouCard = _localAction.ThankYouCard;
 
-      _viewManager.ShowBridgeSurvey(campaignId, languages, secondaries, randomPrimary, randomSecondary, thankYouCard);
+      _viewManager.ShowBridgeSurvey(campaignId, primaryTexts, secondaries, randomPrimary, randomSecondary, thankYouCard);
       
       _logger.LogMessage(LogLevel.Verbose, $">>>>>>>>>>>> BridgeSurvey task was run...");
     }

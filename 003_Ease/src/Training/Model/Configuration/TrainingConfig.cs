@@ -35,29 +35,29 @@ namespace Ease.Training.Model.Configuration
         {
             if (reader.TokenType != JsonToken.StartArray) return null;
 
-            var array = JArray.Load(reader);
-            var trainings = new TrainingTable[array.Count];
-            for (var index = 0; index < array.Count; index++)
+            var trainingTokens = JArray.Load(reader);
+            var trainings = new TrainingTable[trainingTokens.Count];
+            for (var index = 0; index < trainingTokens.Count; index++)
             {
                 var training = new TrainingTable();
-                var jToken = array[index];
+                var trainingToken = trainingTokens[index];
                 // Missing "id" or "type" throws, as does the lack of both "_coursedescr" and
                 // "description".
-                training.Id = jToken["id"].Value<int>();
-                training.Type = jToken["type"].Value<int>();
+                training.Id = trainingToken["id"].Value<int>();
+                training.Type = trainingToken["type"].Value<int>();
 
 	            // "_coursedescr" takes priority over "description" when both exist.
-	            training.Description = jToken["_coursedescr"] != null ? jToken["_coursedescr"].ToString() : jToken["description"].ToString();
+	            training.Description = trainingToken["_coursedescr"] != null ? trainingToken["_coursedescr"].ToString() : trainingToken["description"].ToString();
 
-                if (jToken["sessions"]?.Type == JTokenType.Array)
+                if (trainingToken["sessions"]?.Type == JTokenType.Array)
                 {
-                    var sessions = jToken["sessions"] as JArray;
-                    var array1 = new int[sessions.Count];
+                    var sessions = trainingToken["sessions"] as JArray;
+                    var sessionIds = new int[sessions.Count];
                     for (var i = 0; i < sessions.Count; i++)
                     {
-                        array1[i] = sessions[i].Value<int>();
+                        sessionIds[i] = sessions[i].Value<int>();
                     }
-                    training.Sessions = array1.ToList();
+                    training.Sessions = sessionIds.ToList();
                 }
 
                 // Extra is always reset to empty, whatever the JSON holds.
