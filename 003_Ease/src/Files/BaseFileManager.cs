@@ -134,15 +134,14 @@ namespace Ease.Files
 
         public string GetAudioFilePath(string fileName)
         {
-            var path = System.IO.Path.Combine(new string[] { AudioFileDirectory(), fileName });
-            return path;
+            return System.IO.Path.Combine(AudioFileDirectory(), fileName);
         }
 
         public string AudioFileDirectory()
         {
             var documentsFolder = GetBasePath();
 
-            return System.IO.Path.Combine(new string[] { documentsFolder, AUDIO_FILES_FOLDER });
+            return System.IO.Path.Combine(documentsFolder, AUDIO_FILES_FOLDER);
         }
 
         /// <summary>
@@ -173,9 +172,7 @@ namespace Ease.Files
             var userId = await _userManager.GetCurrntUserId(); 
             //Get session by id
             var session = await _trainingDatabaseAccessor.GetSession(trainingId, sessionId, userId, variation);
-            var result = await updateDownloadQueue(session);
-
-            return result;
+            return await updateDownloadQueue(session);
         }
 
         public async void CheckAndDownloadFilesForNewUser()
@@ -414,9 +411,9 @@ namespace Ease.Files
                     // An empty name comes from a failed start, and then nothing is saved.
                     if (!String.IsNullOrEmpty(downloadingFileName))
                     {
-                        string InventoryFile = GetAudioFilePath(downloadingFileName);
-                        CreateFolderIfNeeded(InventoryFile);     
-                        SaveFile(InventoryFile,bytes);
+                        string filePath = GetAudioFilePath(downloadingFileName);
+                        CreateFolderIfNeeded(filePath);     
+                        SaveFile(filePath,bytes);
 
                         _logger.LogMessage(LogLevel.Verbose, "File download completed: " + downloadingFileName);
 

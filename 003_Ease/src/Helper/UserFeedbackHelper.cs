@@ -42,9 +42,9 @@ namespace Ease.Helper
                 var user = await _userManager.GetCurrentUserData();
                 // Whether the user has premium status goes into the post object together with the
                 // rating and text.
-                bool userHasTurn = await _inventoryManager.IsUserHavingStatus(global::SynaptikonFramework.Interfaces.Inventory.InventoryEnums.UserStatus.USER_STATUS_PREMIUM);
+                bool isPremium = await _inventoryManager.IsUserHavingStatus(InventoryEnums.UserStatus.USER_STATUS_PREMIUM);
 
-                var postObject = new UserFeedbackPostObject(rating.ToString(), feedback, _appConfiguration, user, userHasTurn);
+                var postObject = new UserFeedbackPostObject(rating.ToString(), feedback, _appConfiguration, user, isPremium);
 
                 // Sent with no service token and no extra headers.
                 response = await _restAPIManager.Post<UserFeedbackPostObject>(url, "debug", new Dictionary<string, string>(), postObject, ServiceTokenType.NONE);

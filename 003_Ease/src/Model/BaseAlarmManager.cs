@@ -158,9 +158,9 @@ namespace Ease.Model
 			} else {
 				// This throws if the stored text is not an integer.
 				returnVal = int.Parse(notificationNumber.Value);
-				int tempReturnVal = returnVal;
+				int previousValue = returnVal;
 				if (!useStoredValue) {
-					while (returnVal == tempReturnVal) {
+					while (returnVal == previousValue) {
 						returnVal = _rand.Next (1, maxNr + 1);
 					}
 				}

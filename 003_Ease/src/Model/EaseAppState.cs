@@ -65,7 +65,7 @@ namespace Ease.Model
             {
                 if (CurrentSessionId != -1)
                 {
-                    // The last argument is passed as -1 with no further meaning shown here.
+                    // -1 asks for the default variation.
                     _fileManager.CheckAndDownloadFilesForSession(_currentTrainingId, CurrentSessionId, -1);
                 }
                 else

@@ -229,7 +229,7 @@ namespace Ease.Model
                 {
                     // If the JSON does not contain the version key, the Config constructor keeps
                     // the value at 10020.
-                    var configString = _remoteConfig.GetString( "app_config");
+                    var configString = _remoteConfig.GetString(RemoteConfigurationKeys.KEY_APP_CONFIG);
 
                     // With an empty config string the default is kept; a parse error falls to the
                     // catch below, which only logs it, so the check further down still runs with
@@ -246,7 +246,6 @@ namespace Ease.Model
                 _logger.LogMessage(LogLevel.Debug, "read and parse onBoardingConfig FAIL: " + e);
             }
 
-            var appVersion = _appConfiguration.AppVersion;
             // For example, with the built-in default of 10031, app version 10030 turns log sending
             // off and version 10031 leaves it as it was.
             if (_appConfiguration.AppVersion < debugEmailMinVersion)

@@ -7,7 +7,7 @@ namespace Ease.Model.FileManager
 	/// One row per user holding the access values needed for file downloads; UserId is the primary
 	/// key.
 	/// </summary>
-	[SQLite.Table("file_access")]
+	[SQLite.Table(TABLE_NAME)]
 	public class FileDownloadAccessTable
 	{
 		public const string TABLE_NAME = "file_access";

@@ -9,6 +9,7 @@ using Ease.Training;
 using SynaptikonFramework.Interfaces.Language;
 using Ease.Model.Rhutine.ValueObjects;
 using Ease.Model;
+using Ease.Model.Tracking;
 using SynaptikonFramework.Interfaces.User;
 using SynaptikonFramework.Tracking;
 using SynaptikonFramework.Interfaces.DebugLog;
@@ -139,7 +140,7 @@ namespace Ease.Model.Rhutine
                 
                 if (timeVO.SelectionOn)
                 {
-                    _trackingManager?.TrackEventWithValue("r_minisession_confirm", new Dictionary<string, object> { { "state", true }, { "time", formattedTime } });
+                    _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_MINISESSION_DECISION, new Dictionary<string, object> { { "state", true }, { "time", formattedTime } });
                     _baseAlarmManager.SetAlarm(timeVO.Hours, timeVO.Minutes, NotificationType.MiniSessionDailyReminder);
                     // The time is stored as "HH:mm" text; GetMiniSessionValue parses it back with
                     // that format.
@@ -147,7 +148,7 @@ namespace Ease.Model.Rhutine
                 }
                 else
                 {
-                    _trackingManager?.TrackEventWithValue("r_minisession_confirm", new Dictionary<string, object> { { "state", false }, { "time", formattedTime } });
+                    _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_MINISESSION_DECISION, new Dictionary<string, object> { { "state", false }, { "time", formattedTime } });
                     // Switching off here stores NO_VALUE but does not cancel an alarm that is
                     // already scheduled.
                     await _genericDatabaseAccessor.SetValue(new GenericDataTable(userId, "keyMiniSessionReminderDailyTime", "NO_VALUE"));
@@ -204,12 +205,12 @@ namespace Ease.Model.Rhutine
             if (morningAnswer.On && morningAnswer.AnswerId != -1)
             {
                 setMorningInfoAlarm(morningAnswer.AnswerId);
-                _trackingManager?.TrackEventWithValue("r_morning_confirm", new Dictionary<string, object> { { "state", true }, { "decision", morningAnswer.AnswerId } });
+                _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_MORNING_DECISION, new Dictionary<string, object> { { "state", true }, { "decision", morningAnswer.AnswerId } });
                 await _genericDatabaseAccessor.SetValue(new GenericDataTable(userId, "keyTrainingMorningNotification", morningAnswer.AnswerId.ToString()));
             }
             else
             {
-                _trackingManager?.TrackEventWithValue("r_morning_confirm", new Dictionary<string, object> { { "state", false } });
+                _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_MORNING_DECISION, new Dictionary<string, object> { { "state", false } });
                 await _baseAlarmManager?.CancelAlarm(NotificationType.TrainingReminder);
                 await _genericDatabaseAccessor.SetValue(new GenericDataTable(userId, "keyTrainingMorningNotification", "NO_VALUE"));
             }
@@ -241,13 +242,13 @@ namespace Ease.Model.Rhutine
             if (timeVO.SelectionOn)
             {
                 _baseAlarmManager?.SetAlarm(timeVO.Hours, timeVO.Minutes, NotificationType.MiniSessionDailyReminder, true, true);
-                _trackingManager?.TrackEventWithValue("r_minisession_confirm", new Dictionary<string, object> { { "state", timeVO.SelectionOn }, {"hour", formattedTime } });
+                _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_MINISESSION_DECISION, new Dictionary<string, object> { { "state", timeVO.SelectionOn }, {"hour", formattedTime } });
                 await _genericDatabaseAccessor.SetValue(new GenericDataTable(userId, "keyMiniSessionReminderDailyTime", formattedTime));
             }
             else
             {
                 await _baseAlarmManager?.CancelAlarm(NotificationType.MiniSessionDailyReminder);
-                _trackingManager?.TrackEventWithValue("r_minisession_confirm", new Dictionary<string, object> { { "state", timeVO.SelectionOn } });
+                _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_MINISESSION_DECISION, new Dictionary<string, object> { { "state", timeVO.SelectionOn } });
                 await _genericDatabaseAccessor.SetValue(new GenericDataTable(userId, "keyMiniSessionReminderDailyTime", "NO_VALUE"));
             }
         }
@@ -264,13 +265,13 @@ namespace Ease.Model.Rhutine
             if (timeVO.SelectionOn)
             {
                 _baseAlarmManager.SetAlarm(timeVO.Hours, timeVO.Minutes, NotificationType.GoToBedReminder, true, true);
-                _trackingManager?.TrackEventWithValue("r_bedtime_confirm", new Dictionary<string, object> { { "state", true }, { "hour", formattedTime } });
+                _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_BEDTIME_DECISION, new Dictionary<string, object> { { "state", true }, { "hour", formattedTime } });
                 await _genericDatabaseAccessor.SetValue(new GenericDataTable(userId, "keyGoToBedReminderDailyTime", formattedTime));
             }
             else
             {
                 await _baseAlarmManager.CancelAlarm(NotificationType.GoToBedReminder);
-                _trackingManager?.TrackEventWithValue("r_bedtime_confirm", new Dictionary<string, object> { { "state", false } });
+                _trackingManager?.TrackEventWithValue(TrackingEventTypes.RHUTINE_BEDTIME_DECISION, new Dictionary<string, object> { { "state", false } });
                 await _genericDatabaseAccessor.SetValue(new GenericDataTable(userId, "keyGoToBedReminderDailyTime", "NO_VALUE"));
             }
         }
