@@ -84,7 +84,7 @@ namespace Ease.Droid.Views.Customisation
                 }
 
                 _reminder.Checked = loaded.MiniSessionsEnabled;
-                _reminderTime.Text = loaded.MiniSessionsDate;
+                _reminderTime.Text = loaded.MiniSessionsTime;
 
                 _balloons.RemoveAllViews();
                 for (int i = 0; i < loaded.BalloonColours.Length; i++)

@@ -90,7 +90,7 @@ namespace Ease.Droid.Views.Sessions
             {
                 var progress = overview.ProgressData;
                 _courseTitle.Text = overview.TrainingTitle;
-                _animation.Text = overview.LotiSessionAnimation;
+                _animation.Text = overview.LottieSessionAnimation;
                 _sessions.RemoveAllViews();
                 foreach (var session in progress.Sessions.OrderBy(s => s.Key))
                 {

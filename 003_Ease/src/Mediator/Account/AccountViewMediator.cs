@@ -22,7 +22,7 @@ namespace Ease.Mediator.Account
 	{
 		public AccountViewMediator(
 			IMVCView view, 
-			IActionViewManager<ViewEnumeration,EaseViewActions> brainTrainingViewManager, 
+			IActionViewManager<ViewEnumeration,EaseViewActions> viewManager, 
 			ILogger logger, 
 			IScheduledTasksManager scheduledTasksManager, 
 			IBaseAppState appState, 
@@ -34,7 +34,7 @@ namespace Ease.Mediator.Account
 			IUIThreadDispatcher iUIThreadDispatcher,
 			IRemoteConfiguration remoteConfiguration) 
 
-			: base(view, brainTrainingViewManager, logger, scheduledTasksManager, appState, userFeedbackHelperFactory ,userManager, loginManager, inventoryManager, productManager, iUIThreadDispatcher ,remoteConfiguration)
+			: base(view, viewManager, logger, scheduledTasksManager, appState, userFeedbackHelperFactory ,userManager, loginManager, inventoryManager, productManager, iUIThreadDispatcher ,remoteConfiguration)
 		{
 		}
 

@@ -132,7 +132,7 @@ namespace Ease.Mediator.Auth
         protected override void TrackRegister(long loginDuration, long postLoginDuration)
         {
             base.TrackRegister(loginDuration, postLoginDuration);
-            _trackingManager.TrackAdjustEvent("58cd5w");
+            _trackingManager.TrackAdjustEvent(AdjustTrackingEventTypes.REGISTRATION);
             trackOnboardingSource();
         }
 

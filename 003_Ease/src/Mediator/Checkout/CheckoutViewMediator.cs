@@ -15,6 +15,7 @@ using SynaptikonFramework.Xamarin.MVC.Mediator.Auth;
 using SynaptikonFramework.Xamarin.Feedback;
 using SynaptikonFramework.Xamarin.Interfaces.Configuration;
 using SynaptikonFramework.Interfaces.System;
+using Ease.Mediator.Auth;
 
 namespace Ease.Mediator.Checkout
 {
@@ -42,7 +43,7 @@ namespace Ease.Mediator.Checkout
 		/// </summary>
 		protected override String AdjustPackageSelected {
 			get {
-				return "rtm7tg";
+				return AdjustTrackingEventTypes.PACKAGE_SELECTED;
 			}
 		}
 
@@ -58,8 +59,8 @@ namespace Ease.Mediator.Checkout
 			// The link URL must match an EaseViewActions member name exactly. Enum.Parse throws on
 			// any other text, and the action is performed as if raised from the Login view.
 			if (data is LinkClickedVO) {
-				var url = (EaseViewActions)Enum.Parse (typeof(EaseViewActions), ((LinkClickedVO)data).Url);
-				await _actionViewManager.PerformAction (ViewEnumeration.Login, url);	
+				var action = (EaseViewActions)Enum.Parse (typeof(EaseViewActions), ((LinkClickedVO)data).Url);
+				await _actionViewManager.PerformAction (ViewEnumeration.Login, action);	
 			} else {
 				await base.ProcessViewData (data);
 			}

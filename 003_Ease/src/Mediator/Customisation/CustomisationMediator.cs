@@ -81,10 +81,10 @@ namespace Ease.Mediator.Customisation
 
                     if (changeSessionGuidance != null)
                     {
-                        var newGuidance = StatisticFactory.SessionInstructionLevel();
+                        var instructionLevelStatistic = StatisticFactory.SessionInstructionLevel();
                         var savedValue = new StatisticValueVO(changeSessionGuidance.NewGuidance);
 
-                        await _statisticsAccessor.ModifyStatistic(newGuidance, savedValue, _userId);
+                        await _statisticsAccessor.ModifyStatistic(instructionLevelStatistic, savedValue, _userId);
 
                         await trackValuesChanged();
                     }

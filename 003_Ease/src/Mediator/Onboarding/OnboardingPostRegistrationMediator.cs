@@ -36,7 +36,7 @@ namespace Ease.Mediator.Onboarding
             if(onboardingData != null)
             {
                 // A selection of -1 means no reminder was picked, so the answer is stored as
-                // disabled; the -1 argument is passed through as given.
+                // disabled. The user id -1 stands for the current user.
                 await _rhutineManager.SetTrainingReminderValue(new RhutineMorningAnswer(onboardingData.SelectedTrainingReminder, onboardingData.SelectedTrainingReminder != -1), -1);
 
                 // The mini-session reminder is always written, either on with the chosen time or

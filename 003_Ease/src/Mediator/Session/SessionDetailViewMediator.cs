@@ -34,7 +34,7 @@ namespace Ease.Mediator.Session
         private bool _firstStart = true;
 
 		public SessionDetailViewMediator(IMVCView view,
-		                                       ISessionManager trainingManager,
+		                                       ISessionManager sessionManager,
                                                ISessionProgressManager sessionProgressManager,
 		                                       IEaseViewManager viewManager,
 		                                       ILogger logger,
@@ -47,7 +47,7 @@ namespace Ease.Mediator.Session
 		                                       IUIThreadDispatcher threadDispatcher)
 			: base(view, viewManager, logger, scheduledTasksManager, appState, threadDispatcher, userFeedbackHelperFactory)
 		{
-			_sessionManager = trainingManager;
+			_sessionManager = sessionManager;
             _sessionProgressManager = sessionProgressManager;
             _statisticsAccessor = statisticsAccessor;
             _userManager = userManager;
@@ -180,7 +180,7 @@ namespace Ease.Mediator.Session
                 {
                     if ((_sessionManager.SessionLength != 0 && newState == _sessionManager.SessionState) || newState == SessionState.Saved)
                     {
-                        UpdateView(new CurrentSessionInfoVO(_sessionManager.SessionLength, instructionLevelStat.IntValue, ((EaseAppState)(object)_appState).CurrentTrainingId, newState));
+                        UpdateView(new CurrentSessionInfoVO(_sessionManager.SessionLength, instructionLevelStat.IntValue, ((EaseAppState)_appState).CurrentTrainingId, newState));
                     }
                 });            
         }
@@ -198,11 +198,11 @@ namespace Ease.Mediator.Session
             {
                 if (sessionProgress.TrainingId == 1 && sessionProgress.SessionId == 1)
                 {
-                    ((IAdjustTrackingManager)_trackingManager)?.TrackAdjustEvent("<ADJUST_EVENT_TOKEN_SESSION_1_FINISHED>");
+                    _trackingManager?.TrackAdjustEvent("<ADJUST_EVENT_TOKEN_SESSION_1_FINISHED>");
                 }
                 else if (sessionProgress.TrainingId == 1 && sessionProgress.SessionId == 3)
                 {
-                    ((IAdjustTrackingManager)_trackingManager)?.TrackAdjustEvent("<ADJUST_EVENT_TOKEN_SESSION_3_FINISHED>");
+                    _trackingManager?.TrackAdjustEvent("<ADJUST_EVENT_TOKEN_SESSION_3_FINISHED>");
                 }
             }
 

@@ -31,6 +31,8 @@ using SynaptikonFramework.Xamarin.Feedback;
 using SynaptikonFramework.Xamarin.MVC.Mediator;
 using Ease.Mediator.Session.ValueObjects;
 using Ease.Mediator.Videos;
+using Ease.Mediator.Auth;
+using Ease.Model.Rhutine;
 
 namespace Ease.Mediator.Session
 {
@@ -65,7 +67,7 @@ namespace Ease.Mediator.Session
 
         private int _userId;
 
-        private int _lottiAmountForTraining = 5;
+        private int _lottieAmountForTraining = 5;
         private bool _forceShowPopup;
 
         private bool _triggeredSurvey;
@@ -356,7 +358,7 @@ namespace Ease.Mediator.Session
                     bool remoteConfigReady = await _remoteConfig.PrepareGetValue();
                     if (remoteConfigReady)
                     {
-                        string overviewPositionJson = _remoteConfig.GetString("sessionoverview_backgroundanimation");
+                        string overviewPositionJson = _remoteConfig.GetString(RemoteConfigurationKeys.KEY_SESSIONOVERVIEW_BACKGROUNDANIMATION);
                         if (!string.IsNullOrEmpty(overviewPositionJson))
                         {
                             animationStartValue = JsonConvert.DeserializeObject<BackgroundAnimationPosition>(overviewPositionJson).StartPosition;
@@ -368,17 +370,17 @@ namespace Ease.Mediator.Session
                     _logger.LogMessage(LogLevel.Error, "read and parse sessionoverview_backgroundanimation FAIL: " + e);
                 }
             }
-            // Map stage is the share of reached sessions scaled to _lottiAmountForTraining,
+            // Map stage is the share of reached sessions scaled to _lottieAmountForTraining,
             // rounded up and capped at that amount. With 10 sessions, MaxReachedPosition 3 and
             // amount 5: ceil(3/10*5) = ceil(1.5) = 2, plus animationStartValue, so the map file
             // ends in "_s2". An empty Sessions list makes the division NaN or infinity before the
             // cap.
-            double outOf5 = Math.Min(animationStartValue + Math.Ceiling((float) progress.MaxReachedPosition/progress.Sessions.Count*_lottiAmountForTraining), _lottiAmountForTraining);
+            double outOf5 = Math.Min(animationStartValue + Math.Ceiling((float) progress.MaxReachedPosition/progress.Sessions.Count*_lottieAmountForTraining), _lottieAmountForTraining);
 
             // The training id is zero-padded to two digits, so training 3 at stage 2 loads
             // "training_3/Map03_s2.json".
-            string lotiAnimationName = "training_" + chosenTrainingId + "/Map" + (chosenTrainingId < 10 ? "0" : "") + chosenTrainingId + "_s" + outOf5 + ".json";
-            bool lotiAnimationChanged = true;
+            string lottieAnimationName = "training_" + chosenTrainingId + "/Map" + (chosenTrainingId < 10 ? "0" : "") + chosenTrainingId + "_s" + outOf5 + ".json";
+            bool lottieAnimationChanged = true;
 
             _gradientColor = 12311250;
 
@@ -386,7 +388,7 @@ namespace Ease.Mediator.Session
             if (inOnboarding)
             {
                 _trackingManager.TrackEvent("o_personalisation_finished");
-                _trackingManager.TrackAdjustEvent("bb3pee");
+                _trackingManager.TrackAdjustEvent(AdjustTrackingEventTypes.END_ONBOARDING);
                 _appState.IsInOnboarding = false;
             }
 
@@ -409,7 +411,7 @@ namespace Ease.Mediator.Session
                 changedSession = progress.Sessions[progress.CurrentPosition].SessionId != _appState.CurrentSessionId;
             }
 
-            var overview = new SessionOverviewDataVO(lotiAnimationName, progress, _language.GetString($"{AppLanguageConstants.TrainingName}{chosenTrainingId}"), changedTraining, lotiAnimationChanged, _gradientColor, inOnboarding, currentBalloonColour, changedSession, _appState.CurrentSessionId);
+            var overview = new SessionOverviewDataVO(lottieAnimationName, progress, _language.GetString($"{AppLanguageConstants.TrainingName}{chosenTrainingId}"), changedTraining, lottieAnimationChanged, _gradientColor, inOnboarding, currentBalloonColour, changedSession, _appState.CurrentSessionId);
 
             // Stored after the overview is built so changedTraining above compares against the
             // previous training.
@@ -422,7 +424,7 @@ namespace Ease.Mediator.Session
             if (_appState.ShowMiniSession)
             {
                 _appState.ShowMiniSession = false;
-                var miniSessionTraining = await _sessionProgressDatabaseAccessor.GetTrainingDetailedInfo(_userId, 8, isPremium);
+                var miniSessionTraining = await _sessionProgressDatabaseAccessor.GetTrainingDetailedInfo(_userId, RhutineManager.MiniSessionTrainingId, isPremium);
 
                 _forceShowPopup = true;
                 SetData(new PrepareSessionVO(miniSessionTraining.Sessions.First().Value, true));
@@ -446,22 +448,22 @@ namespace Ease.Mediator.Session
             // flag.
             _forceShowPopup = false;
 
-            var files = e as FileDownloadedEventArgs;
+            var fileDownloadedEventArgs = e as FileDownloadedEventArgs;
 
-            if (files != null)
+            if (fileDownloadedEventArgs != null)
             {
                 // Events for other sessions, or events that are not completions, only refresh the
                 // status. An error for the selected session also detaches the handlers, but the
                 // selection stays set until the popup is removed.
-                if (files.DownloadStatus.SessionId == _selectedSessionId && files.DownloadStatus.State == DownloadState.Completed)
+                if (fileDownloadedEventArgs.DownloadStatus.SessionId == _selectedSessionId && fileDownloadedEventArgs.DownloadStatus.State == DownloadState.Completed)
                 {
                     await startSession(_selectedSessionId);
                 }
                 else
                 {
-                    UpdateView(new UpdateDownloadStatusVO(files.DownloadStatus));
+                    UpdateView(new UpdateDownloadStatusVO(fileDownloadedEventArgs.DownloadStatus));
 
-                    if (files.DownloadStatus.SessionId == _selectedSessionId && files.DownloadStatus.State == DownloadState.Error && _fileManager != null)
+                    if (fileDownloadedEventArgs.DownloadStatus.SessionId == _selectedSessionId && fileDownloadedEventArgs.DownloadStatus.State == DownloadState.Error && _fileManager != null)
                     {
                         _fileManager.DownloadSingleFileCompleted -= onFileDownloaded;
                         _fileManager.DownloadProgressEvent -= onFileProgressHandler;
@@ -492,7 +494,7 @@ namespace Ease.Mediator.Session
 
             // Training 8 is the mini-session training, the same id used for the mini session in
             // ViewStarted.
-            var isMiniSession = _playingTrainingId == 8;
+            var isMiniSession = _playingTrainingId == RhutineManager.MiniSessionTrainingId;
 
             _appConfiguration.CheckVolume();
 
@@ -504,7 +506,7 @@ namespace Ease.Mediator.Session
                 bool remoteConfigReady = await _remoteConfiguration.PrepareGetValue();
                 // Mini-session length comes from remote config and defaults to 3 minutes when
                 // remote config is not ready.
-                sessionLength = remoteConfigReady ? (int) _remoteConfiguration.GetLong("minisession_duration") : 3;
+                sessionLength = remoteConfigReady ? (int) _remoteConfiguration.GetLong(RemoteConfigurationKeys.KEY_MINISESSION_DURATION) : 3;
             }
             else
             {

@@ -146,7 +146,8 @@ namespace Ease.Mediator.TrainingSelection
 						_actionViewManager.JumpToView (ViewEnumeration.Checkout);
 					}
 				} else if (_regularTrainingDetailNavigation) {
-					// When neither mode flag is set, selecting a training does nothing.
+					// Only this mode opens the training detail; with neither mode flag set, selecting a
+					// training does nothing.
 					_trackingManager?.TrackEventWithIntValue (string.Format ("v_{0}", ViewEnumeration.TrainingDetailView.ToString ().ToLower ()), new Dictionary<string, int> {
 						{ "trainingId", trainingSelectedVO.Training.Id }
 					});
@@ -189,7 +190,7 @@ namespace Ease.Mediator.TrainingSelection
 						} else {
 							// The training currently in progress gets the darker color, and all
 							// others get the lighter one.
-							var color = training.Id == (int)_appState.CurrentTrainingId ? 0x1b4754 :
+							var color = training.Id == _appState.CurrentTrainingId ? 0x1b4754 :
 													0x37a79b;
 
 							var trainingDetailedProgress = await _sessionProgressDatabaseAccessor.GetTrainingDetailedInfo (userId, training.Id, premium, false);
@@ -259,7 +260,7 @@ namespace Ease.Mediator.TrainingSelection
 				var isRemoteConfigReady = await _remoteConfiguration.PrepareGetValue ();
 				// The remote value is in minutes and defaults to 3 when the config is not ready.
 				// For example, a value of 5 gives 5 × 60000 = 300000 ms.
-				var sessionDuration = (isRemoteConfigReady ? (int)_remoteConfiguration.GetLong ("minisession_duration") :
+				var sessionDuration = (isRemoteConfigReady ? (int)_remoteConfiguration.GetLong (RemoteConfigurationKeys.KEY_MINISESSION_DURATION) :
 					3) * 60000;
 				// This call is not awaited, so navigation goes ahead while the session is still
 				// being set up. The session id is passed in twice.

@@ -6,7 +6,7 @@ namespace Ease.Mediator.Customisation.ValueObjects
 	public class ChangeSessionGuidanceVO : IViewValueObject
 	{
 
-		private EaseAppConfigDatabaseAccessor.GuidanceLevel _originalGuidance;
+		private EaseAppConfigDatabaseAccessor.GuidanceLevel _guidanceLevel;
 
 		/// <summary>
 		/// Maps the stored level to a percentage: short gives 33, medium 66, and long or any
@@ -16,7 +16,7 @@ namespace Ease.Mediator.Customisation.ValueObjects
 
 			get
 			{
-				switch (_originalGuidance) {
+				switch (_guidanceLevel) {
 				case EaseAppConfigDatabaseAccessor.GuidanceLevel.guidance_short:
 					return 33;
 				case EaseAppConfigDatabaseAccessor.GuidanceLevel.guidance_medium:
@@ -33,7 +33,7 @@ namespace Ease.Mediator.Customisation.ValueObjects
 		/// </summary>
 		public ChangeSessionGuidanceVO (EaseAppConfigDatabaseAccessor.GuidanceLevel newGuidance)
 		{
-			_originalGuidance = newGuidance;
+			_guidanceLevel = newGuidance;
 		}
 	}
 }

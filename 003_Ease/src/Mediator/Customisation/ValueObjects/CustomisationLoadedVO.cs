@@ -12,7 +12,7 @@ namespace Ease.Mediator.Customisation.ValueObjects
 		/// <summary>
 		/// Kept as the caller's string, unparsed.
 		/// </summary>
-		public string MiniSessionsDate { get ; }
+		public string MiniSessionsTime { get ; }
 		public bool IsInOnboarding { get ; }
 
 		public int SelectedBalloonColourIndex { get; }
@@ -27,13 +27,13 @@ namespace Ease.Mediator.Customisation.ValueObjects
 		/// Every value is stored as given: arrays are kept by reference, and no range check ties
 		/// the selected colour index to BalloonColours.
 		/// </summary>
-		public CustomisationLoadedVO (int[] sessionLengths, int currentSessionLength, EaseAppConfigDatabaseAccessor.GuidanceLevel currentGuidance, bool miniSessionsEnabled, string miniSessionsDate, bool isInOnboarding, int balloonColourIndex, int[] balloonColours )
+		public CustomisationLoadedVO (int[] sessionLengths, int currentSessionLength, EaseAppConfigDatabaseAccessor.GuidanceLevel currentGuidance, bool miniSessionsEnabled, string miniSessionsTime, bool isInOnboarding, int balloonColourIndex, int[] balloonColours )
 		{
 			SessionLengths = sessionLengths;
 			CurrentSessionLength = currentSessionLength;
 			CurrentGuidance = currentGuidance;
 			MiniSessionsEnabled = miniSessionsEnabled;
-			MiniSessionsDate = miniSessionsDate;
+			MiniSessionsTime = miniSessionsTime;
 			IsInOnboarding = isInOnboarding;
 			SelectedBalloonColourIndex = balloonColourIndex;
 			BalloonColours = balloonColours;

@@ -9,22 +9,22 @@ namespace Ease.Mediator.Session.ValueObjects
     /// </summary>
     public class SessionOverviewDataVO : IViewValueObject
 	{
-		public SessionOverviewDataVO(string lotiSessionAnimation, 
+		public SessionOverviewDataVO(string lottieSessionAnimation, 
 			TrainingDetailedProgressVO progressData, 
 			string trainingTitle, 
 			bool changedTraining, 
-			bool changedLotiAnimation, 
+			bool changedLottieAnimation, 
 			int gradientColor, 
 			bool showWelcomePopup, 
             int balloonIndex,
             bool changedSession,
             int newSessionId)
 		{
-			LotiSessionAnimation = lotiSessionAnimation;
+			LottieSessionAnimation = lottieSessionAnimation;
 			ProgressData = progressData;
 			TrainingTitle = trainingTitle;
 			ChangedTraining = changedTraining;
-			ChangedLotiAnimation = changedLotiAnimation;
+			ChangedLottieAnimation = changedLottieAnimation;
 			GradientColor = gradientColor;
 		    // The showWelcomePopup argument is stored as IsInOnboarding.
 		    IsInOnboarding = showWelcomePopup;
@@ -32,7 +32,7 @@ namespace Ease.Mediator.Session.ValueObjects
 		    ChangedSession = changedSession;
 		    NewSessionId = newSessionId;
         }
-		public string LotiSessionAnimation { get; }
+		public string LottieSessionAnimation { get; }
 		public TrainingDetailedProgressVO ProgressData { get; }
 		/// <summary>
 		/// Read from ProgressData, so it fails when progressData was null.
@@ -40,7 +40,7 @@ namespace Ease.Mediator.Session.ValueObjects
 		public string[] Tags => ProgressData.Tags;
 		public string TrainingTitle { get; }
 		public bool ChangedTraining { get; }
-		public bool ChangedLotiAnimation { get; }
+		public bool ChangedLottieAnimation { get; }
 		public int GradientColor { get; }
 		public bool IsInOnboarding { get; }
         public int BalloonIndex { get; }

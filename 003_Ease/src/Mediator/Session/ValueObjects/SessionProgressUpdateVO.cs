@@ -12,7 +12,7 @@ namespace Ease.Mediator.Session.ValueObjects
         public int SessionLength { get; }
         public SessionProgressUpdateVO(float progress, int sessionLength)
         {
-            Progress = (float)progress;
+            Progress = progress;
             SessionLength = sessionLength;
         }
     }
